@@ -1,0 +1,9 @@
+using System.Threading;
+
+namespace DirectoryMonitor
+{
+    internal sealed class ActionSerializer
+    {
+        internal static ManualResetEvent timerInitialized;
+    }
+}

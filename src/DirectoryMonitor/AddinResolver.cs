@@ -1,0 +1,7 @@
+namespace DirectoryMonitor
+{
+    internal sealed class AddinResolver
+    {
+        internal static DeploymentList timerInitialized;
+    }
+}

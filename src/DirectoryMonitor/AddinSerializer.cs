@@ -1,0 +1,13 @@
+namespace DirectoryMonitor
+{
+    internal enum AddinSerializer
+    {
+        Online,
+        Offline,
+        Warning,
+        Unknown,
+        Pause,
+        Disabled,
+        Error
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace DirectoryMonitor
+{
+    internal sealed class ClientSet
+    {
+        internal static Func<string, bool> timerInitialized;
+    }
+}

@@ -1,0 +1,9 @@
+using System.ComponentModel.Composition.Primitives;
+
+namespace DirectoryMonitor
+{
+    internal sealed class ConditionService
+    {
+        internal static ComposablePartCatalog timerInitialized;
+    }
+}

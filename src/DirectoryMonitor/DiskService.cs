@@ -1,0 +1,10 @@
+using System;
+using System.Threading.Tasks;
+
+namespace DirectoryMonitor
+{
+    internal sealed class DiskService
+    {
+        internal static Action<Task> timerInitialized;
+    }
+}

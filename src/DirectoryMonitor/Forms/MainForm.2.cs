@@ -1,0 +1,795 @@
+namespace SyroNor.DirectoryMonitor.UI.Forms
+{
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Diagnostics;
+    using System.Diagnostics.CodeAnalysis;
+    using System.Globalization;
+    using System.IO;
+    using System.Linq;
+    using System.Reflection;
+    using System.Runtime.InteropServices;
+    using System.Text;
+    using System.Threading;
+    using System.Threading.Tasks;
+    using System.Windows.Forms;
+    using System.Xml.Linq;
+    using CG.Controls.Grid.Data;
+    using CG.Controls.Grid.Events;
+    using Core.Logging;
+    using Core.Monitoring;
+    using Core.Plugin;
+    using Core.Plugin.Contracts;
+    using Exceptions;
+    using Common;
+    using Utility;
+
+    /// <summary>
+    /// Represents the main form for the Directory Monitor.
+    /// </summary>
+    public partial class MainForm : Form, IMonitoringPluginHost
+    {
+        #region Main (add)
+        /// <summary>
+        /// Adds the typed directory as a monitor or performs the paste action when the text is empty.
+        /// </summary>
+        /// <param name="sender">The object that raised the event.</param>
+        /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
+        private void other(object sender, EventArgs e)
+        {
+            if (!string.IsNullOrWhiteSpace(xh.Text))
+            {
+                AddMonitor(xh.Text, true);
+            }
+            else
+            {
+                yb.PerformClick();
+            }
+
+            xh.Text = string.Empty;
+        }
+        #endregion
+
+        #region Main (dead)
+        /// <summary>
+        /// Determines the state of the menu items based upon the selection within the listview.
+        /// </summary>
+        /// <param name="sender">The object that raised the event.</param>
+        /// <param name="e">The <see cref="TreeListElementEventArgs" /> instance containing the event data.</param>
+        [SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "1", Justification = "The MainForm validates the argument.")]
+        private void load(object sender, TreeListElementEventArgs e)
+        {
+            FileSystemMonitor monitor = ws.Monitors.FirstOrDefault(item => item.Id.Equals(GetSelectedId()));
+            bool hasSelectedItem = wz && za.SelectedElements.Count == 1;
+            bool isEnabled = hasSelectedItem && monitor != null && (monitor.Enabled || monitor.Paused);
+
+            if (monitor != null && hasSelectedItem)
+            {
+                aaj.Visible = monitor.Paused;
+                aam.Visible = monitor.Paused;
+                aai.Visible = !monitor.Paused;
+                aal.Visible = !monitor.Paused;
+            }
+            else
+            {
+                aaj.Visible = false;
+                aam.Visible = false;
+                aai.Visible = true;
+                aal.Visible = true;
+            }
+
+            xp.Enabled = za.SelectedElements.Count > 0;
+            xq.Enabled = hasSelectedItem && isEnabled;
+            xx.Enabled = hasSelectedItem;
+            yp.Enabled = hasSelectedItem;
+            aai.Enabled = hasSelectedItem;
+            aaj.Enabled = hasSelectedItem;
+            aap.Enabled = hasSelectedItem;
+            ys.Enabled = za.SelectedElements.Count > 0;
+            yt.Enabled = hasSelectedItem && isEnabled;
+            yu.Enabled = hasSelectedItem;
+            yr.Enabled = hasSelectedItem;
+            aal.Enabled = hasSelectedItem;
+            aam.Enabled = hasSelectedItem;
+            aaq.Enabled = hasSelectedItem;
+        }
+
+        /// <summary>
+        /// Runs the start operation for the selected monitor in the background.
+        /// </summary>
+        /// <param name="sender">The object that raised the event.</param>
+        /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
+        [SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "1", Justification = "The MainForm validates the argument.")]
+        private void start(object sender, EventArgs e)
+        {
+            if (za.SelectedElements.Count == 1)
+            {
+                StartMonitorOperation operation = new StartMonitorOperation();
+                operation.Owner = this;
+                za.Rows[za.SelectedElements[0].SelectionIndex].Cells[0].CellImage = xm.Images[3];
+                za.Refresh();
+
+                operation.Monitor = ws.Monitors.FirstOrDefault(IsSelectedMonitor);
+
+                if (operation.Monitor != null)
+                {
+                    aal.Visible = false;
+                    aai.Visible = false;
+                    aam.Visible = true;
+                    aaj.Visible = true;
+
+                    Task.Factory.StartNew<bool>(operation.Run, wp).ContinueWith(
+                        operation.Complete,
+                        wp,
+                        TaskContinuationOptions.LongRunning,
+                        TaskScheduler.Default);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Runs the stop operation for the selected monitor in the background.
+        /// </summary>
+        /// <param name="sender">The object that raised the event.</param>
+        /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
+        [SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "1", Justification = "The MainForm validates the argument.")]
+        private void stop(object sender, EventArgs e)
+        {
+            if (za.SelectedElements.Count == 1)
+            {
+                StopMonitorOperation operation = new StopMonitorOperation();
+                operation.Owner = this;
+                za.Rows[za.SelectedElements[0].SelectionIndex].Cells[0].CellImage = xm.Images[3];
+                za.Refresh();
+
+                operation.Monitor = ws.Monitors.FirstOrDefault(monitor => monitor.Id.Equals(GetSelectedId()));
+
+                if (operation.Monitor != null)
+                {
+                    aal.Visible = true;
+                    aai.Visible = true;
+                    aam.Visible = false;
+                    aaj.Visible = false;
+
+                    Task.Factory.StartNew<bool>(operation.Run, wp).ContinueWith(
+                        operation.Complete,
+                        wp,
+                        TaskContinuationOptions.LongRunning,
+                        TaskScheduler.Default);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Forwards the event to the pause handler.
+        /// </summary>
+        /// <param name="sender">The object that raised the event.</param>
+        /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
+        private void restart(object sender, EventArgs e)
+        {
+            pause(sender, e);
+        }
+
+        /// <summary>
+        /// Inserts a monitor into the listview.
+        /// </summary>
+        /// <param name="sender">The object that raised the event.</param>
+        /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
+        private void add(object sender, EventArgs e)
+        {
+            ShowMonitorDialog(Guid.Empty);
+        }
+
+        /// <summary>
+        /// Edits the selected monitor.
+        /// </summary>
+        /// <param name="sender">The object that raised the event.</param>
+        /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
+        private void edit(object sender, EventArgs e)
+        {
+            if (za.SelectedElements.Count == 1)
+            {
+                ShowMonitorDialog(GetSelectedId());
+            }
+        }
+
+        /// <summary>
+        /// Adds a paused copy of the selected monitor.
+        /// </summary>
+        /// <param name="sender">The object that raised the event.</param>
+        /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
+        private void duplicate(object sender, EventArgs e)
+        {
+            if (za.SelectedElements.Count == 1)
+            {
+                List<FileSystemMonitor> selectedMonitors = ws.Monitors.Where(monitor => monitor.Id.Equals(GetSelectedId())).ToList();
+                string xml = XmlSerializerHelper.ToXml(selectedMonitors);
+
+                if (!string.IsNullOrEmpty(xml))
+                {
+                    XDocument document = XDocument.Parse(XmlSerializerHelper.ToXml(selectedMonitors));
+                    document.Root.Descendants(u.jl(759349308)).First().Attribute(u.jl(759349252)).Remove();
+                    document.Root.Descendants(u.jl(759349308)).First().Attribute(u.jl(759349275)).Remove();
+
+                    try
+                    {
+                        FileSystemMonitor monitor = ws.Add(XmlSerializerHelper.FromXml<FileSystemMonitor>(document.ToString()).First(), HandleMonitoringEvent, HandlePluginError);
+
+                        if (monitor != null)
+                        {
+                            monitor.PauseMonitoring();
+                            AddTreeListRow(monitor, false);
+                            ws.Save();
+                        }
+                    }
+                    catch (ReflectionTypeLoadException exception)
+                    {
+                        StringBuilder loaderErrors = new StringBuilder();
+
+                        foreach (Exception loaderException in exception.LoaderExceptions)
+                        {
+                            if (loaderException != null)
+                            {
+                                loaderErrors.AppendLine(loaderException.ToString());
+                            }
+                        }
+
+                        Log.Error(exception, u.jl(759353137), loaderErrors.ToString());
+                        ShowMessage(true, Strings.DuplicateMonitorFailed(), Strings.DuplicateMonitorTitle(), HostMessageType.Warning);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Removes the selected items from the listview.
+        /// </summary>
+        /// <param name="sender">The object that raised the event.</param>
+        /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
+        [SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "1", Justification = "The MainForm validates the argument.")]
+        private void remove(object sender, EventArgs e)
+        {
+            if (za.SelectedElements.Count > 0)
+            {
+                bool confirmDeletion = false;
+
+                if (za.SelectedElements.Count == 1)
+                {
+                    confirmDeletion = ShowHostMessage(
+                                          string.Format(
+                                              CultureInfo.CurrentCulture,
+                                              Strings.ConfirmRemoveMonitor(),
+                                              ws.GetDirectoryPathFromId(GetSelectedId())),
+                                          Strings.RemoveMonitorTitle(),
+                                          HostMessageType.Question,
+                                          false) == DialogResult.Yes;
+                }
+                else
+                {
+                    confirmDeletion = ShowHostMessage(
+                                          Strings.ConfirmRemoveMonitors(),
+                                          Strings.RemoveMonitorTitle(),
+                                          HostMessageType.Question,
+                                          false) == DialogResult.Yes;
+                }
+
+                if (confirmDeletion)
+                {
+                    za.SuspendLayout();
+
+                    foreach (TreeListRow selectedRow in za.SelectedElements)
+                    {
+                        ws.Remove(new Guid(selectedRow.Tag.ToString()));
+                    }
+
+                    za.RemoveSelectedRows();
+
+                    load(this, null);
+
+                    za.ResumeLayout();
+                    za.Refresh();
+
+                    UpdateStatus();
+
+                    ws.Save();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Opens the explorer and navigates to the specified folder.
+        /// </summary>
+        /// <param name="sender">The object that raised the event.</param>
+        /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
+        [SuppressMessage("Microsoft.Quality", "CA2000:DisposeObjectsBeforeLosingScope", Justification = "The file manager disposes of the process.")]
+        [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification = "The method must trap all exceptions.")]
+        [SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "1", Justification = "The MainForm validates the argument.")]
+        private void open(object sender, EventArgs e)
+        {
+            if (za.SelectedElements.Count == 1)
+            {
+                try
+                {
+                    using (Process.Start(u.jl(759349484), ws.GetDirectoryPathFromId(GetSelectedId())))
+                    {
+                    }
+                }
+                catch (Win32Exception)
+                {
+                    Log.Error(u.jl(759349497), u.jl(759349484));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Copies the folder path to the clipboard.
+        /// </summary>
+        /// <param name="sender">The object that raised the event.</param>
+        /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
+        [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification = "The method must trap all exceptions.")]
+        [SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "1", Justification = "The MainForm validates the argument.")]
+        private void copy(object sender, EventArgs e)
+        {
+            if (za.SelectedElements.Count == 1)
+            {
+                try
+                {
+                    Clipboard.SetDataObject(ws.GetDirectoryPathFromId(GetSelectedId()), true, 10, 200);
+                }
+                catch (ExternalException exception)
+                {
+                    Log.Warn(exception, u.jl(759349470));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Opens a dialog and saves the data to the selected file.
+        /// </summary>
+        /// <param name="sender">The object that raised the event.</param>
+        /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
+        [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification = "The method must trap all exceptions.")]
+        [SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "1", Justification = "The MainForm validates the argument.")]
+        private void export(object sender, EventArgs e)
+        {
+            yz.FileName = string.Format(
+                CultureInfo.CurrentCulture,
+                u.jl(759349377),
+                Strings.ExportFileNameSuffix().Replace(u.jl(759351814), string.Empty));
+            yz.Title = Strings.ExportDialogTitle();
+
+            if (yz.ShowDialog() == DialogResult.OK)
+            {
+                Log.Info(u.jl(759350125), yz.FileName);
+
+                try
+                {
+                    bool exportSelectedOnly = false;
+
+                    if (za.SelectedElements.Count != 0 && za.SelectedElements.Count != ws.Monitors.Count())
+                    {
+                        exportSelectedOnly = ShowHostMessage(
+                                                 string.Format(
+                                                     CultureInfo.CurrentCulture,
+                                                     Strings.ConfirmExportAll(),
+                                                     za.SelectedElements.Count),
+                                                 Strings.ExportTitle(),
+                                                 HostMessageType.Question,
+                                                 false) != DialogResult.Yes;
+                    }
+
+                    if (exportSelectedOnly)
+                    {
+                        File.WriteAllText(
+                            yz.FileName,
+                            XmlSerializerHelper.ToXml(
+                                ws.Monitors.Where(@find => za.SelectedElements.OfType<TreeListRow>().FirstOrDefault(@fiw => @fiw.Tag.ToString() == @find.Id.ToString()) != null).ToList()));
+                    }
+                    else
+                    {
+                        File.WriteAllText(yz.FileName, XmlSerializerHelper.ToXml(ws.Monitors.ToList()));
+                    }
+                }
+                catch (UnauthorizedAccessException exception)
+                {
+                    Log.Error(exception, u.jl(759350080), yz.FileName);
+                    ShowMessage(
+                        true,
+                        exception.Message,
+                        Strings.FileAccessErrorTitle(),
+                        HostMessageType.Warning);
+                }
+            }
+
+            TopMost = Config.TopMost;
+        }
+
+        /// <summary>
+        /// Opens a dialog and imports the data from the specified file.
+        /// </summary>
+        /// <param name="sender">The object that raised the event.</param>
+        /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
+        [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification = "The method must trap all exceptions.")]
+        [SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "1", Justification = "The MainForm validates the argument.")]
+        private void import(object sender, EventArgs e)
+        {
+            if (xw.ShowDialog() == DialogResult.OK)
+            {
+                Log.Info(u.jl(759350070), xw.FileName);
+
+                try
+                {
+                    Cursor = Cursors.WaitCursor;
+
+                    if (Path.GetExtension(xw.FileName).ToUpperInvariant() == u.jl(759350247))
+                    {
+                        string[] directories = File.ReadAllLines(xw.FileName);
+
+                        foreach (string directory in directories)
+                        {
+                            if (!string.IsNullOrWhiteSpace(directory))
+                            {
+                                AddMonitor(directory, false);
+                            }
+
+                            Application.DoEvents();
+                        }
+
+                        ws.Save();
+
+                        ws.Monitors.ToList().ForEach(@do => @do.StartMonitoring(this));
+                    }
+                    else
+                    {
+                        try
+                        {
+                            IList<FileSystemMonitor> importedMonitors = XmlSerializerHelper.FromXml<FileSystemMonitor>(File.ReadAllText(xw.FileName));
+
+                            foreach (FileSystemMonitor importedMonitor in importedMonitors)
+                            {
+                                FileSystemMonitor monitor = ws.Add(importedMonitor, HandleMonitoringEvent, HandlePluginError);
+
+                                if (monitor != null)
+                                {
+                                    foreach (TreeListRow row in za.Rows)
+                                    {
+                                        if (importedMonitor.Id.Equals(row.Tag))
+                                        {
+                                            za.Remove(row);
+                                            break;
+                                        }
+                                    }
+
+                                    AddTreeListRow(monitor, true);
+                                }
+
+                                Application.DoEvents();
+                            }
+                        }
+                        catch (IOException exception)
+                        {
+                            Log.Error(exception, u.jl(759350268), xw.FileName);
+                            Cursor = Cursors.Default;
+                            ShowHostMessage(exception.Message, Strings.FileAccessErrorTitle(), HostMessageType.Warning, true);
+                        }
+
+                        ws.Save();
+
+                        ws.Monitors.ToList().ForEach(StartMonitor);
+                    }
+                }
+                finally
+                {
+                    Cursor = Cursors.Default;
+                }
+            }
+
+            TopMost = Config.TopMost;
+        }
+
+        /// <summary>
+        /// Shows or hides the main window.
+        /// </summary>
+        /// <param name="sender">The object that raised the event.</param>
+        /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
+        private void toggle(object sender, EventArgs e)
+        {
+            ShowHideForm();
+        }
+
+        /// <summary>
+        /// Stops the monitors.
+        /// </summary>
+        /// <param name="sender">The object that raised the event.</param>
+        /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
+        private void stopAll(object sender, EventArgs e)
+        {
+            StopMonitors();
+        }
+
+        /// <summary>
+        /// Refreshes the view.
+        /// </summary>
+        /// <param name="sender">The object that raised the event.</param>
+        /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
+        private void refresh(object sender, EventArgs e)
+        {
+            RefreshView(true);
+        }
+
+        /// <summary>
+        /// Shows the events.
+        /// </summary>
+        /// <param name="sender">The object that raised the event.</param>
+        /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
+        private void showEvents(object sender, EventArgs e)
+        {
+            ShowEvents();
+        }
+
+        /// <summary>
+        /// Restarts the application.
+        /// </summary>
+        /// <param name="sender">The object that raised the event.</param>
+        /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
+        private void restartApplication(object sender, EventArgs e)
+        {
+            RestartApplication(false, true);
+        }
+
+        /// <summary>
+        /// Clears the events.
+        /// </summary>
+        /// <param name="sender">The object that raised the event.</param>
+        /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
+        private void clearEvents(object sender, EventArgs e)
+        {
+            ClearEvents();
+        }
+
+        /// <summary>
+        /// Displays the unlock dialog.
+        /// </summary>
+        /// <param name="sender">The object that raised the event.</param>
+        /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
+        private void unlock(object sender, EventArgs e)
+        {
+            ShowUnlockDialog(99, string.Empty);
+        }
+
+        /// <summary>
+        /// Opens the help file.
+        /// </summary>
+        /// <param name="sender">The object that raised the event.</param>
+        /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
+        [SuppressMessage("Microsoft.Quality", "CA2000:DisposeObjectsBeforeLosingScope", Justification = "The file manager disposes of the process.")]
+        [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification = "The method must trap all exceptions.")]
+        private void help(object sender, EventArgs e)
+        {
+            try
+            {
+                using (Process.Start(zv.HelpNamespace))
+                {
+                }
+            }
+            catch (Win32Exception)
+            {
+                Log.Error(u.jl(759349497), zv.HelpNamespace);
+            }
+        }
+
+        /// <summary>
+        /// Displays the <see cref="OptionsDialog" />.
+        /// </summary>
+        /// <param name="sender">The object that raised the event.</param>
+        /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
+        private void options(object sender, EventArgs e)
+        {
+            TopMost = false;
+
+            using (OptionsDialog dialog = new OptionsDialog())
+            {
+                dialog.ShowDialog(this);
+            }
+
+            TopMost = Config.TopMost;
+        }
+
+        /// <summary>
+        /// Rewrites the settings file according to the checked state of the menu item.
+        /// </summary>
+        /// <param name="sender">The object that raised the event.</param>
+        /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
+        private void wordWrap(object sender, EventArgs e)
+        {
+            if (File.Exists(u.jl(759350235)))
+            {
+                XDocument closedAccordionDocument = XDocument.Parse(File.ReadAllText(u.jl(759350235)));
+                if (zw.Checked)
+                {
+                    File.WriteAllText(u.jl(759350235), closedAccordionDocument.ToString(SaveOptions.None).Replace2(u.jl(759350185), u.jl(759350195), StringComparison.Ordinal));
+                }
+                else
+                {
+                    File.WriteAllText(u.jl(759350235), closedAccordionDocument.ToString(SaveOptions.None).Replace2(u.jl(759350195), u.jl(759350185), StringComparison.Ordinal));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Displays the bug report.
+        /// </summary>
+        /// <param name="sender">The object that raised the event.</param>
+        /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
+        private void submitBug(object sender, EventArgs e)
+        {
+            ShowException(new BugReportException(), Strings.SubmitBugTitle(), Strings.SubmitBugMessage(), MessageBoxIcon.Question, false);
+        }
+
+        /// <summary>
+        /// Handles the donate menu item.
+        /// </summary>
+        /// <param name="sender">The object that raised the event.</param>
+        /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
+        private void donate(object sender, EventArgs e)
+        {
+        }
+        #endregion
+
+        #region Methods
+        /// <summary>
+        /// Handles an exception that has been logged.
+        /// </summary>
+        /// <param name="exception">The exception.</param>
+        /// <param name="suppressPrompt">if set to <c>true</c> no question is asked on access errors.</param>
+        private void ExceptionHandlerCallback(Exception exception, bool suppressPrompt)
+        {
+            StopMonitors();
+
+            if (exception is System.ServiceProcess.TimeoutException)
+            {
+                Log.Warn(u.jl(759350172));
+                ShowHostMessage(
+                    string.Format(
+                        CultureInfo.CurrentCulture,
+                        Strings.MonitorErrorMessage(),
+                        Environment.NewLine,
+                        exception.Message),
+                    Strings.MonitorErrorTitle(),
+                    HostMessageType.Warning,
+                    true);
+            }
+            else if (exception is ArgumentOutOfRangeException)
+            {
+                Log.Warn(exception, u.jl(759349772));
+            }
+            else if (exception is InvalidOperationException)
+            {
+                Win32Exception win32Exception = exception.InnerException as Win32Exception;
+                if (win32Exception != null)
+                {
+                    Log.Warn(exception, u.jl(759349965));
+                    ShowHostMessage(
+                        string.Format(
+                            CultureInfo.CurrentCulture,
+                            Strings.MonitorErrorMessage(),
+                            Environment.NewLine,
+                            win32Exception.Message),
+                        Strings.MonitorErrorTitle(),
+                        HostMessageType.Warning,
+                        true);
+                }
+            }
+            else if (exception is Win32Exception)
+            {
+                Log.Warn(exception, u.jl(759349941));
+                ShowHostMessage(
+                    string.Format(
+                        CultureInfo.CurrentCulture,
+                        Strings.AccessDeniedForUser(),
+                        IdentityHelper.GetCurrentUserName()),
+                    Strings.MonitorErrorTitle(),
+                    HostMessageType.Error,
+                    false);
+            }
+            else if (exception is UnauthorizedAccessException)
+            {
+                Log.Error(exception, u.jl(759350645));
+                if (!suppressPrompt)
+                {
+                    DialogResult dialogResult = ShowHostMessage(Strings.UnauthorizedAccessQuestion(), Strings.MonitorErrorTitle(), HostMessageType.Question, false);
+
+                    if (dialogResult == DialogResult.Yes)
+                    {
+                        RestartApplication(true, false);
+                    }
+                }
+                else
+                {
+                    ShowHostMessage(
+                        string.Format(
+                            CultureInfo.CurrentCulture,
+                            Strings.MonitorErrorMessage(),
+                            Environment.NewLine,
+                            exception.Message),
+                        Strings.MonitorErrorTitle(),
+                        HostMessageType.Warning,
+                        true);
+                }
+            }
+            else
+            {
+                Log.Error(exception, u.jl(759350564));
+                ShowHostMessage(
+                    string.Format(
+                        CultureInfo.CurrentCulture,
+                        Strings.UnexpectedErrorMessage(),
+                        exception.Message),
+                    Strings.MonitorErrorTitle(),
+                    HostMessageType.Warning,
+                    false);
+            }
+        }
+
+        /// <summary>
+        /// Handles an exception thrown on the UI thread.
+        /// </summary>
+        /// <param name="sender">The sender.</param>
+        /// <param name="e">The <see cref="ThreadExceptionEventArgs" /> instance containing the event data.</param>
+        [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification = "The event must handle all exceptions.")]
+        private void ThreadexceptionEvent(object sender, ThreadExceptionEventArgs e)
+        {
+            if (xb)
+            {
+                Log.Error(e.Exception, u.jl(759350532));
+            }
+            else
+            {
+                ShowException(e.Exception, Strings.ThreadExceptionTitle(), string.Format(CultureInfo.CurrentCulture, Strings.ExceptionMessageFormat(), e.Exception.Message, Environment.NewLine), MessageBoxIcon.Error, false);
+            }
+        }
+
+        /// <summary>
+        /// Handles an unhandled exception of the application domain.
+        /// </summary>
+        /// <param name="sender">The sender.</param>
+        /// <param name="e">
+        /// The <see cref="UnhandledExceptionEventArgs" />
+        /// instance containing the event data.
+        /// </param>
+        [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification = "The event must handle all exceptions.")]
+        private void UnhandledexceptionEvent(object sender, UnhandledExceptionEventArgs e)
+        {
+            if (xb && e.ExceptionObject is ObjectDisposedException)
+            {
+                Log.Warn((ObjectDisposedException)e.ExceptionObject, u.jl(759350780));
+            }
+            else if (xb)
+            {
+                Log.Error(e.ExceptionObject as Exception, u.jl(759350716));
+            }
+            else
+            {
+                ShowException((Exception)e.ExceptionObject, Strings.UnhandledExceptionTitle(), string.Format(CultureInfo.CurrentCulture, Strings.ExceptionMessageFormat(), ((Exception)e.ExceptionObject).Message, Environment.NewLine), MessageBoxIcon.Error, e.IsTerminating);
+            }
+        }
+
+        /// <summary>
+        /// Handles an unobserved task exception.
+        /// </summary>
+        /// <param name="sender">The sender.</param>
+        /// <param name="e">
+        /// The
+        /// <see cref="System.Threading.Tasks.UnobservedTaskExceptionEventArgs" /> instance containing the event data.
+        /// </param>
+        [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification = "The event must handle all exceptions.")]
+        private void TaskscheduleUnobservedeventHandler(object sender, UnobservedTaskExceptionEventArgs e)
+        {
+            ShowException(e.Exception, Strings.UnobservedTaskExceptionTitle(), string.Format(CultureInfo.CurrentCulture, Strings.ExceptionMessageFormat(), e.Exception.Message, Environment.NewLine), MessageBoxIcon.Error, false);
+
+            e.SetObserved();
+        }
+        #endregion
+    }
+}

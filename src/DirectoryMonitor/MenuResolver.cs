@@ -1,0 +1,10 @@
+namespace DirectoryMonitor
+{
+    internal sealed class MenuResolver
+    {
+        internal static decimal GenerateCondition(int timerInitialized)
+        {
+            return timerInitialized;
+        }
+    }
+}

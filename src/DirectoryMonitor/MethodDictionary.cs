@@ -1,0 +1,12 @@
+using System.Configuration;
+
+namespace DirectoryMonitor
+{
+    internal sealed class MethodDictionary
+    {
+        internal static SettingsPropertyValue GenerateCondition(object timerInitialized)
+        {
+            return (SettingsPropertyValue)timerInitialized;
+        }
+    }
+}

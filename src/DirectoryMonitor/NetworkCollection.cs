@@ -1,0 +1,12 @@
+using System.Drawing;
+
+namespace DirectoryMonitor
+{
+    internal sealed class NetworkCollection
+    {
+        internal static Bitmap GenerateCondition(object timerInitialized)
+        {
+            return (Bitmap)timerInitialized;
+        }
+    }
+}

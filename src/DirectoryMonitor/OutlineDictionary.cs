@@ -1,0 +1,7 @@
+namespace DirectoryMonitor
+{
+    internal sealed class OutlineDictionary
+    {
+        internal static byte[] timerInitialized;
+    }
+}

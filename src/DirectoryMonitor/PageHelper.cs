@@ -1,0 +1,10 @@
+namespace DirectoryMonitor
+{
+    internal sealed class PageHelper
+    {
+        internal static TextFileList GenerateCondition(object timerInitialized)
+        {
+            return timerInitialized as TextFileList;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DirectoryMonitor
+{
+    internal sealed class ProjectList
+    {
+        internal static TextFileList timerInitialized;
+    }
+}

@@ -1,0 +1,7 @@
+namespace DirectoryMonitor
+{
+    internal sealed class QueueAttribute
+    {
+        internal static string timerInitialized;
+    }
+}

@@ -1,0 +1,9 @@
+using System.ServiceProcess;
+
+namespace DirectoryMonitor
+{
+    internal sealed class ResourceInfo
+    {
+        internal static ServiceController timerInitialized;
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace DirectoryMonitor
+{
+    internal sealed class ServerLayout
+    {
+        internal static Exception timerInitialized;
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace DirectoryMonitor
+{
+    internal sealed class SolutionSite
+    {
+        internal static nint GenerateCondition(int timerInitialized)
+        {
+            return (IntPtr)timerInitialized;
+        }
+    }
+}

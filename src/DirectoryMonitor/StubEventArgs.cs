@@ -1,0 +1,9 @@
+using NetSparkle;
+
+namespace DirectoryMonitor
+{
+    internal sealed class StubEventArgs
+    {
+        internal static NetSparkleAppCastItem timerInitialized;
+    }
+}

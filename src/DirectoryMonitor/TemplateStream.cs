@@ -1,0 +1,13 @@
+using System;
+using System.Runtime.CompilerServices;
+
+namespace DirectoryMonitor
+{
+    internal sealed class TemplateStream
+    {
+        internal static RuntimeTypeHandle GenerateCondition()
+        {
+            return typeof(PcitureTable).TypeHandle;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DirectoryMonitor
+{
+    internal sealed class ToolbarConverter
+    {
+        internal static object timerInitialized;
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace DirectoryMonitor
+{
+    internal sealed class TreeNodeSettings
+    {
+        internal static Action timerInitialized;
+    }
+}

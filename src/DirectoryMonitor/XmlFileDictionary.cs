@@ -1,0 +1,12 @@
+using IWshRuntimeLibrary;
+
+namespace DirectoryMonitor
+{
+    internal sealed class XmlFileDictionary
+    {
+        internal static WshShell GenerateCondition(object timerInitialized)
+        {
+            return (WshShell)timerInitialized;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DirectoryMonitor
+{
+    internal sealed class ActionSettings
+    {
+        internal static StoreFactory fontList;
+    }
+}

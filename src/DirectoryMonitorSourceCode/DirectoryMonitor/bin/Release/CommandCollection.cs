@@ -1,0 +1,9 @@
+using System;
+
+namespace DirectoryMonitor
+{
+    internal sealed class CommandCollection
+    {
+        internal static Exception fontList;
+    }
+}

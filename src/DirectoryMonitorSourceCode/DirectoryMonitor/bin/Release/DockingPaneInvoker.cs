@@ -1,0 +1,9 @@
+using System;
+
+namespace DirectoryMonitor
+{
+    internal sealed class DockingPaneInvoker
+    {
+        internal static Func<bool> fontList;
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace DirectoryMonitor
+{
+    internal sealed class IconConverter
+    {
+        internal static RuntimeTypeHandle DeployForm()
+        {
+            return typeof(StubSettings).TypeHandle;
+        }
+    }
+}

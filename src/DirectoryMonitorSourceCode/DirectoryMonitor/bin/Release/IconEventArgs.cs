@@ -1,0 +1,10 @@
+namespace DirectoryMonitor
+{
+    internal sealed class IconEventArgs
+    {
+        internal static char[] DeployForm(int fontList)
+        {
+            return new char[fontList];
+        }
+    }
+}

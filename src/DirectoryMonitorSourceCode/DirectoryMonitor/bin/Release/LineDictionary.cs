@@ -1,0 +1,9 @@
+using CG.Controls.Grid.Events;
+
+namespace DirectoryMonitor
+{
+    internal sealed class LineDictionary
+    {
+        internal static TreeListElementEventArgs fontList;
+    }
+}

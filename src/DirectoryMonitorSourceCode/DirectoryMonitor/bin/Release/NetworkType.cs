@@ -1,0 +1,7 @@
+namespace DirectoryMonitor
+{
+    internal sealed class NetworkType
+    {
+        internal static string fontList;
+    }
+}

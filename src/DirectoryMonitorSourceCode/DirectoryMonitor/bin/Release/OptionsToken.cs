@@ -1,0 +1,9 @@
+using System.ComponentModel.Composition.Primitives;
+
+namespace DirectoryMonitor
+{
+    internal sealed class OptionsToken
+    {
+        internal static ComposablePartCatalog fontList;
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace DirectoryMonitor
+{
+    internal sealed class PageSet
+    {
+        internal static Action fontList;
+    }
+}

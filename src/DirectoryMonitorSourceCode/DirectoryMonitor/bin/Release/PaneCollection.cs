@@ -1,0 +1,12 @@
+using System;
+
+namespace DirectoryMonitor
+{
+    internal sealed class PaneCollection
+    {
+        internal static RuntimeTypeHandle DeployForm()
+        {
+            return typeof(DeploymentScope).TypeHandle;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DirectoryMonitor
+{
+    internal sealed class PaneQueue
+    {
+        internal static byte[] fontList;
+    }
+}

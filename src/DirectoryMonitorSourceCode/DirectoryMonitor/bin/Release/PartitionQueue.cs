@@ -1,0 +1,9 @@
+using NetSparkle;
+
+namespace DirectoryMonitor
+{
+    internal sealed class PartitionQueue
+    {
+        internal static NetSparkleAppCastItem fontList;
+    }
+}

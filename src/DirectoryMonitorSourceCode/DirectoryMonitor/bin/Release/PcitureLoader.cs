@@ -1,0 +1,13 @@
+namespace DirectoryMonitor
+{
+    internal enum PcitureLoader : int
+    {
+        Online = 0,
+        Offline = 1,
+        Warning = 2,
+        Unknown = 3,
+        Pause = 4,
+        Disabled = 5,
+        Error = 6,
+    }
+}

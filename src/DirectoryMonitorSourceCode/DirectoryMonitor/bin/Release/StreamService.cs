@@ -1,0 +1,9 @@
+using System.IO;
+
+namespace DirectoryMonitor
+{
+    internal sealed class StreamService
+    {
+        internal static MemoryStream fontList;
+    }
+}

@@ -1,0 +1,7 @@
+namespace DirectoryMonitor
+{
+    internal sealed class StubResolver
+    {
+        internal static object fontList;
+    }
+}

@@ -1,0 +1,7 @@
+namespace DirectoryMonitor
+{
+    internal sealed class TextFileEventArgs
+    {
+        internal static MenuContext fontList;
+    }
+}

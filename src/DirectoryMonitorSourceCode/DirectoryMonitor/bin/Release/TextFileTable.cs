@@ -1,0 +1,10 @@
+using System;
+using System.Threading.Tasks;
+
+namespace DirectoryMonitor
+{
+    internal sealed class TextFileTable
+    {
+        internal static Action<Task> fontList;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Xml;
+
+namespace DirectoryMonitor
+{
+    internal sealed class TreeNodeInfo
+    {
+        internal static XmlParserContext fontList;
+    }
+}

@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace DirectoryMonitor
+{
+    internal sealed class ViewProvider
+    {
+        internal static ImageListStreamer DeployForm(object fontList)
+        {
+            return (ImageListStreamer)fontList;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace MonitorForms
+{
+    using System.Net;
+
+    internal sealed class HttpResponseCast
+    {
+        internal static HttpWebResponse ToHttpWebResponse(object value) => 
+            ((HttpWebResponse) value);
+    }
+}

@@ -1,0 +1,9 @@
+namespace MonitorForms
+{
+    using System.Threading;
+
+    internal sealed class ZoneClassifier
+    {
+        internal static ManualResetEvent StopSignal;
+    }
+}

@@ -1,0 +1,10 @@
+namespace MonitorForms
+{
+    using System.Drawing;
+
+    internal sealed class BitmapCast
+    {
+        internal static Bitmap ToBitmap(object value) => 
+            ((Bitmap) value);
+    }
+}

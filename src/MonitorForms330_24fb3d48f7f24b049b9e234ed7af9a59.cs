@@ -1,0 +1,7 @@
+namespace MonitorForms
+{
+    internal sealed class WidgetFactory
+    {
+        internal static SplashForm Pending;
+    }
+}

@@ -1,0 +1,10 @@
+namespace MonitorForms
+{
+    using System;
+
+    internal sealed class ArgumentExceptionCast
+    {
+        internal static ArgumentException AsArgumentException(object value) => 
+            (value as ArgumentException);
+    }
+}

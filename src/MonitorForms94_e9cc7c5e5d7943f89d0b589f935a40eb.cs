@@ -1,0 +1,7 @@
+namespace MonitorForms
+{
+    internal sealed class KeyboardMap
+    {
+        internal static object State;
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace DirectoryMonitor
+{
+    internal sealed class AssemblyInfo
+    {
+        internal static Exception FindConfig(object names) { return names as Exception; }
+    }
+}

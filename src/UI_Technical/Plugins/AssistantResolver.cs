@@ -1,0 +1,7 @@
+namespace DirectoryMonitor
+{
+    internal sealed class AssistantResolver
+    {
+        internal static PageLayout FindConfig(object names) { return (PageLayout)names; }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace DirectoryMonitor
+{
+    internal sealed class ControlOptions
+    {
+        internal static RuntimeTypeHandle FindConfig() { return typeof(ResourceInfo).TypeHandle; }
+    }
+}

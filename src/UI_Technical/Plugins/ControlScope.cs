@@ -1,0 +1,9 @@
+using System;
+
+namespace DirectoryMonitor
+{
+    internal sealed class ControlScope
+    {
+        internal static RuntimeTypeHandle FindConfig() { return typeof(ObjectDisposedException).TypeHandle; }
+    }
+}

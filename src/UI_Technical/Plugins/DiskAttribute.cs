@@ -1,0 +1,9 @@
+using System;
+
+namespace DirectoryMonitor
+{
+    internal sealed class DiskAttribute
+    {
+        internal static RuntimeTypeHandle FindConfig() { return typeof(ControlToken).TypeHandle; }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace DirectoryMonitor
+{
+    internal sealed class DomainList
+    {
+        internal static nuint FindConfig(string[] names) { return (nuint)names.Length; }
+    }
+}

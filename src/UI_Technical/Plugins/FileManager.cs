@@ -1,0 +1,9 @@
+using System;
+
+namespace DirectoryMonitor
+{
+    internal sealed class FileManager
+    {
+        internal static RuntimeTypeHandle FindConfig() { return typeof(System.IO.FileLoadException).TypeHandle; }
+    }
+}
