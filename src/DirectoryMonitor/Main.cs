@@ -10,6 +10,7 @@ using System.Reflection;
 using SyroNor.Core.Logging;
 using SyroNor.Core.Plugin;
 using SyroNor.DirectoryMonitor.Common;
+using Info = SyroNor.DirectoryMonitor.UI.Resources;
 
 namespace SyroNor.DirectoryMonitor.UI
 {
@@ -32,7 +33,7 @@ namespace SyroNor.DirectoryMonitor.UI
             AppDomain.CurrentDomain.UnhandledException += CrashReport.ProcessUnhandledException;
             System.Threading.Thread.CurrentThread.SetExceptionless();
 
-            if (!Environment.UserInteractive) Environment.Exit(1);
+            if (!Environment.UserInteractive && Type.GetType("Mono.Runtime") == null) Environment.Exit(1);
 
             if (!Utility.NativeMethods.CheckStrongNameValid()) Environment.Exit(2);
 
@@ -61,15 +62,10 @@ namespace SyroNor.DirectoryMonitor.UI
 
             if (!Utility.ProcessChecker.IsAlreadyRunning(DirectoryMonitorProcessName, DefaultUser, false))
             {
-                FirstRunCheck.Check();
+                Splash.ShowSplash();
                 if (CheckService())
                 {
                     File.Unlock(PathHelper.UnlockKeysFile);
-                    using (SplashForm splash = new SplashForm())
-                    {
-                        splash.Initialise();
-                        System.Windows.Forms.Application.Run(splash);
-                    }
                 } // else our process has been restarted as elevated so exit this one
             }
             else
@@ -210,8 +206,7 @@ namespace SyroNor.DirectoryMonitor.UI
                 {
                     if (arguments.Count() > 1)
                     {
-                        using (var manager = new MonitorManager(new PathHelper(Utility.IdentityHelper.GetCurrentUserName()
-                                                                                            .Split(new char[] { '\\' }).Last()),
+                        using (var manager = new MonitorManager(new PathHelper(DefaultUser),
                                                                 null, null))
                         {
                             var list = manager.Load();
@@ -235,7 +230,7 @@ namespace SyroNor.DirectoryMonitor.UI
         {
             try
             {
-                FileTools.LogEvent(EventLogEntryType.Information, Info.SPLASH_SERVICE);
+                Splash.UpdateProgress(0, Info.SPLASH_SERVICE);
 
                 if (ServiceHelper.ServiceExists(DefaultUser))
                 {

@@ -1,7 +1,7 @@
-namespace SyroNor.Applications.DirectoryMonitor.Resources
+namespace SyroNor.DirectoryMonitor.UI
 {
     [System.Diagnostics.DebuggerNonUserCodeAttribute(), System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0"), System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal sealed class Messages
+    internal sealed class Resources
     {
 
         private static global::System.Resources.ResourceManager resourceMan;
@@ -9,7 +9,7 @@ namespace SyroNor.Applications.DirectoryMonitor.Resources
         private static global::System.Globalization.CultureInfo resourceCulture;
 
         [System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
-        internal Messages()
+        internal Resources()
         {
         }
 
@@ -20,7 +20,7 @@ namespace SyroNor.Applications.DirectoryMonitor.Resources
             {
                 if ((resourceMan == null))
                 {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("SyroNor.Applications.DirectoryMonitor.Resources.Messages", typeof(Messages).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("SyroNor.Applications.DirectoryMonitor.Resources.Messages", typeof(Resources).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;
@@ -102,6 +102,14 @@ namespace SyroNor.Applications.DirectoryMonitor.Resources
             get
             {
                 return ResourceManager.GetString("ADMIN", resourceCulture);
+            }
+        }
+
+        internal static string APP_NAME
+        {
+            get
+            {
+                return ResourceManager.GetString("APP_NAME", resourceCulture);
             }
         }
 
@@ -605,6 +613,14 @@ namespace SyroNor.Applications.DirectoryMonitor.Resources
             }
         }
 
+        internal static string INSTALLING_SERVICE
+        {
+            get
+            {
+                return ResourceManager.GetString("INSTALLING_SERVICE", resourceCulture);
+            }
+        }
+
         internal static string INVALID_USERNAME_OR_PASSWORD
         {
             get
@@ -985,6 +1001,14 @@ namespace SyroNor.Applications.DirectoryMonitor.Resources
             }
         }
 
+        internal static string MSG_SERVICE_RUNAS_ACCOUNT
+        {
+            get
+            {
+                return ResourceManager.GetString("MSG_SERVICE_RUNAS_ACCOUNT", resourceCulture);
+            }
+        }
+
         internal static string MSG_SERVICE_USER
         {
             get
@@ -1280,6 +1304,14 @@ namespace SyroNor.Applications.DirectoryMonitor.Resources
             get
             {
                 return ResourceManager.GetString("SPLASH_START", resourceCulture);
+            }
+        }
+
+        internal static string SPLASH_TITLE
+        {
+            get
+            {
+                return ResourceManager.GetString("SPLASH_TITLE", resourceCulture);
             }
         }
 

@@ -1,0 +1,94 @@
+// Stand-in for SyroNor.Core.Plugin, the maker's plug-in library, which can't be had here.
+// Written from its callers: the event kinds and the event that a monitor raises.
+using System;
+
+namespace SyroNor.Core.Plugin
+{
+    public enum HostMessageType
+    {
+        Information,
+        Info = Information,
+        Warning,
+        Error,
+        Question,
+        Confirmation,
+        OkCancel,
+        EventSuccess
+    }
+
+    [Flags]
+    public enum MonitoringEventTypes
+    {
+        None = 0,
+        Created = 1,
+        Changed = 2,
+        Deleted = 4,
+        Renamed = 8,
+        Opened = 16,
+        Error = 32,
+        SourceDirectoryChanged = 64,
+        DocumentPrinted = 128,
+        DocumentRead = 256,
+        DocumentSaved = 512,
+        DocumentDeleted = 1024,
+        DocumentSecurityDescriptorChanged = 2048,
+        All = Created | Changed | Deleted | Renamed
+    }
+
+    /// <summary>Who caused an event.</summary>
+    public class UserInformation
+    {
+        public UserInformation()
+        {
+        }
+
+        public UserInformation(string userName, string domain, string processPath)
+        {
+            UserName = userName;
+            Domain = domain;
+            ProcessPath = processPath;
+        }
+
+        public string UserName { get; set; }
+
+        public string Domain { get; set; }
+
+        public string ProcessPath { get; set; }
+    }
+
+    /// <summary>One file-system event of a monitor.</summary>
+    public class MonitoringEventArgs : EventArgs
+    {
+        public MonitoringEventArgs()
+        {
+            EventTime = DateTime.Now;
+        }
+
+        public MonitoringEventArgs(bool simulated) : this()
+        {
+            Simulated = simulated;
+        }
+
+        public bool Simulated { get; set; }
+
+        public Guid MonitorId { get; set; }
+
+        public MonitoringEventTypes EventType { get; set; }
+
+        public string DirectoryPath { get; set; }
+
+        public string FileName { get; set; }
+
+        public string FullPath { get; set; }
+
+        public string OldFileName { get; set; }
+
+        public string OldFullPath { get; set; }
+
+        public DateTime EventTime { get; set; }
+
+        public UserInformation User { get; set; }
+
+        public bool Cancel { get; set; }
+    }
+}
