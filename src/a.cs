@@ -16,6 +16,8 @@ using SyroNor.DirectoryMonitor.Common;
 using SyroNor.DirectoryMonitor.UI;
 using SyroNor.Utility;
 using Message = System.Windows.Forms.Message;
+using AppResources = SyroNor.DirectoryMonitor.UI.Resources;
+using ManualActivationForm = DirectoryMonitor.FunctionService;
 
 namespace A
 {
@@ -285,7 +287,7 @@ namespace A
                                 {
                                     if (form.ShowDialog(this) == DialogResult.OK)
                                     {
-                                        key = form.UnlockKey;
+                                        key = form.DeployForm;
                                     }
                                     else
                                     {
@@ -383,7 +385,7 @@ namespace A
                       Regex(@"(?:[\w]\.?)+@(?:[\w]\.?)+",
                     RegexOptions.IgnoreCase);
                     var regex2 = new
-                       Regex(@"[0-9a-fA-Z]{32}", RegexOptions.IgnoreCase);
+                       Regex(@"[0-9a-fA-F]{32}", RegexOptions.IgnoreCase);
                     var match = regex.Match(text);
                     var match2 = regex2.Match(text);
                     if (match != null) { if (match.Success) { txtEmailAddress.Text = match.Value; } }

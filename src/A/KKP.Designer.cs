@@ -189,7 +189,7 @@ namespace A {
             this.m_HelpProvider.SetHelpString(this.m_picUAC, resources.GetString("m_picUAC.HelpString"));
             this.m_ErrorProvider.SetIconAlignment(this.m_picUAC, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("m_picUAC.IconAlignment"))));
             this.m_ErrorProvider.SetIconPadding(this.m_picUAC, ((int)(resources.GetObject("m_picUAC.IconPadding"))));
-            this.m_picUAC.Image = global::A.Properties.Resources.uac;
+            this.m_picUAC.Image = global::SyroNor.DirectoryMonitor.UI.Resources.uac;
             this.m_picUAC.Name = "m_picUAC";
             this.m_HelpProvider.SetShowHelp(this.m_picUAC, ((bool)(resources.GetObject("m_picUAC.ShowHelp"))));
             this.m_picUAC.TabStop = false;
@@ -204,7 +204,7 @@ namespace A {
             this.m_HelpProvider.SetHelpString(this.m_btnLock, resources.GetString("m_btnLock.HelpString"));
             this.m_ErrorProvider.SetIconAlignment(this.m_btnLock, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("m_btnLock.IconAlignment"))));
             this.m_ErrorProvider.SetIconPadding(this.m_btnLock, ((int)(resources.GetObject("m_btnLock.IconPadding"))));
-            this.m_btnLock.Image = global::A.Properties.Resources.lock_open;
+            this.m_btnLock.Image = global::SyroNor.DirectoryMonitor.UI.Resources.lock_open;
             this.m_btnLock.Name = "m_btnLock";
             this.m_HelpProvider.SetShowHelp(this.m_btnLock, ((bool)(resources.GetObject("m_btnLock.ShowHelp"))));
             this.m_btnLock.UseVisualStyleBackColor = true;

@@ -25,7 +25,7 @@ namespace A
             InitializeComponent();
         }
 
-        public bool Y()
+        public bool ValidateSettings()
         {
             m_ErrorProvider.Clear();
 
@@ -56,7 +56,7 @@ namespace A
             return true;
         }
 
-        public void ox()
+        public void SaveSettings()
         {
             m_ErrorProvider.Clear();
 
@@ -84,12 +84,14 @@ namespace A
                     if (m_optLocalSystem.Checked) {
                         DialogResult result = hostController.ShowMessage(true, Resources.MSG_SERVICE_USER,
                                                                          Resources.WARNING, HostMessageType.OkCancel);
+                        if (result != DialogResult.OK) return;
                         Log.Info(@"The service logon credentials were changed to run as LocalSystem");
                         ServiceHelper.SetServiceCredentials(Program.ServiceName, @"LocalSystem", string.Empty);
                     }
                     else if (m_optNetworkService.Checked) {
                         DialogResult result = hostController.ShowMessage(true, Resources.MSG_SERVICE_USER,
                                                                          Resources.WARNING, HostMessageType.OkCancel);
+                        if (result != DialogResult.OK) return;
                         Log.Info(@"The service logon credentials were changed to run as Network Service");
                         ServiceHelper.SetServiceCredentials(Program.ServiceName, @"Network Service", string.Empty);
                     }
@@ -112,18 +114,21 @@ namespace A
                     if (m_optLocalSystem.Checked) {
                         DialogResult result = hostController.ShowMessage(true, Resources.MSG_SERVICE_USER,
                                                                          Resources.WARNING, HostMessageType.OkCancel);
+                        if (result != DialogResult.OK) return;
                         Log.Info(@"The service was installed to run as LocalSystem");
                         DirectoryMonitorServiceInstaller.InstallAsLocalSystem(Program.ServiceName, out message);
                     }
                     else if (m_optNetworkService.Checked) {
                         DialogResult result = hostController.ShowMessage(true, Resources.MSG_SERVICE_USER,
                                                                          Resources.WARNING, HostMessageType.OkCancel);
+                        if (result != DialogResult.OK) return;
                         Log.Info(@"The service was installed to run as Network Service");
                         DirectoryMonitorServiceInstaller.InstallAsNetworkService(Program.ServiceName, out message);
                     }
                     else if (m_optCustomCredentials.Checked) {
                         DialogResult result = hostController.ShowMessage(true, Resources.MSG_SERVICE_USER,
                                                                          Resources.WARNING, HostMessageType.OkCancel);
+                        if (result != DialogResult.OK) return;
                         Log.Info(@"The service was installed to run as {0}", m_txtUserName.Text);
                         DirectoryMonitorServiceInstaller.InstallAsUser(Program.ServiceName, m_txtUserName.Text, m_txtPassword.Text, out message);
                     }

@@ -10,6 +10,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Security;
 using System.Windows.Forms;
+using EXP = SyroNor.DirectoryMonitor.UI.Resources;
 
 namespace A
 {
@@ -105,9 +106,9 @@ namespace A
         void YXP_Load(object sender, EventArgs e)
         {
             if (UacHelper.IsProcessElevated())
-                this.picShellMenu.Visible = true;
+                this.picShellMenu.Visible = false;
             else
-                this.chkShellMenu.Enabled = true;
+                this.chkShellMenu.Enabled = false;
 
             if (Config.HistoryLimit.HasValue)
             {

@@ -66,6 +66,12 @@ namespace SyroNor.DirectoryMonitor.UI
                 if (CheckService())
                 {
                     File.Unlock(PathHelper.UnlockKeysFile);
+                    using (Forms.MainForm mainForm = new Forms.MainForm())
+                    {
+                        mainForm.InitializeApplication();
+                        if (Type.GetType("Mono.Runtime") != null) Splash.CloseSplashScreen(); // Mono runs one UI thread at a time
+                        System.Windows.Forms.Application.Run(mainForm);
+                    }
                 } // else our process has been restarted as elevated so exit this one
             }
             else

@@ -48,13 +48,13 @@ namespace DirectoryMonitor
         {
             try
             {
-                string serviceAppPath = VectorResolver.b_;
+                string serviceAppPath = SyroNor.DirectoryMonitor.UI.Program.DefaultUser;
 
                 var service = ServiceHelper.GetService(serviceAppPath);
 
                 if (service == null)
                 {
-                    ComponentStack result = ActivatorFactory.FindConfig(this.Owner);
+                    var result = this.Owner as SyroNor.DirectoryMonitor.UI.Forms.MainForm;
                     string output = string.Empty;
 
                     if (localSystemRadioButton.Checked)

@@ -11,6 +11,7 @@ namespace DirectoryMonitor
     using SyroNor.DirectoryMonitor.Common;
     using SyroNor.DirectoryMonitor.UI;
     using SyroNor.Utility;
+    using ActivitySet = SyroNor.DirectoryMonitor.UI.Resources;
 
     /// <summary>
     /// 关于
@@ -32,7 +33,7 @@ namespace DirectoryMonitor
         {
             this.description = "No additional details";
             this.releaseNotes = string.Format(System.Globalization.CultureInfo.CurrentCulture,
-                                              "{0} {1} is a portable network directory mirroring tool that will mirror one windows folder onto another. This product is based on some excellent open source software and uses the following components: Reactive Extension, Channel Extension, NLog, Exceptionless, NetSparkle, SharpZipLib, OpenPop.dotNet, Mail.dll, Interop.Shell32, AlphaStudio, SmartGrid",
+                                              "{0} {1} watches folders and reports the files and folders that are created, changed, renamed or deleted there, and by whom. It runs in the system tray or as a Windows service and hands each event to its plug-ins.",
                                               ActivitySet.APP_NAME, ProgramVersion);
             this.InitializeComponent();
             //Read release notes
@@ -51,15 +52,15 @@ namespace DirectoryMonitor
             _copyrightLabel.Text = AssemblyCopyright;
             _labelHomePage.Text = CompanyName;
             this.richTextBoxDescription.Text = String.Format(System.Globalization.CultureInfo.CurrentCulture,
-                                                             "{0}{1}{1}{2}{1}",
+                                                             "{0}{2}{2}{1}{2}",
                                                              ActivitySet.ABOUT_BOX_DESCRIPTION,
                                                              this.description,
                                                              Environment.NewLine);
             textBoxRelease.Text = this.releaseNotes;
-            if (Config.BuildSolution)
+            if (Config.GetProFeaturesEnabled())
             {
-                if (!Config.ListFile)                                 
-                    this._programName.Text += string.Format(System.Globalization.CultureInfo.CurrentCulture, ActivitySet.REGISTERED_TO, ActivityContext.FindConfig(PathHelper.UnlockKeysFile));
+                if (!Config.IsTrialVersion)                                 
+                    this._programName.Text += string.Format(System.Globalization.CultureInfo.CurrentCulture, ActivitySet.REGISTERED_TO, LicenseChecker.GetLicenseEmail(PathHelper.UnlockKeysFile));
             } 
         }
         #region Public Properties

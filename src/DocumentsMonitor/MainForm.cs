@@ -33,6 +33,8 @@ using NetSparkle;
 
 namespace SyroNor.DirectoryMonitor.UI.Forms
 {
+    using Resources = SyroNor.DirectoryMonitor.UI;
+
     public partial class MainForm : Form, IMonitoringPluginHost
     {
         private readonly Sparkle _updater;
@@ -69,37 +71,24 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         private TextBox _filterTextBox;
         private Label _filterLabel;
         private Button _filterButton;
-        private NotifyIcon _notifyIcon;
         private ContextMenuStrip _trayContextMenuStrip;
         private ImageList _imageList;
         private System.Windows.Forms.Timer _refreshTimer;
         private ContextMenuStrip _eventsContextMenuStrip;
         private ToolStripMenuItem _openToolStripMenuItem;
         private ToolStripMenuItem _openFolderToolStripMenuItem;
-        private SplitContainer _statusSplitContainer;
         private Button _clearFilterButton;
         private ToolStripMenuItem _showToolStripMenuItem;
         private ToolStripMenuItem _exitToolStripMenuItem;
         private ToolStripMenuItem _copyToolStripMenuItem;
         private OpenFileDialog _openFileDialog;
-        private ToolStripMenuItem _enableMonitoringToolStripMenuItem;
-        private ToolStripMenuItem _toggleMonitoringToolStripMenuItem;
-        private ToolStripMenuItem _monitorToolStripMenuItem;
-        private ToolStripMenuItem _stopToolStripMenuItem;
-        private ToolStripMenuItem _pauseToolStripMenuItem;
-        private ToolStripMenuItem _trayStopToolStripMenuItem;
-        private ToolStripMenuItem _trayPauseToolStripMenuItem;
         private ToolStripMenuItem _fileToolStripMenuItem;
         private ToolStripMenuItem _toolsToolStripMenuItem;
         private ToolStripMenuItem _helpToolStripMenuItem;
         private StatusStrip _statusStrip;
-        private ToolStripStatusLabel _infoLabel;
-        private ToolStripMenuItem _toolStripUpdateNow;
-        private ToolStripMenuItem _toolStripUpdateNotifications;
         private Panel _topPanel;
         private ToolStripMenuItem _optionsToolStripMenuItem;
         private ToolStripMenuItem _aboutToolStripMenuItem;
-        private System.Windows.Forms.Timer _latestEventsLimiterTimer;
         private ToolStripMenuItem _exportToolStripMenuItem;
         private ToolStripSeparator _toolStripSeparator1;
         private ToolStripMenuItem _importToolStripMenuItem;
@@ -111,7 +100,6 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         private TabControl _tabControl;
         private System.Windows.Forms.Timer _statusTimer;
         private SaveFileDialog _saveFileDialog;
-        private TreeListView _eventsTreeListView;
         private TreeListImageColumn _iconTreeListColumn;
         private TreeListColumn _pathTreeListColumn;
         private TreeListColumn _typeTreeListColumn;
@@ -136,7 +124,6 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         private ToolStripMenuItem _trayShowToolStripMenuItem;
         private ToolStripMenuItem _trayExitToolStripMenuItem;
         private ToolStripMenuItem _trayMonitorToolStripMenuItem;
-        private System.Windows.Forms.Timer _updateTimer;
         private ToolStripMenuItem _checkForUpdatesToolStripMenuItem;
         private ToolStripSeparator _toolStripSeparator8;
         private ToolStripStatusLabel _eventsCountLabel;
@@ -155,7 +142,6 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         private ToolStripMenuItem _saveLogToolStripMenuItem;
         private ToolStripMenuItem _selectAllToolStripMenuItem;
         private ContextMenuStrip _logContextMenuStrip;
-        private ToolStripMenuItem _clearEventsToolStripMenuItem;
 
         public MainForm()
         {
@@ -176,11 +162,12 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
             AppDomain.CurrentDomain.UnhandledException += AppDomainUnhandledException;
             TaskScheduler.UnobservedTaskException += UnobservedTaskException;
             SystemEvents.SessionEnding += SystemSessionEnding;
+            Shown += MainForm_Shown;
 
             Log.LogEvent += LogLogEvent;
 
             _cancellationToken = _cancellationTokenSource.Token;
-            _pathHelper = new PathHelper(Environment.MachineName);
+            _pathHelper = new PathHelper(Program.DefaultUser);
             _eventsManager = new EventsManager(_pathHelper);
 
             _manager = new MonitorManager(_pathHelper, 
@@ -270,6 +257,8 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
             LoadPlugins(55);
             StartPlugins(70);
             TaskMasterMethod();
+            DoEnableForm();
+            timerShortStart.Start();
             UpdateProgress(80, string.Empty);
 
             if (Config.IsTrialVersion)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using SyroNor.Core.Logging;
 using SyroNor.Core.Monitoring;
 using SyroNor.Core.Plugin;
 using SyroNor.Core.Plugin.Contracts;
@@ -49,6 +50,27 @@ namespace SyroNor.DirectoryMonitor.Common
             }
         }
 
+        /// <summary>Reads the saved monitors, keeping those held (by Id) and adding the new ones, and reports their events and errors to the handlers.</summary>
+        public IEnumerable<FileSystemMonitor> Load(EventHandler<MonitoringEventArgs> onEvent, EventHandler<PluginErrorEventArgs> onError, IMonitoringPluginHost host)
+        {
+            lock (monitors)
+            {
+                if (File.Exists(pathHelper.MonitoringSettingsFile))
+                {
+                    foreach (FileSystemMonitor saved in XmlSerializerHelper.FromXml<FileSystemMonitor>(File.ReadAllText(pathHelper.MonitoringSettingsFile)))
+                        Add(saved, onEvent, onError);
+                }
+
+                return monitors.ToList();
+            }
+        }
+
+        /// <summary>Adds a monitor for the folder, reporting its events and errors to the handlers.</summary>
+        public FileSystemMonitor Add(string path, EventHandler<MonitoringEventArgs> onEvent, EventHandler<PluginErrorEventArgs> onError)
+        {
+            return Add(new FileSystemMonitor { PathToMonitor = path, UserDefinedPath = path }, onEvent, onError);
+        }
+
         /// <summary>Adds a monitor for the folder.</summary>
         public FileSystemMonitor Add(string path)
         {
@@ -82,11 +104,34 @@ namespace SyroNor.DirectoryMonitor.Common
             }
         }
 
+        public string GetDirectoryPathFromId(Guid id)
+        {
+            lock (monitors)
+                return monitors.Where(m => m.Id == id).Select(m => m.PathToMonitor).FirstOrDefault();
+        }
+
+        /// <summary>Checks that each monitored folder is there: a monitor whose folder is gone stops, and starts again when it is back.</summary>
+        public void CheckAvailability(IMonitoringPluginHost host)
+        {
+            foreach (FileSystemMonitor monitor in Monitors)
+                monitor.CheckAvailability();
+        }
+
         /// <summary>Writes the monitors to the user's monitors file.</summary>
         public void Save()
         {
             lock (monitors)
                 File.WriteAllText(pathHelper.MonitoringSettingsFile, XmlSerializerHelper.ToXml(monitors));
+        }
+
+        /// <summary>Runs a command of the control host: "Refresh" reloads and starts the monitors, "ReloadEvents" reloads the events.</summary>
+        internal void Execute(string command)
+        {
+            Log.Debug("Control command {0}.", command);
+            if (command == "Refresh")
+                startMonitoring?.Invoke();
+            else if (command == "ReloadEvents")
+                reloadEvents?.Invoke();
         }
 
         public void Dispose()
@@ -100,7 +145,7 @@ namespace SyroNor.DirectoryMonitor.Common
             if (onEvent != null)
                 monitor.MonitoringEvent += onEvent;
             if (onError != null)
-                monitor.MonitoringError += onError;
+                monitor.PluginError += onError;
         }
     }
 }

@@ -54,6 +54,25 @@ namespace SyroNor.DirectoryMonitor.Common
             }
         }
 
+        /// <summary>Stops the service; with wait, until it has stopped (at most 30 seconds). False when it is not installed.</summary>
+        public static bool StopService(string name, bool wait)
+        {
+            using (ServiceController service = GetService(name))
+            {
+                if (service == null)
+                    return false;
+
+                if (service.Status != ServiceControllerStatus.Stopped)
+                {
+                    service.Stop();
+                    if (wait)
+                        service.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(30));
+                }
+
+                return true;
+            }
+        }
+
         /// <summary>Sends a custom command (see DirectoryMonitorCommands) to the running service.</summary>
         public static bool SendServiceCommand(string name, int command)
         {
@@ -65,6 +84,31 @@ namespace SyroNor.DirectoryMonitor.Common
                 service.ExecuteCommand(command);
                 return true;
             }
+        }
+
+        /// <summary>The account the user's service runs as (ObjectName in the service database), or "" when it is not installed or not known.</summary>
+        public static string GetServiceUser(string name)
+        {
+            using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\" + Constants.SERVICE_NAME + "$" + name))
+            {
+                return key == null ? string.Empty : (key.GetValue("ObjectName") as string ?? string.Empty);
+            }
+        }
+
+        /// <summary>Makes the user's service log on as the account (sc.exe config); the result is logged.</summary>
+        public static void SetServiceCredentials(string name, string account, string password)
+        {
+            if (string.Equals(account, "Network Service", StringComparison.OrdinalIgnoreCase))
+                account = @"NT AUTHORITY\NetworkService";
+            else if (!string.Equals(account, "LocalSystem", StringComparison.OrdinalIgnoreCase) && account.IndexOf('\\') < 0 && account.IndexOf('@') < 0)
+                account = @".\" + account;
+
+            string output;
+            if (SyroNor.DirectoryMonitor.Service.DirectoryMonitorServiceInstaller.RunServiceControl(
+                    "config \"" + Constants.SERVICE_NAME + "$" + name + "\" obj= \"" + account + "\" password= \"" + password.Replace("\"", "\\\"") + "\"", out output))
+                Log.Info(output);
+            else
+                Log.Error(output);
         }
 
         /// <summary>Checks the service every 30 seconds and starts it again if it has stopped.</summary>

@@ -51,7 +51,12 @@ namespace SyroNor.Core.Plugin.Contracts
     {
         string PluginFile { get; }
 
+        /// <summary>The order of the plug-in in lists; the parts of the host read it under these three names.</summary>
         int Priority { get; }
+
+        int Ordinal { get; }
+
+        int UIListOrder { get; }
 
         bool Initialize(IMonitoringPluginHost host);
 
@@ -67,6 +72,10 @@ namespace SyroNor.Core.Plugin.Contracts.Views
 {
     public interface IView : IPlugin
     {
+        string PluginFile { get; }
+
+        void LoadSettings(IDictionary<string, object> settings);
+
         bool Enabled { get; set; }
 
         bool Active { set; }
@@ -100,5 +109,9 @@ namespace SyroNor.Core.Plugin.Contracts.Views
 }
 
 namespace SyroNor.Core.Plugin.Contracts.Views.Models
+{
+}
+
+namespace SyroNor.Core.Plugin.Views
 {
 }

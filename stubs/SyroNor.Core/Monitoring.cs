@@ -21,6 +21,8 @@ namespace SyroNor.Core.Monitoring
         public FileSystemMonitor()
         {
             Id = Guid.NewGuid();
+            IsMonitoring = true;
+            SnapshotInterval = TimeSpan.FromMinutes(10).Ticks;
             EventTypes = MonitoringEventTypes.All;
             IncludeFiles = true;
             IncludeDirectories = true;
@@ -92,7 +94,16 @@ namespace SyroNor.Core.Monitoring
         public event EventHandler<MonitoringEventArgs> MonitoringEvent;
 
         /// <summary>Raised when watching fails.</summary>
-        public event EventHandler<PluginErrorEventArgs> MonitoringError;
+        public event EventHandler<PluginErrorEventArgs> PluginError;
+
+        /// <summary>The settings that the plug-ins' settings views gave for this monitor, by plug-in name.</summary>
+        [XmlIgnore]
+        public IDictionary<string, IDictionary<string, object>> PluginSettings { get; } = new Dictionary<string, IDictionary<string, object>>();
+
+        public void LoadExternalPluginSettings(string pluginName, IDictionary<string, object> settings, Action<PluginErrorEventArgs> onError)
+        {
+            PluginSettings[pluginName] = settings;
+        }
 
         /// <summary>Starts watching and reports to the host's handlers.</summary>
         public void StartMonitoring(IMonitoringPluginHost host)
@@ -100,7 +111,7 @@ namespace SyroNor.Core.Monitoring
             if (host != null && MonitoringEvent == null)
             {
                 MonitoringEvent += host.HandleMonitoringEvent;
-                MonitoringError += host.HandlePluginError;
+                PluginError += host.HandlePluginError;
             }
 
             Start();
@@ -132,7 +143,7 @@ namespace SyroNor.Core.Monitoring
                 watcher.Changed += (s, e) => Raise(MonitoringEventTypes.Changed, e.FullPath, null);
                 watcher.Deleted += (s, e) => Raise(MonitoringEventTypes.Deleted, e.FullPath, null);
                 watcher.Renamed += (s, e) => Raise(MonitoringEventTypes.Renamed, e.FullPath, e.OldFullPath);
-                watcher.Error += (s, e) => MonitoringError?.Invoke(this, new PluginErrorEventArgs(e.GetException()));
+                watcher.Error += (s, e) => PluginError?.Invoke(this, new PluginErrorEventArgs(e.GetException()));
                 watcher.EnableRaisingEvents = true;
                 Enabled = IsMonitoring = true;
                 return true;

@@ -1,6 +1,10 @@
 // Stand-in for SyroNor.Core.Plugin, the maker's plug-in library, which can't be had here.
 // Written from its callers: the event kinds and the event that a monitor raises.
 using System;
+using System.ComponentModel.Composition.Hosting;
+using System.IO;
+using System.Linq;
+using System.Reflection;
 
 namespace SyroNor.Core.Plugin
 {
@@ -10,8 +14,8 @@ namespace SyroNor.Core.Plugin
         Info = Information,
         Warning,
         Error,
-        Question,
         Confirmation,
+        Question = Confirmation,
         OkCancel,
         EventSuccess
     }
@@ -90,5 +94,19 @@ namespace SyroNor.Core.Plugin
         public UserInformation User { get; set; }
 
         public bool Cancel { get; set; }
+    }
+
+    /// <summary>A catalog of the plug-in assemblies in a folder that are signed with the given public key.</summary>
+    public class StrongNameCatalog : AggregateCatalog
+    {
+        public StrongNameCatalog(string path, string searchPattern, byte[] publicKey)
+        {
+            foreach (string file in Directory.GetFiles(path, searchPattern))
+            {
+                byte[] key = AssemblyName.GetAssemblyName(file).GetPublicKey();
+                if (key != null && key.SequenceEqual(publicKey))
+                    Catalogs.Add(new AssemblyCatalog(file));
+            }
+        }
     }
 }

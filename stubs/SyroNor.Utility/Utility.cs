@@ -26,7 +26,7 @@ namespace SyroNor.Utility
         }
     }
 
-    public static class UacHelper
+    public static partial class UacHelper
     {
         public static bool IsProcessElevated()
         {
@@ -56,7 +56,7 @@ namespace SyroNor.Utility
         }
     }
 
-    public static class NativeMethods
+    public static partial class NativeMethods
     {
         [DllImport("mscoree.dll", CharSet = CharSet.Unicode)]
         private static extern bool StrongNameSignatureVerificationEx(string filePath, bool forceVerification, ref bool wasVerified);
@@ -143,7 +143,7 @@ namespace SyroNor.Utility
         }
     }
 
-    public static class XmlSerializerHelper
+    public static partial class XmlSerializerHelper
     {
         public static string ToXml<T>(List<T> items)
         {

@@ -2,6 +2,9 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using System.Xml.Linq;
 using Xunit;
 
@@ -10,7 +13,7 @@ namespace DirectoryMonitor.Tests
     /// <summary>The command line of the start, run as the built program with a clean profile.</summary>
     public class ProgramStartTests
     {
-        internal static int RunProgram(string home, params string[] arguments)
+        internal static Process StartProgram(string home, params string[] arguments)
         {
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DirectoryMonitor.exe");
             var startInfo = new ProcessStartInfo("mono", "\"" + exe + "\" " + string.Join(" ", arguments.Select(a => "\"" + a + "\"")))
@@ -18,7 +21,12 @@ namespace DirectoryMonitor.Tests
                 UseShellExecute = false
             };
             startInfo.EnvironmentVariables["HOME"] = home;
-            using (Process process = Process.Start(startInfo))
+            return Process.Start(startInfo);
+        }
+
+        internal static int RunProgram(string home, params string[] arguments)
+        {
+            using (Process process = StartProgram(home, arguments))
             {
                 Assert.True(process.WaitForExit(60000), "the program did not exit");
                 return process.ExitCode;
@@ -65,6 +73,45 @@ namespace DirectoryMonitor.Tests
             string profiles = Path.Combine(home, ".config", "Directory Monitor");
             Assert.Equal(new[] { folder }, SavedPaths(Path.Combine(profiles, "Default", "Monitors.xml")));
             Assert.False(File.Exists(Path.Combine(profiles, Environment.UserName, "Monitors.xml")));
+        }
+    
+        [Fact]
+        public void SecondInstanceWarnsAndExitsWhileTheFirstRuns()
+        {
+            string home = NewHome();
+            string log = Path.Combine(home, ".local", "share", "DirectoryMonitor", "DirectoryMonitor.log");
+            using (Process first = StartProgram(home))
+            {
+                try
+                {
+                    for (int i = 0; i < 300 && !(File.Exists(log) && File.ReadAllText(log).Contains("started in")); i++)
+                        Thread.Sleep(100);
+
+                    string warning = null;
+                    var second = new Thread(() => typeof(SyroNor.DirectoryMonitor.UI.Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] }));
+                    second.SetApartmentState(ApartmentState.STA);
+                    second.Start();
+                    for (int i = 0; i < 300 && warning == null; i++)
+                    {
+                        Thread.Sleep(100);
+                        Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                        if (box != null)
+                        {
+                            warning = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                            box.Invoke(new Action(box.Close));
+                        }
+                    }
+
+                    Assert.True(second.Join(30000), "the second instance did not exit");
+                    Assert.Contains("Directory Monitor", warning);
+                    Assert.Contains(Environment.UserName, warning);
+                    Assert.False(first.HasExited);
+                }
+                finally
+                {
+                    first.Kill();
+                }
+            }
         }
     }
 }

@@ -118,6 +118,7 @@ namespace SyroNor.DirectoryMonitor
         public static void CloseSplashScreen()
         {
             closeSplash = true;
+            splashThread?.Join();
             splashThread = null;
             sharedSplashScreen = null;
         }

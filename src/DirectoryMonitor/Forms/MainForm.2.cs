@@ -209,8 +209,8 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
                 if (!string.IsNullOrEmpty(xml))
                 {
                     XDocument document = XDocument.Parse(XmlSerializerHelper.ToXml(selectedMonitors));
-                    document.Root.Descendants(u.jl(759349308)).First().Attribute(u.jl(759349252)).Remove();
-                    document.Root.Descendants(u.jl(759349308)).First().Attribute(u.jl(759349275)).Remove();
+                    document.Root.Descendants("FileSystemMonitor").First().Attribute("Id").Remove();
+                    document.Root.Descendants("FileSystemMonitor").First().Attribute("IsMonitoring").Remove();
 
                     try
                     {
@@ -235,7 +235,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
                             }
                         }
 
-                        Log.Error(exception, u.jl(759353137), loaderErrors.ToString());
+                        Log.Error(exception, "The monitor types could not be loaded. Loader exceptions: {0}", loaderErrors.ToString());
                         ShowMessage(true, Strings.DuplicateMonitorFailed(), Strings.DuplicateMonitorTitle(), HostMessageType.Warning);
                     }
                 }
@@ -311,13 +311,13 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
             {
                 try
                 {
-                    using (Process.Start(u.jl(759349484), ws.GetDirectoryPathFromId(GetSelectedId())))
+                    using (Process.Start("explorer.exe", ws.GetDirectoryPathFromId(GetSelectedId())))
                     {
                     }
                 }
                 catch (Win32Exception)
                 {
-                    Log.Error(u.jl(759349497), u.jl(759349484));
+                    Log.Error("Error opening {0}", "explorer.exe");
                 }
             }
         }
@@ -339,7 +339,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
                 }
                 catch (ExternalException exception)
                 {
-                    Log.Warn(exception, u.jl(759349470));
+                    Log.Warn(exception, "Failed to copy the path with the selected directory. ");
                 }
             }
         }
@@ -355,13 +355,13 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         {
             yz.FileName = string.Format(
                 CultureInfo.CurrentCulture,
-                u.jl(759349377),
-                Strings.ExportFileNameSuffix().Replace(u.jl(759351814), string.Empty));
+                "{0}.mon",
+                Strings.ExportFileNameSuffix().Replace(".", string.Empty));
             yz.Title = Strings.ExportDialogTitle();
 
             if (yz.ShowDialog() == DialogResult.OK)
             {
-                Log.Info(u.jl(759350125), yz.FileName);
+                Log.Info("{0} Exporting Monitoring Configuration. ", yz.FileName);
 
                 try
                 {
@@ -393,7 +393,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
                 }
                 catch (UnauthorizedAccessException exception)
                 {
-                    Log.Error(exception, u.jl(759350080), yz.FileName);
+                    Log.Error(exception, "An unauthorized access operation occurred while exporting to {0}.", yz.FileName);
                     ShowMessage(
                         true,
                         exception.Message,
@@ -416,13 +416,13 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         {
             if (xw.ShowDialog() == DialogResult.OK)
             {
-                Log.Info(u.jl(759350070), xw.FileName);
+                Log.Info("{0} Extracting Import Configuration. ", xw.FileName);
 
                 try
                 {
                     Cursor = Cursors.WaitCursor;
 
-                    if (Path.GetExtension(xw.FileName).ToUpperInvariant() == u.jl(759350247))
+                    if (Path.GetExtension(xw.FileName).ToUpperInvariant() == ".MON")
                     {
                         string[] directories = File.ReadAllLines(xw.FileName);
 
@@ -469,7 +469,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
                         }
                         catch (IOException exception)
                         {
-                            Log.Error(exception, u.jl(759350268), xw.FileName);
+                            Log.Error(exception, "An unauthorized access operation occurred while exporting to {0}.", xw.FileName);
                             Cursor = Cursors.Default;
                             ShowHostMessage(exception.Message, Strings.FileAccessErrorTitle(), HostMessageType.Warning, true);
                         }
@@ -575,7 +575,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
             }
             catch (Win32Exception)
             {
-                Log.Error(u.jl(759349497), zv.HelpNamespace);
+                Log.Error("Error opening {0}", zv.HelpNamespace);
             }
         }
 
@@ -588,10 +588,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         {
             TopMost = false;
 
-            using (OptionsDialog dialog = new OptionsDialog())
-            {
-                dialog.ShowDialog(this);
-            }
+            PerformOptions();
 
             TopMost = Config.TopMost;
         }
@@ -603,16 +600,16 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
         private void wordWrap(object sender, EventArgs e)
         {
-            if (File.Exists(u.jl(759350235)))
+            if (File.Exists("_backup.xml"))
             {
-                XDocument closedAccordionDocument = XDocument.Parse(File.ReadAllText(u.jl(759350235)));
+                XDocument closedAccordionDocument = XDocument.Parse(File.ReadAllText("_backup.xml"));
                 if (zw.Checked)
                 {
-                    File.WriteAllText(u.jl(759350235), closedAccordionDocument.ToString(SaveOptions.None).Replace2(u.jl(759350185), u.jl(759350195), StringComparison.Ordinal));
+                    File.WriteAllText("_backup.xml", closedAccordionDocument.ToString(SaveOptions.None).Replace2("<EventsCollapsed>false</EventsCollapsed>", "<EventsCollapsed>true</EventsCollapsed>", StringComparison.Ordinal));
                 }
                 else
                 {
-                    File.WriteAllText(u.jl(759350235), closedAccordionDocument.ToString(SaveOptions.None).Replace2(u.jl(759350195), u.jl(759350185), StringComparison.Ordinal));
+                    File.WriteAllText("_backup.xml", closedAccordionDocument.ToString(SaveOptions.None).Replace2("<EventsCollapsed>true</EventsCollapsed>", "<EventsCollapsed>false</EventsCollapsed>", StringComparison.Ordinal));
                 }
             }
         }
@@ -649,7 +646,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 
             if (exception is System.ServiceProcess.TimeoutException)
             {
-                Log.Warn(u.jl(759350172));
+                Log.Warn("Unable to start a service in the time specified by a ServiceController.");
                 ShowHostMessage(
                     string.Format(
                         CultureInfo.CurrentCulture,
@@ -662,14 +659,14 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
             }
             else if (exception is ArgumentOutOfRangeException)
             {
-                Log.Warn(exception, u.jl(759349772));
+                Log.Warn(exception, "An argument was out of range while the monitors were configured.");
             }
             else if (exception is InvalidOperationException)
             {
                 Win32Exception win32Exception = exception.InnerException as Win32Exception;
                 if (win32Exception != null)
                 {
-                    Log.Warn(exception, u.jl(759349965));
+                    Log.Warn(exception, "The authorization file could not be found.");
                     ShowHostMessage(
                         string.Format(
                             CultureInfo.CurrentCulture,
@@ -683,7 +680,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
             }
             else if (exception is Win32Exception)
             {
-                Log.Warn(exception, u.jl(759349941));
+                Log.Warn(exception, "Invalid username or password.");
                 ShowHostMessage(
                     string.Format(
                         CultureInfo.CurrentCulture,
@@ -695,7 +692,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
             }
             else if (exception is UnauthorizedAccessException)
             {
-                Log.Error(exception, u.jl(759350645));
+                Log.Error(exception, "Directory Monitor has encountered an unhandled exception error.");
                 if (!suppressPrompt)
                 {
                     DialogResult dialogResult = ShowHostMessage(Strings.UnauthorizedAccessQuestion(), Strings.MonitorErrorTitle(), HostMessageType.Question, false);
@@ -720,7 +717,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
             }
             else
             {
-                Log.Error(exception, u.jl(759350564));
+                Log.Error(exception, "Directory Monitor has encountered an unhandled exception error.");
                 ShowHostMessage(
                     string.Format(
                         CultureInfo.CurrentCulture,
@@ -742,7 +739,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         {
             if (xb)
             {
-                Log.Error(e.Exception, u.jl(759350532));
+                Log.Error(e.Exception, "Handling thread exception with debugger attached.");
             }
             else
             {
@@ -763,11 +760,11 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         {
             if (xb && e.ExceptionObject is ObjectDisposedException)
             {
-                Log.Warn((ObjectDisposedException)e.ExceptionObject, u.jl(759350780));
+                Log.Warn((ObjectDisposedException)e.ExceptionObject, "Handling Unhandled Exceptions with debugger attached.");
             }
             else if (xb)
             {
-                Log.Error(e.ExceptionObject as Exception, u.jl(759350716));
+                Log.Error(e.ExceptionObject as Exception, "Handling Unhandled Exceptions with debugger attached.");
             }
             else
             {

@@ -25,6 +25,7 @@ using SyroNor.DirectoryMonitor.UI.Exceptions;
 using SyroNor.DirectoryMonitor.UI.Properties;
 using SyroNor.Utility;
 using Microsoft.Win32;
+using ApplicationResources = SyroNor.DirectoryMonitor.UI.Resources;
 
 namespace SyroNor.DirectoryMonitor.UI.Forms
 {

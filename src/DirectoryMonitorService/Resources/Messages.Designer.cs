@@ -89,6 +89,14 @@ namespace SyroNor.DirectoryMonitor.UI
             }
         }
 
+        internal static string AccessDeniedForUser
+        {
+            get
+            {
+                return ResourceManager.GetString("AccessDeniedForUser", resourceCulture);
+            }
+        }
+
         internal static string ACCESSED_FILES
         {
             get
@@ -105,11 +113,67 @@ namespace SyroNor.DirectoryMonitor.UI
             }
         }
 
+        internal static string Administrator
+        {
+            get
+            {
+                return ResourceManager.GetString("Administrator", resourceCulture);
+            }
+        }
+
+        internal static string AnErrorOccurredWhileLoadingTheEncryptionKeys
+        {
+            get
+            {
+                return ResourceManager.GetString("AnErrorOccurredWhileLoadingTheEncryptionKeys", resourceCulture);
+            }
+        }
+
         internal static string APP_NAME
         {
             get
             {
                 return ResourceManager.GetString("APP_NAME", resourceCulture);
+            }
+        }
+
+        internal static string ArchivedAsDeleted
+        {
+            get
+            {
+                return ResourceManager.GetString("ArchivedAsDeleted", resourceCulture);
+            }
+        }
+
+        internal static string ArchivedAsPrinted
+        {
+            get
+            {
+                return ResourceManager.GetString("ArchivedAsPrinted", resourceCulture);
+            }
+        }
+
+        internal static string ArchivedAsRead
+        {
+            get
+            {
+                return ResourceManager.GetString("ArchivedAsRead", resourceCulture);
+            }
+        }
+
+        internal static string ArchivedAsSaved
+        {
+            get
+            {
+                return ResourceManager.GetString("ArchivedAsSaved", resourceCulture);
+            }
+        }
+
+        internal static string ArchivedAsSecurityDescriptorChanged
+        {
+            get
+            {
+                return ResourceManager.GetString("ArchivedAsSecurityDescriptorChanged", resourceCulture);
             }
         }
 
@@ -128,6 +192,22 @@ namespace SyroNor.DirectoryMonitor.UI
             {
                 object obj = ResourceManager.GetObject("arrow_up_green", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static string Balloon_MonitorEnabled
+        {
+            get
+            {
+                return ResourceManager.GetString("Balloon_MonitorEnabled", resourceCulture);
+            }
+        }
+
+        internal static string Balloon_Title
+        {
+            get
+            {
+                return ResourceManager.GetString("Balloon_Title", resourceCulture);
             }
         }
 
@@ -165,11 +245,27 @@ namespace SyroNor.DirectoryMonitor.UI
             }
         }
 
+        internal static string CheckingForUpdates
+        {
+            get
+            {
+                return ResourceManager.GetString("CheckingForUpdates", resourceCulture);
+            }
+        }
+
         internal static string CLOSE_SERVICE_CONSOLE
         {
             get
             {
                 return ResourceManager.GetString("CLOSE_SERVICE_CONSOLE", resourceCulture);
+            }
+        }
+
+        internal static string Computer
+        {
+            get
+            {
+                return ResourceManager.GetString("Computer", resourceCulture);
             }
         }
 
@@ -186,6 +282,38 @@ namespace SyroNor.DirectoryMonitor.UI
             get
             {
                 return ResourceManager.GetString("CONFIRM", resourceCulture);
+            }
+        }
+
+        internal static string ConfirmExportAll
+        {
+            get
+            {
+                return ResourceManager.GetString("ConfirmExportAll", resourceCulture);
+            }
+        }
+
+        internal static string ConfirmRemoveMonitor
+        {
+            get
+            {
+                return ResourceManager.GetString("ConfirmRemoveMonitor", resourceCulture);
+            }
+        }
+
+        internal static string ConfirmRemoveMonitors
+        {
+            get
+            {
+                return ResourceManager.GetString("ConfirmRemoveMonitors", resourceCulture);
+            }
+        }
+
+        internal static string Connecting
+        {
+            get
+            {
+                return ResourceManager.GetString("Connecting", resourceCulture);
             }
         }
 
@@ -212,6 +340,22 @@ namespace SyroNor.DirectoryMonitor.UI
             {
                 object obj = ResourceManager.GetObject("cut", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static string DATABASE_FILE_KEY_NAME
+        {
+            get
+            {
+                return ResourceManager.GetString("DATABASE_FILE_KEY_NAME", resourceCulture);
+            }
+        }
+
+        internal static string DATABASE_FILE_KEY_PATH
+        {
+            get
+            {
+                return ResourceManager.GetString("DATABASE_FILE_KEY_PATH", resourceCulture);
             }
         }
 
@@ -248,6 +392,22 @@ namespace SyroNor.DirectoryMonitor.UI
             }
         }
 
+        internal static string DeleteEvent
+        {
+            get
+            {
+                return ResourceManager.GetString("DeleteEvent", resourceCulture);
+            }
+        }
+
+        internal static string DeleteEventCaption
+        {
+            get
+            {
+                return ResourceManager.GetString("DeleteEventCaption", resourceCulture);
+            }
+        }
+
         internal static string DELETIONS
         {
             get
@@ -264,6 +424,14 @@ namespace SyroNor.DirectoryMonitor.UI
             }
         }
 
+        internal static string DIRECTORY_MONITOR_SETTING_FILE_TYPE_KEY
+        {
+            get
+            {
+                return ResourceManager.GetString("DIRECTORY_MONITOR_SETTING_FILE_TYPE_KEY", resourceCulture);
+            }
+        }
+
         internal static System.Drawing.Bitmap disk_blue
         {
             get
@@ -273,11 +441,51 @@ namespace SyroNor.DirectoryMonitor.UI
             }
         }
 
+        internal static string DuplicateMonitorFailed
+        {
+            get
+            {
+                return ResourceManager.GetString("DuplicateMonitorFailed", resourceCulture);
+            }
+        }
+
+        internal static string DuplicateMonitorTitle
+        {
+            get
+            {
+                return ResourceManager.GetString("DuplicateMonitorTitle", resourceCulture);
+            }
+        }
+
+        internal static string DuringLastMinute
+        {
+            get
+            {
+                return ResourceManager.GetString("DuringLastMinute", resourceCulture);
+            }
+        }
+
+        internal static string EncryptionKeysError
+        {
+            get
+            {
+                return ResourceManager.GetString("EncryptionKeysError", resourceCulture);
+            }
+        }
+
         internal static string ERROR
         {
             get
             {
                 return ResourceManager.GetString("ERROR", resourceCulture);
+            }
+        }
+
+        internal static string Error_Caption
+        {
+            get
+            {
+                return ResourceManager.GetString("Error_Caption", resourceCulture);
             }
         }
 
@@ -330,12 +538,68 @@ namespace SyroNor.DirectoryMonitor.UI
             }
         }
 
+        internal static string Error_LoadingMonitors
+        {
+            get
+            {
+                return ResourceManager.GetString("Error_LoadingMonitors", resourceCulture);
+            }
+        }
+
+        internal static string Error_ServiceCaption
+        {
+            get
+            {
+                return ResourceManager.GetString("Error_ServiceCaption", resourceCulture);
+            }
+        }
+
+        internal static string Error_ServiceLogon
+        {
+            get
+            {
+                return ResourceManager.GetString("Error_ServiceLogon", resourceCulture);
+            }
+        }
+
         internal static System.Drawing.Bitmap error_status
         {
             get
             {
                 object obj = ResourceManager.GetObject("error_status", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static string ExceptionCrashEmail_Footer
+        {
+            get
+            {
+                return ResourceManager.GetString("ExceptionCrashEmail_Footer", resourceCulture);
+            }
+        }
+
+        internal static string ExceptionCrashEmail_Title
+        {
+            get
+            {
+                return ResourceManager.GetString("ExceptionCrashEmail_Title", resourceCulture);
+            }
+        }
+
+        internal static string ExceptionCrashReport
+        {
+            get
+            {
+                return ResourceManager.GetString("ExceptionCrashReport", resourceCulture);
+            }
+        }
+
+        internal static string ExceptionMessageFormat
+        {
+            get
+            {
+                return ResourceManager.GetString("ExceptionMessageFormat", resourceCulture);
             }
         }
 
@@ -356,6 +620,30 @@ namespace SyroNor.DirectoryMonitor.UI
             }
         }
 
+        internal static string ExportDialogTitle
+        {
+            get
+            {
+                return ResourceManager.GetString("ExportDialogTitle", resourceCulture);
+            }
+        }
+
+        internal static string ExportFileNameSuffix
+        {
+            get
+            {
+                return ResourceManager.GetString("ExportFileNameSuffix", resourceCulture);
+            }
+        }
+
+        internal static string ExportTitle
+        {
+            get
+            {
+                return ResourceManager.GetString("ExportTitle", resourceCulture);
+            }
+        }
+
         internal static System.Drawing.Bitmap file_backup
         {
             get
@@ -371,6 +659,22 @@ namespace SyroNor.DirectoryMonitor.UI
             {
                 object obj = ResourceManager.GetObject("file_restore", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static string FileAccessErrorTitle
+        {
+            get
+            {
+                return ResourceManager.GetString("FileAccessErrorTitle", resourceCulture);
+            }
+        }
+
+        internal static string Finishing
+        {
+            get
+            {
+                return ResourceManager.GetString("Finishing", resourceCulture);
             }
         }
 
@@ -498,6 +802,14 @@ namespace SyroNor.DirectoryMonitor.UI
             }
         }
 
+        internal static string Grid_Directories
+        {
+            get
+            {
+                return ResourceManager.GetString("Grid_Directories", resourceCulture);
+            }
+        }
+
         internal static string GRID_DIRECTORY
         {
             get
@@ -519,6 +831,22 @@ namespace SyroNor.DirectoryMonitor.UI
             get
             {
                 return ResourceManager.GetString("GRID_EXCLUDE_PATTERNS", resourceCulture);
+            }
+        }
+
+        internal static string Grid_Files
+        {
+            get
+            {
+                return ResourceManager.GetString("Grid_Files", resourceCulture);
+            }
+        }
+
+        internal static string Grid_FilesAndDirectories
+        {
+            get
+            {
+                return ResourceManager.GetString("Grid_FilesAndDirectories", resourceCulture);
             }
         }
 
@@ -587,6 +915,213 @@ namespace SyroNor.DirectoryMonitor.UI
             }
         }
 
+        internal static System.Drawing.Bitmap imgAutoStart
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("imgAutoStart", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap imgCopy
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("imgCopy", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap imgDelete
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("imgDelete", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap imgEdit
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("imgEdit", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap imgErrorFolder
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("imgErrorFolder", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap imgErrorFolders
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("imgErrorFolders", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap imgGear
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("imgGear", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap imgImport
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("imgImport", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap imgInfo
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("imgInfo", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap imgOpen
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("imgOpen", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap imgOptions
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("imgOptions", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap imgRefresh
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("imgRefresh", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap imgRemove
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("imgRemove", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap imgRocket
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("imgRocket", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap imgRun
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("imgRun", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap imgStart
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("imgStart", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap imgStartup
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("imgStartup", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap imgStop
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("imgStop", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap imgTable
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("imgTable", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap imgTrayStart
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("imgTrayStart", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap imgTrayStop
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("imgTrayStop", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap imgVariablesMultiselect
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("imgVariablesMultiselect", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap imgWarningTableLarge
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("imgWarningTableLarge", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
         internal static System.Drawing.Bitmap import
         {
             get
@@ -613,11 +1148,83 @@ namespace SyroNor.DirectoryMonitor.UI
             }
         }
 
+        internal static string Init_CheckingForUpdates
+        {
+            get
+            {
+                return ResourceManager.GetString("Init_CheckingForUpdates", resourceCulture);
+            }
+        }
+
+        internal static string Init_LoadingMonitor
+        {
+            get
+            {
+                return ResourceManager.GetString("Init_LoadingMonitor", resourceCulture);
+            }
+        }
+
+        internal static string Init_LoadingPlugin
+        {
+            get
+            {
+                return ResourceManager.GetString("Init_LoadingPlugin", resourceCulture);
+            }
+        }
+
+        internal static string Init_LoadingPluginUI
+        {
+            get
+            {
+                return ResourceManager.GetString("Init_LoadingPluginUI", resourceCulture);
+            }
+        }
+
+        internal static string Init_MonitorsEnabledN
+        {
+            get
+            {
+                return ResourceManager.GetString("Init_MonitorsEnabledN", resourceCulture);
+            }
+        }
+
+        internal static string Init_NoMonitors
+        {
+            get
+            {
+                return ResourceManager.GetString("Init_NoMonitors", resourceCulture);
+            }
+        }
+
+        internal static string Initializing
+        {
+            get
+            {
+                return ResourceManager.GetString("Initializing", resourceCulture);
+            }
+        }
+
         internal static string INSTALLING_SERVICE
         {
             get
             {
                 return ResourceManager.GetString("INSTALLING_SERVICE", resourceCulture);
+            }
+        }
+
+        internal static string InternalError
+        {
+            get
+            {
+                return ResourceManager.GetString("InternalError", resourceCulture);
+            }
+        }
+
+        internal static string InternalErrorNeedSupport
+        {
+            get
+            {
+                return ResourceManager.GetString("InternalErrorNeedSupport", resourceCulture);
             }
         }
 
@@ -629,6 +1236,14 @@ namespace SyroNor.DirectoryMonitor.UI
             }
         }
 
+        internal static string LatestVersionAlreadyInstalled
+        {
+            get
+            {
+                return ResourceManager.GetString("LatestVersionAlreadyInstalled", resourceCulture);
+            }
+        }
+
         internal static string LAUNCH
         {
             get
@@ -637,11 +1252,43 @@ namespace SyroNor.DirectoryMonitor.UI
             }
         }
 
+        internal static string LAUNCHER
+        {
+            get
+            {
+                return ResourceManager.GetString("LAUNCHER", resourceCulture);
+            }
+        }
+
         internal static string LIC_VALID
         {
             get
             {
                 return ResourceManager.GetString("LIC_VALID", resourceCulture);
+            }
+        }
+
+        internal static string License
+        {
+            get
+            {
+                return ResourceManager.GetString("License", resourceCulture);
+            }
+        }
+
+        internal static string LicenseVerificationErrorFormat
+        {
+            get
+            {
+                return ResourceManager.GetString("LicenseVerificationErrorFormat", resourceCulture);
+            }
+        }
+
+        internal static string LicenseVerificationFailed
+        {
+            get
+            {
+                return ResourceManager.GetString("LicenseVerificationFailed", resourceCulture);
             }
         }
 
@@ -687,6 +1334,14 @@ namespace SyroNor.DirectoryMonitor.UI
             }
         }
 
+        internal static string Log_Truncated
+        {
+            get
+            {
+                return ResourceManager.GetString("Log_Truncated", resourceCulture);
+            }
+        }
+
         internal static System.Drawing.Bitmap media_pause
         {
             get
@@ -721,6 +1376,30 @@ namespace SyroNor.DirectoryMonitor.UI
             }
         }
 
+        internal static string Monitor
+        {
+            get
+            {
+                return ResourceManager.GetString("Monitor", resourceCulture);
+            }
+        }
+
+        internal static string MonitorErrorMessage
+        {
+            get
+            {
+                return ResourceManager.GetString("MonitorErrorMessage", resourceCulture);
+            }
+        }
+
+        internal static string MonitorErrorTitle
+        {
+            get
+            {
+                return ResourceManager.GetString("MonitorErrorTitle", resourceCulture);
+            }
+        }
+
         internal static string MONITORING_DIRECTORIES_PLURAL
         {
             get
@@ -734,6 +1413,22 @@ namespace SyroNor.DirectoryMonitor.UI
             get
             {
                 return ResourceManager.GetString("MONITORING_DIRECTORIES_SINGLE", resourceCulture);
+            }
+        }
+
+        internal static string MonitorPlural_FormatString
+        {
+            get
+            {
+                return ResourceManager.GetString("MonitorPlural_FormatString", resourceCulture);
+            }
+        }
+
+        internal static string MonitorSingular_FormatString
+        {
+            get
+            {
+                return ResourceManager.GetString("MonitorSingular_FormatString", resourceCulture);
             }
         }
 
@@ -937,6 +1632,14 @@ namespace SyroNor.DirectoryMonitor.UI
             }
         }
 
+        internal static string MSG_PENDING_NOTIFICATIONS
+        {
+            get
+            {
+                return ResourceManager.GetString("MSG_PENDING_NOTIFICATIONS", resourceCulture);
+            }
+        }
+
         internal static string MSG_PLEASE_UPDATE
         {
             get
@@ -1121,11 +1824,28 @@ namespace SyroNor.DirectoryMonitor.UI
             }
         }
 
+        internal static string Path
+        {
+            get
+            {
+                return ResourceManager.GetString("Path", resourceCulture);
+            }
+        }
+
         internal static string PATH_TOO_LONG
         {
             get
             {
                 return ResourceManager.GetString("PATH_TOO_LONG", resourceCulture);
+            }
+        }
+
+        internal static System.Drawing.Bitmap Paused
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("PausedIcon", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
@@ -1154,6 +1874,63 @@ namespace SyroNor.DirectoryMonitor.UI
             }
         }
 
+        internal static string PluginErrorDetailsTitle
+        {
+            get
+            {
+                return ResourceManager.GetString("PluginErrorDetailsTitle", resourceCulture);
+            }
+        }
+
+        internal static string PluginFormattedMessage
+        {
+            get
+            {
+                return ResourceManager.GetString("PluginFormattedMessage", resourceCulture);
+            }
+        }
+
+        internal static string PrintEvent
+        {
+            get
+            {
+                return ResourceManager.GetString("PrintEvent", resourceCulture);
+            }
+        }
+
+        internal static string PrintEventCaption
+        {
+            get
+            {
+                return ResourceManager.GetString("PrintEventCaption", resourceCulture);
+            }
+        }
+
+        internal static System.Drawing.Bitmap ProductIcon
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("ProductIcon", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static string ProductName
+        {
+            get
+            {
+                return ResourceManager.GetString("ProductName", resourceCulture);
+            }
+        }
+
+        internal static string ReadEvent
+        {
+            get
+            {
+                return ResourceManager.GetString("ReadEvent", resourceCulture);
+            }
+        }
+
         internal static string REGISTERED_TO
         {
             get
@@ -1170,11 +1947,27 @@ namespace SyroNor.DirectoryMonitor.UI
             }
         }
 
+        internal static string RemainingDays
+        {
+            get
+            {
+                return ResourceManager.GetString("RemainingDays", resourceCulture);
+            }
+        }
+
         internal static string REMOVED
         {
             get
             {
                 return ResourceManager.GetString("REMOVED", resourceCulture);
+            }
+        }
+
+        internal static string RemoveMonitorTitle
+        {
+            get
+            {
+                return ResourceManager.GetString("RemoveMonitorTitle", resourceCulture);
             }
         }
 
@@ -1235,11 +2028,99 @@ namespace SyroNor.DirectoryMonitor.UI
             }
         }
 
+        internal static string SaveEvent
+        {
+            get
+            {
+                return ResourceManager.GetString("SaveEvent", resourceCulture);
+            }
+        }
+
+        internal static string SaveEventCaption
+        {
+            get
+            {
+                return ResourceManager.GetString("SaveEventCaption", resourceCulture);
+            }
+        }
+
+        internal static string SecurityEvent
+        {
+            get
+            {
+                return ResourceManager.GetString("SecurityEvent", resourceCulture);
+            }
+        }
+
+        internal static string SecurityEventCaption
+        {
+            get
+            {
+                return ResourceManager.GetString("SecurityEventCaption", resourceCulture);
+            }
+        }
+
+        internal static string SettingsChangedCaption
+        {
+            get
+            {
+                return ResourceManager.GetString("SettingsChangedCaption", resourceCulture);
+            }
+        }
+
+        internal static string SettingsChangedText
+        {
+            get
+            {
+                return ResourceManager.GetString("SettingsChangedText", resourceCulture);
+            }
+        }
+
+        internal static string SHELL_COMMAND_KEY_NAME
+        {
+            get
+            {
+                return ResourceManager.GetString("SHELL_COMMAND_KEY_NAME", resourceCulture);
+            }
+        }
+
+        internal static string SHELL_COMMAND_MENU
+        {
+            get
+            {
+                return ResourceManager.GetString("SHELL_COMMAND_MENU", resourceCulture);
+            }
+        }
+
         internal static string SHELL_CONTEXT_MENU
         {
             get
             {
                 return ResourceManager.GetString("SHELL_CONTEXT_MENU", resourceCulture);
+            }
+        }
+
+        internal static string SHELL_CONTEXT_MENU_KEY_PATH
+        {
+            get
+            {
+                return ResourceManager.GetString("SHELL_CONTEXT_MENU_KEY_PATH", resourceCulture);
+            }
+        }
+
+        internal static string ShortcutDescription
+        {
+            get
+            {
+                return ResourceManager.GetString("ShortcutDescription", resourceCulture);
+            }
+        }
+
+        internal static string Source
+        {
+            get
+            {
+                return ResourceManager.GetString("Source", resourceCulture);
             }
         }
 
@@ -1347,11 +2228,27 @@ namespace SyroNor.DirectoryMonitor.UI
             }
         }
 
+        internal static string Starting
+        {
+            get
+            {
+                return ResourceManager.GetString("STARTING", resourceCulture);
+            }
+        }
+
         internal static string STARTING
         {
             get
             {
                 return ResourceManager.GetString("STARTING", resourceCulture);
+            }
+        }
+
+        internal static string Status_CheckingMonitors
+        {
+            get
+            {
+                return ResourceManager.GetString("Status_CheckingMonitors", resourceCulture);
             }
         }
 
@@ -1396,6 +2293,15 @@ namespace SyroNor.DirectoryMonitor.UI
             }
         }
 
+        internal static System.Drawing.Bitmap Stop
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("StopIcon", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
         internal static string STOP_SERVICE
         {
             get
@@ -1412,6 +2318,30 @@ namespace SyroNor.DirectoryMonitor.UI
             }
         }
 
+        internal static string SubmitBugMessage
+        {
+            get
+            {
+                return ResourceManager.GetString("SubmitBugMessage", resourceCulture);
+            }
+        }
+
+        internal static string SubmitBugTitle
+        {
+            get
+            {
+                return ResourceManager.GetString("SubmitBugTitle", resourceCulture);
+            }
+        }
+
+        internal static string Success
+        {
+            get
+            {
+                return ResourceManager.GetString("SUCCESS", resourceCulture);
+            }
+        }
+
         internal static string SUCCESS
         {
             get
@@ -1420,11 +2350,35 @@ namespace SyroNor.DirectoryMonitor.UI
             }
         }
 
+        internal static string SystemTrayApp_LogOffMessage
+        {
+            get
+            {
+                return ResourceManager.GetString("SystemTrayApp_LogOffMessage", resourceCulture);
+            }
+        }
+
         internal static string THREAD_EXCEPTION
         {
             get
             {
                 return ResourceManager.GetString("THREAD_EXCEPTION", resourceCulture);
+            }
+        }
+
+        internal static string ThreadExceptionTitle
+        {
+            get
+            {
+                return ResourceManager.GetString("ThreadExceptionTitle", resourceCulture);
+            }
+        }
+
+        internal static string Timestamp
+        {
+            get
+            {
+                return ResourceManager.GetString("Timestamp", resourceCulture);
             }
         }
 
@@ -1540,11 +2494,43 @@ namespace SyroNor.DirectoryMonitor.UI
             }
         }
 
+        internal static string TrialDaysRemaining
+        {
+            get
+            {
+                return ResourceManager.GetString("TrialDaysRemaining", resourceCulture);
+            }
+        }
+
+        internal static string TrialSuccessCaption
+        {
+            get
+            {
+                return ResourceManager.GetString("TrialSuccessCaption", resourceCulture);
+            }
+        }
+
+        internal static string TrialSuccessText
+        {
+            get
+            {
+                return ResourceManager.GetString("TrialSuccessText", resourceCulture);
+            }
+        }
+
         internal static string TRUNCATE_LOG
         {
             get
             {
                 return ResourceManager.GetString("TRUNCATE_LOG", resourceCulture);
+            }
+        }
+
+        internal static string Type
+        {
+            get
+            {
+                return ResourceManager.GetString("Type", resourceCulture);
             }
         }
 
@@ -1581,11 +2567,35 @@ namespace SyroNor.DirectoryMonitor.UI
             }
         }
 
+        internal static string UnauthorizedAccessQuestion
+        {
+            get
+            {
+                return ResourceManager.GetString("UnauthorizedAccessQuestion", resourceCulture);
+            }
+        }
+
+        internal static string UnexpectedErrorMessage
+        {
+            get
+            {
+                return ResourceManager.GetString("UnexpectedErrorMessage", resourceCulture);
+            }
+        }
+
         internal static string UNHANDLED_EXCEPTION
         {
             get
             {
                 return ResourceManager.GetString("UNHANDLED_EXCEPTION", resourceCulture);
+            }
+        }
+
+        internal static string UnhandledExceptionTitle
+        {
+            get
+            {
+                return ResourceManager.GetString("UnhandledExceptionTitle", resourceCulture);
             }
         }
 
@@ -1597,6 +2607,22 @@ namespace SyroNor.DirectoryMonitor.UI
             }
         }
 
+        internal static string UnlockSuccessCaption
+        {
+            get
+            {
+                return ResourceManager.GetString("UnlockSuccessCaption", resourceCulture);
+            }
+        }
+
+        internal static string UnlockSuccessText
+        {
+            get
+            {
+                return ResourceManager.GetString("UnlockSuccessText", resourceCulture);
+            }
+        }
+
         internal static string UNOBSERVED_EXCEPTION
         {
             get
@@ -1605,11 +2631,59 @@ namespace SyroNor.DirectoryMonitor.UI
             }
         }
 
+        internal static string UnobservedTaskExceptionTitle
+        {
+            get
+            {
+                return ResourceManager.GetString("UnobservedTaskExceptionTitle", resourceCulture);
+            }
+        }
+
+        internal static string Update_Caption
+        {
+            get
+            {
+                return ResourceManager.GetString("Update_Caption", resourceCulture);
+            }
+        }
+
+        internal static string Update_CheckPrompt
+        {
+            get
+            {
+                return ResourceManager.GetString("Update_CheckPrompt", resourceCulture);
+            }
+        }
+
+        internal static string UpdateSignature
+        {
+            get
+            {
+                return ResourceManager.GetString("UpdateSignature", resourceCulture);
+            }
+        }
+
+        internal static string User
+        {
+            get
+            {
+                return ResourceManager.GetString("User", resourceCulture);
+            }
+        }
+
         internal static string VALID
         {
             get
             {
                 return ResourceManager.GetString("VALID", resourceCulture);
+            }
+        }
+
+        internal static string VerifyingLicense
+        {
+            get
+            {
+                return ResourceManager.GetString("VerifyingLicense", resourceCulture);
             }
         }
 
@@ -1644,6 +2718,22 @@ namespace SyroNor.DirectoryMonitor.UI
             {
                 object obj = ResourceManager.GetObject("warning_status", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static string WmiDiagnosticsConsent
+        {
+            get
+            {
+                return ResourceManager.GetString("WmiDiagnosticsConsent", resourceCulture);
+            }
+        }
+
+        internal static string WmiDiagnosticsConsent_Title
+        {
+            get
+            {
+                return ResourceManager.GetString("WmiDiagnosticsConsent_Title", resourceCulture);
             }
         }
 

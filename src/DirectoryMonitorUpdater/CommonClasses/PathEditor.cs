@@ -1,9 +1,9 @@
 using System.Globalization;
 using System.Windows.Forms;
 
-namespace DirectoryMonitor
+namespace SyroNor.DirectoryMonitor.UI.Helpers
 {
-  public static class PathEditor
+  public static class MessageBoxHelper
   {
     /// <summary>
     /// Displays a message box with specified text, caption, buttons, icon,
@@ -24,21 +24,21 @@ namespace DirectoryMonitor
     /// box. You may pass in System.Windows.Forms.MessageBoxOptions.RightAlign and System.Windows.Forms.MessageBoxOptions.RtlReading 
     /// to alter Right-To-Left display.</param>
     /// <returns>One of the System.Windows.Forms.DialogResult values.</returns>
-    public static DialogResult FindConfig(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton, MessageBoxOptions options)
+    public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton, MessageBoxOptions options)
     {
-      if (PathEditor.IsRightToLeft(owner))
+      if (MessageBoxHelper.IsRightToLeft(owner))
       {
-        options = (options | (MessageBoxOptions)ToolboxType.FindConfig(6672));
+        options = (options | MessageBoxOptions.RtlReading | MessageBoxOptions.RightAlign);
       }
       return System.Windows.Forms.MessageBox.Show(owner, text, caption, buttons, icon, defaultButton, options);
     }
 
     private static bool IsRightToLeft(IWin32Window owner)
     {
-      Control control = StoreEventArgs.FindConfig(owner);
+      Control control = owner as Control;
       if (control != null)
       {
-        return (int)control.RightToLeft == ToolboxType.FindConfig(6676);
+        return control.RightToLeft == RightToLeft.Yes;
       }
       return System.Globalization.CultureInfo.CurrentUICulture.TextInfo.IsRightToLeft;
     }

@@ -15,6 +15,7 @@ using Config=SyroNor.DirectoryMonitor.UI.Config;
 
 namespace SyroNor.DirectoryMonitor.UI.Forms
 {
+    using Properties = SyroNor.DirectoryMonitor.UI;
     public sealed partial class PropertiesDialog : Form
     {
         readonly IEnumerable<ISettingsView> settingsViews;
@@ -248,8 +249,9 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
                                 DirectoryInfo parent = Directory.GetParent(path);
                                 if (parent != null) {
                                     path = parent.FullName;
-                                }
+                                } else break;
                             } catch (ArgumentException) {
+                                break;
                             }
                         }
                         this.txtPath.Text = path;
@@ -294,7 +296,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         {
             this.TopMost = false;
             if (!this.RefreshAuditStatus(false)) {
-                ((Main)this.Owner).ShowUnlockDialog(36, string.Empty, 1);
+                ((MainForm)this.Owner).ShowUnlockDialog(36, string.Empty, 1);
                 bool enabled = this.RefreshAuditStatus(true);
             }
             this.TopMost = Config.AlwaysOnTop;

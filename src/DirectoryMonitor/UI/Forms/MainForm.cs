@@ -37,6 +37,11 @@ using System.Threading.Tasks;
 using CG.Controls.Grid.Data;
 using System.Threading;
 using SyroNor.DirectoryMonitor.Service;
+using frmOptions = A.YXP;
+using frmUnlock = A.BPR;
+using frmSettings = DirectoryMonitor.SelectionInvoker;
+using frmCommandMacros = DirectoryMonitor.BitmapEventArgs;
+using frmEditMonitor = SyroNor.DirectoryMonitor.UI.Forms.PropertiesDialog;
 using Exceptionless;
 
 namespace SyroNor.DirectoryMonitor.UI.Forms
@@ -343,7 +348,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
                 }
             }
 
-            var frmOptions = new frmOptions(optionViews);
+            var frmOptions = new frmOptions(optionViews, null);
             try
             {
                 var originalIncludes = Config.ImportIncludePatterns;
@@ -508,7 +513,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
                 }
             }
 
-            var frmEditMonitor = new frmEditMonitor(mWatcher, directoryMonitorId, settingViews);
+            var frmEditMonitor = new frmEditMonitor(mWatcher.Monitors.SingleOrDefault(m => m.Id == directoryMonitorId), settingViews);
             try
             {
                 if (frmEditMonitor.ShowDialog(this) == DialogResult.OK)
@@ -518,6 +523,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
                     {
                         dgData.RemoveSelectedRows();
                         DirectoryMonitor_SelectionChanged(this, null);
+                        mWatcher.Remove(directoryMonitorId);
                     }
 
                     // Loop through each of the setting views and have it save its settings.
@@ -560,9 +566,9 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 
             try
             {
-                if (frmUnlock.ShowDialog(this) == DialogResult.OK)
+                if (frmUnlock.ShowDialog(this) == DialogResult.Yes)
                 {
-                    if (frmUnlock.TrialCheckbox)
+                    if (Config.TrialMode)
                     {
                         ShowMessageBox(Strings.TrialSuccessText, Strings.TrialSuccessCaption, HostMessageType.Info, true);
 
@@ -583,11 +589,11 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
                         foreach (var pluginUi in mPluginUis)
                         {
                             if (LicenseChecker.IsValid(
-                                Config.ProductId + pluginUi.PluginName, frmUnlock.License))
+                                Config.ProductId + pluginUi.PluginName, frmUnlock.ActivationCode))
                             {
                                 LicenseChecker.CreateLicenseFile(PathHelper.UnlockKeysFile, pluginUi.PluginName,
                                     Config.ProductId,
-                                    frmUnlock.License);
+                                    frmUnlock.ActivationCode);
 
                                 ShowMessageBox(Strings.UnlockSuccessText, Strings.UnlockSuccessCaption, HostMessageType.Info, true);
 
@@ -620,7 +626,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
             {
                 if (frm.ShowDialog(this) == DialogResult.OK)
                 {
-                    result = frm.Command;
+                    result = frm.GenerateCondition;
                 }
             }
             finally

@@ -308,7 +308,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
             this.monitoredListTextColumn1.Name = "tltcPath";
             this.monitoredListTextColumn1.ShowCellSelection = true;
             this.monitoredListTextColumn1.SortDirection = System.Windows.Forms.SortOrder.Ascending;
-            this.monitoredListTextColumn1.Text = "Path";
+            this.monitoredListTextColumn1.Text = "Directory";
             this.monitoredListTextColumn1.TextNonDisplay = null;
             this.monitoredListTextColumn1.Visible = true;
             this.monitoredListTextColumn1.Width = 180;
@@ -333,7 +333,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
             this.monitoredListTextColumn2.Name = "tltcType";
             this.monitoredListTextColumn2.ShowCellSelection = true;
             this.monitoredListTextColumn2.SortDirection = System.Windows.Forms.SortOrder.None;
-            this.monitoredListTextColumn2.Text = "Type";
+            this.monitoredListTextColumn2.Text = "Events";
             this.monitoredListTextColumn2.TextNonDisplay = null;
             this.monitoredListTextColumn2.Visible = true;
             this.monitoredListTextColumn2.Width = 120;
@@ -358,7 +358,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
             this.monitoredListBoolImageColumn1.Name = "tltcSubfolders";
             this.monitoredListBoolImageColumn1.ShowCellSelection = true;
             this.monitoredListBoolImageColumn1.SortDirection = System.Windows.Forms.SortOrder.None;
-            this.monitoredListBoolImageColumn1.Text = "Subfolders";
+            this.monitoredListBoolImageColumn1.Text = "Subdirectories";
             this.monitoredListBoolImageColumn1.TextNonDisplay = null;
             this.monitoredListBoolImageColumn1.Visible = true;
             this.monitoredListBoolImageColumn1.Width = 80;
@@ -383,7 +383,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
             this.monitoredListBoolImageColumn2.Name = "tltcSync";
             this.monitoredListBoolImageColumn2.ShowCellSelection = true;
             this.monitoredListBoolImageColumn2.SortDirection = System.Windows.Forms.SortOrder.None;
-            this.monitoredListBoolImageColumn2.Text = "Sync";
+            this.monitoredListBoolImageColumn2.Text = "Properties";
             this.monitoredListBoolImageColumn2.TextNonDisplay = null;
             this.monitoredListBoolImageColumn2.Visible = true;
             this.monitoredListBoolImageColumn2.Width = 60;
@@ -408,7 +408,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
             this.monitoredListBoolImageColumn3.Name = "tltcCommand";
             this.monitoredListBoolImageColumn3.ShowCellSelection = true;
             this.monitoredListBoolImageColumn3.SortDirection = System.Windows.Forms.SortOrder.None;
-            this.monitoredListBoolImageColumn3.Text = "Command";
+            this.monitoredListBoolImageColumn3.Text = "User";
             this.monitoredListBoolImageColumn3.TextNonDisplay = null;
             this.monitoredListBoolImageColumn3.Visible = true;
             this.monitoredListBoolImageColumn3.Width = 74;
@@ -433,7 +433,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
             this.monitoredListTextColumn3.Name = "tltcStatus";
             this.monitoredListTextColumn3.ShowCellSelection = true;
             this.monitoredListTextColumn3.SortDirection = System.Windows.Forms.SortOrder.None;
-            this.monitoredListTextColumn3.Text = "Status";
+            this.monitoredListTextColumn3.Text = "Snapshots";
             this.monitoredListTextColumn3.TextNonDisplay = null;
             this.monitoredListTextColumn3.Visible = true;
             this.monitoredListTextColumn3.Width = 60;
@@ -458,7 +458,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
             this.monitoredListTextColumn4.Name = "tltcLastRun";
             this.monitoredListTextColumn4.ShowCellSelection = true;
             this.monitoredListTextColumn4.SortDirection = System.Windows.Forms.SortOrder.None;
-            this.monitoredListTextColumn4.Text = "Last Run";
+            this.monitoredListTextColumn4.Text = "Include";
             this.monitoredListTextColumn4.TextNonDisplay = null;
             this.monitoredListTextColumn4.Visible = true;
             this.monitoredListTextColumn4.Width = 100;
@@ -483,7 +483,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
             this.monitoredListTextColumn5.Name = "tltcNextRun";
             this.monitoredListTextColumn5.ShowCellSelection = true;
             this.monitoredListTextColumn5.SortDirection = System.Windows.Forms.SortOrder.None;
-            this.monitoredListTextColumn5.Text = "Next Run";
+            this.monitoredListTextColumn5.Text = "Exclude";
             this.monitoredListTextColumn5.TextNonDisplay = null;
             this.monitoredListTextColumn5.Visible = true;
             this.monitoredListTextColumn5.Width = 100;
@@ -508,7 +508,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
             this.monitoredListTextColumn6.Name = "tltcMessage";
             this.monitoredListTextColumn6.ShowCellSelection = true;
             this.monitoredListTextColumn6.SortDirection = System.Windows.Forms.SortOrder.None;
-            this.monitoredListTextColumn6.Text = "Last Run Message";
+            this.monitoredListTextColumn6.Text = "Types";
             this.monitoredListTextColumn6.TextNonDisplay = null;
             this.monitoredListTextColumn6.Visible = true;
             this.monitoredListTextColumn6.Width = 130;
@@ -772,7 +772,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
                         this.SelectFolder(final_test_path, true);
                     }
                     //Restore TopMost functionality
-                    this.TopMost = Config.AlwaysOnTop();
+                    this.TopMost = Config.AlwaysOnTop;
                 }
                 else
                 {
@@ -784,7 +784,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
                         this.SelectFolder(folder_browser.SelectedPath, true);
                     }
                     //Restore TopMost functionality
-                    this.TopMost = Config.AlwaysOnTop();
+                    this.TopMost = Config.AlwaysOnTop;
                 }
             };
             // 

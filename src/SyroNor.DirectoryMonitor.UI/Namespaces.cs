@@ -1,0 +1,8 @@
+// Namespaces that built files import and that hold no type of their own.
+namespace SyroNor.DirectoryMonitor.Properties
+{
+}
+
+namespace SyroNor.DirectoryMonitor.UI.Properties
+{
+}

@@ -1,0 +1,180 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using SyroNor.Core.Plugin;
+using System.Windows.Forms;
+using CG.Controls.Grid;
+using SyroNor.Core.Monitoring;
+using SyroNor.DirectoryMonitor.Common;
+using SyroNor.DirectoryMonitor.UI.Forms;
+using Xunit;
+
+namespace DirectoryMonitor.Tests
+{
+    /// <summary>The main form, created and initialised as the start (Program.Main) does.</summary>
+    public class MainFormTests
+    {
+        internal static MainForm StartMainForm()
+        {
+            var form = new MainForm();
+            typeof(MainForm).GetMethod("InitializeApplication", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+            return form;
+        }
+
+        internal static T Member<T>(MainForm form, string name)
+        {
+            FieldInfo field = typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+            if (field != null)
+                return (T)field.GetValue(form);
+            return (T)typeof(MainForm).GetProperty(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        internal static string NewFolder()
+        {
+            return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "dm-test-" + Guid.NewGuid().ToString("N"))).FullName;
+        }
+
+        [Fact]
+        public void StartListsTheSavedMonitorsRunning()
+        {
+            using (var profile = new TestProfile())
+            {
+                string first = NewFolder(), second = NewFolder();
+                using (var manager = new MonitorManager(new PathHelper(profile.UserName), null, null))
+                {
+                    manager.Load();
+                    manager.Add(first);
+                    manager.Add(second);
+                    manager.Save();
+                }
+
+                using (MainForm form = StartMainForm())
+                {
+                    TreeListView grid = Member<TreeListView>(form, "listViewMonitored");
+                    Assert.Equal(new[] { first, second }.OrderBy(p => p), grid.Rows.Select(r => (string)r.Cells[1].Value).OrderBy(p => p));
+                    MonitorManager monitors = Member<MonitorManager>(form, "_manager");
+                    Assert.All(monitors.Monitors, m => Assert.True(m.Enabled));
+                    Assert.All(grid.Rows, r => Assert.True((bool)r.Cells[0].Value));
+                    monitors.Dispose();
+                }
+            }
+        }
+
+        [Fact]
+        public void ClosingHidesTheWindowAndTrayExitEndsIt()
+        {
+            using (new TestProfile())
+            {
+                MainForm form = StartMainForm();
+                form.Show();
+                form.Close();
+                Assert.False(form.Visible);
+                Assert.False(form.IsDisposed);
+
+                Member<ToolStripMenuItem>(form, "contextMenuStripItemMainExit").PerformClick();
+                Assert.True(form.IsDisposed);
+            }
+        }
+    
+        internal static void WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 100 && !condition(); i++)
+            {
+                Thread.Sleep(100);
+                Application.DoEvents();
+            }
+        }
+
+        [Fact]
+        public void AddBarWatchesTheTypedFolderAndKeepsItsEvents()
+        {
+            using (var profile = new TestProfile())
+            using (MainForm form = StartMainForm())
+            {
+                form.Show();
+                string folder = NewFolder();
+                Member<TextBox>(form, "txtFile").Text = folder;
+                Member<Button>(form, "buttonRefresh").PerformClick();
+
+                FileSystemMonitor monitor = new MonitorManager(new PathHelper(profile.UserName), null, null).Load().Single();
+                Assert.Equal(folder, monitor.PathToMonitor);
+                Assert.Equal(MonitoringEventTypes.All, monitor.EventTypes);
+                Assert.True(monitor.IncludeSubdirectories);
+
+                string file = Path.Combine(folder, "new.txt");
+                File.WriteAllText(file, "x");
+                EventsManager events = Member<EventsManager>(form, "_eventsManager");
+                WaitFor(() => events.Events.Any(e => e.FullPath == file && e.EventType == MonitoringEventTypes.Created));
+                Assert.Contains(events.Events, e => e.FullPath == file && e.EventType == MonitoringEventTypes.Created && e.MonitorId == monitor.Id);
+                Member<MonitorManager>(form, "_manager").Dispose();
+            }
+        }
+
+        [Fact]
+        public void MonitorOfARemovedFolderIsOfflineUntilTheFolderReturns()
+        {
+            using (var profile = new TestProfile())
+            {
+                string folder = NewFolder();
+                using (var manager = new MonitorManager(new PathHelper(profile.UserName), null, null))
+                {
+                    manager.Add(folder);
+                    manager.Save();
+                }
+
+                using (MainForm form = StartMainForm())
+                {
+                    MonitorManager monitors = Member<MonitorManager>(form, "_manager");
+                    TreeListView grid = Member<TreeListView>(form, "listViewMonitored");
+                    MethodInfo tick = typeof(MainForm).GetMethod("timerFireTask_Tick", BindingFlags.NonPublic | BindingFlags.Instance);
+
+                    Directory.Delete(folder);
+                    tick.Invoke(form, new object[] { form, EventArgs.Empty });
+                    Assert.False(monitors.Monitors.Single().Enabled);
+                    Assert.False((bool)grid.Rows[0].Cells[0].Value);
+                    Assert.Equal("No directories monitored (1 offline)", Member<ToolStripStatusLabel>(form, "toolStripStatusLabelStatus").Text);
+
+                    Directory.CreateDirectory(folder);
+                    tick.Invoke(form, new object[] { form, EventArgs.Empty });
+                    Assert.True(monitors.Monitors.Single().Enabled);
+                    Assert.True((bool)grid.Rows[0].Cells[0].Value);
+                    monitors.Dispose();
+                }
+            }
+        }
+
+        [Fact]
+        public void DuplicateAddsAPausedCopyWithItsOwnId()
+        {
+            using (var profile = new TestProfile())
+            {
+                string folder = NewFolder();
+                using (var manager = new MonitorManager(new PathHelper(profile.UserName), null, null))
+                {
+                    manager.Add(folder).Description = "original";
+                    manager.Save();
+                }
+
+                using (MainForm form = StartMainForm())
+                {
+                    form.Show();
+                    WaitFor(() => Member<bool>(form, "wz"));
+                    TreeListView grid = Member<TreeListView>(form, "listViewMonitored");
+                    grid.Controls.OfType<ListView>().Single().Items[0].Selected = true;
+                    Member<ToolStripMenuItem>(form, "contextMenuStripItemDelete").PerformClick();
+
+                    FileSystemMonitor[] saved = new MonitorManager(new PathHelper(profile.UserName), null, null).Load().ToArray();
+                    Assert.Equal(2, saved.Length);
+                    Assert.NotEqual(saved[0].Id, saved[1].Id);
+                    Assert.All(saved, m => Assert.Equal(folder, m.PathToMonitor));
+                    Assert.All(saved, m => Assert.Equal("original", m.Description));
+                    Assert.True(saved[1].Paused);
+                    Assert.Equal(2, grid.Rows.Count);
+                    Member<MonitorManager>(form, "_manager").Dispose();
+                }
+            }
+        }
+    }
+}
