@@ -52,12 +52,14 @@ namespace DirectoryMonitor.Tests
             string first = Directory.CreateDirectory(Path.Combine(home, "first")).FullName;
             string second = Directory.CreateDirectory(Path.Combine(home, "second")).FullName;
 
+            string monitorsFile = Path.Combine(home, ".config", "Directory Monitor", Environment.UserName, "Monitors.xml");
             Assert.Equal(0, RunProgram(home, "/add", first));
+            string firstId = (string)XDocument.Load(monitorsFile).Descendants("FileSystemMonitor").Single().Attribute("Id");
             Assert.Equal(0, RunProgram(home, "/add", second));
 
-            string monitorsFile = Path.Combine(home, ".config", "Directory Monitor", Environment.UserName, "Monitors.xml");
             Assert.Equal(new[] { first, second }, SavedPaths(monitorsFile));
             XElement monitor = XDocument.Load(monitorsFile).Descendants("FileSystemMonitor").First();
+            Assert.Equal(firstId, (string)monitor.Attribute("Id"));
             Assert.Equal("SourceDirectoryChanged", (string)monitor.Element("EventTypes"));
             Assert.Equal("false", (string)monitor.Element("IncludeSubdirectories"));
         }
@@ -75,6 +77,30 @@ namespace DirectoryMonitor.Tests
             Assert.False(File.Exists(Path.Combine(profiles, Environment.UserName, "Monitors.xml")));
         }
     
+        [Fact]
+        public void AlteredProgramFailsItsStrongNameCheckAndExits()
+        {
+            string home = NewHome();
+            string copy = Directory.CreateDirectory(Path.Combine(home, "bin")).FullName;
+            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
+                File.Copy(file, Path.Combine(copy, Path.GetFileName(file)));
+            string exe = Path.Combine(copy, "DirectoryMonitor.exe");
+            byte[] image = File.ReadAllBytes(exe);
+            // One letter of a text in the signed program's resources changes.
+            image[System.Text.Encoding.GetEncoding(28591).GetString(image).IndexOf("No directories monitored", StringComparison.Ordinal)] = (byte)'n';
+            File.WriteAllBytes(exe, image);
+
+            var startInfo = new ProcessStartInfo("mono", "\"" + exe + "\" /add \"" + home + "\"") { UseShellExecute = false };
+            startInfo.EnvironmentVariables["HOME"] = home;
+            using (Process process = Process.Start(startInfo))
+            {
+                Assert.True(process.WaitForExit(60000));
+                Assert.Equal(2, process.ExitCode);
+            }
+
+            Assert.False(Directory.Exists(Path.Combine(home, ".config", "Directory Monitor")));
+        }
+
         [Fact]
         public void SecondInstanceWarnsAndExitsWhileTheFirstRuns()
         {
