@@ -111,16 +111,6 @@ namespace A
     /// <summary>The web client that asks the licence server for a trial; it fails with a WebException when the server can't be reached.</summary>
     internal sealed class TrialWebClient : WebClient
     {
-        /// <summary>How long to wait for the server, in milliseconds.</summary>
-        public int Timeout { get; set; } = 30000;
-
-        protected override WebRequest GetWebRequest(Uri address)
-        {
-            var request = base.GetWebRequest(address);
-            if (request != null)
-                request.Timeout = Timeout;
-            return request;
-        }
     }
 
     internal static class ValidationHelper

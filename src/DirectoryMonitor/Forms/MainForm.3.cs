@@ -249,7 +249,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 				}
 
 				Log.Error(ex, "The monitor types could not be loaded. Loader exceptions: {0}", loaderErrors.ToString());
-				ShowMessage(true, ApplicationResources.Error_Caption, ApplicationResources.Error_LoadingMonitors, HostMessageType.Error);
+				ShowMessage(true, ApplicationResources.Error_LoadingMonitors, ApplicationResources.Error_Caption, HostMessageType.Error);
 			}
 		}
 
@@ -281,7 +281,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 				}
 
 				Log.Error(ex, "The monitor types could not be loaded. Loader exceptions: {0}", loaderErrors.ToString());
-				ShowMessage(true, ApplicationResources.Error_Caption, ApplicationResources.Error_LoadingMonitors, HostMessageType.Error);
+				ShowMessage(true, ApplicationResources.Error_LoadingMonitors, ApplicationResources.Error_Caption, HostMessageType.Error);
 			}
 
 			if (checkStatus)
@@ -347,7 +347,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 					DirectoryMonitorServiceInstaller.Uninstall(ServiceInfo.GetServiceName(), out output);
 					if (!string.IsNullOrEmpty(output))
 						Log.Info(output);
-					ShowHostMessage(ApplicationResources.Error_ServiceCaption, ApplicationResources.Error_ServiceLogon, HostMessageType.Error, true);
+					ShowHostMessage(ApplicationResources.Error_ServiceLogon, ApplicationResources.Error_ServiceCaption, HostMessageType.Error, true);
 					UpdateServiceMenuItems();
 				}
 				else
@@ -402,7 +402,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 			{
 				if (Config.GetLastUpdateCheck() < DateTime.Now.AddMonths(-3))
 				{
-					if (ShowMessage(true, ApplicationResources.Update_Caption, ApplicationResources.Update_CheckPrompt, HostMessageType.Question) == DialogResult.Yes)
+					if (ShowMessage(true, ApplicationResources.Update_CheckPrompt, ApplicationResources.Update_Caption, HostMessageType.Question) == DialogResult.Yes)
 						CheckForUpdates(true);
 					else
 						Config.SaveSettings(null, null, null, null, null, null, null, null, null, null, null, null, null, DateTime.Now.AddMonths(-1));

@@ -87,7 +87,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
                 // to the disk might not be possible.
             }
 
-            if (MessageBox.Show(this, title, message, MessageBoxButtons.YesNo, icon) == DialogResult.Yes)
+            if (MessageBox.Show(this, message, title, MessageBoxButtons.YesNo, icon) == DialogResult.Yes)
             {
                 if (ex.GetType() == typeof(BugReportException))
                 {
