@@ -176,5 +176,91 @@ namespace DirectoryMonitor.Tests
                 }
             }
         }
+    
+        internal static void PressKey(TreeListView grid, Keys key)
+        {
+            typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new KeyEventArgs(key) });
+        }
+
+        /// <summary>Answers the next message box with the given button, from another thread; returns its text.</summary>
+        internal static Thread AnswerMessageBox(DialogResult answer, Action<string> text)
+        {
+            var thread = new Thread(() =>
+            {
+                for (int i = 0; i < 100; i++)
+                {
+                    Thread.Sleep(100);
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                    if (box != null)
+                    {
+                        text((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                        box.Invoke(new Action(() => box.DialogResult = answer));
+                        return;
+                    }
+                }
+            });
+            thread.Start();
+            return thread;
+        }
+
+        [Fact]
+        public void RefreshKeyShowsMonitorsAddedSinceTheStart()
+        {
+            using (var profile = new TestProfile())
+            using (MainForm form = StartMainForm())
+            {
+                form.Show();
+                TreeListView grid = Member<TreeListView>(form, "listViewMonitored");
+                Assert.Empty(grid.Rows);
+
+                string folder = NewFolder();
+                using (var manager = new MonitorManager(new PathHelper(profile.UserName), null, null))
+                {
+                    manager.Load();
+                    manager.Add(folder);
+                    manager.Save();
+                }
+
+                PressKey(grid, Keys.F5);
+                Assert.Equal(folder, (string)grid.Rows.Single().Cells[1].Value);
+                Member<MonitorManager>(form, "_manager").Dispose();
+            }
+        }
+
+        [Fact]
+        public void DeleteKeyRemovesTheSelectedMonitorOnlyWhenConfirmed()
+        {
+            using (var profile = new TestProfile())
+            {
+                string folder = NewFolder();
+                using (var manager = new MonitorManager(new PathHelper(profile.UserName), null, null))
+                {
+                    manager.Add(folder);
+                    manager.Save();
+                }
+
+                using (MainForm form = StartMainForm())
+                {
+                    form.Show();
+                    WaitFor(() => Member<bool>(form, "wz"));
+                    TreeListView grid = Member<TreeListView>(form, "listViewMonitored");
+                    grid.Controls.OfType<ListView>().Single().Items[0].Selected = true;
+
+                    string question = null;
+                    Thread answer = AnswerMessageBox(DialogResult.No, t => question = t);
+                    PressKey(grid, Keys.Delete);
+                    answer.Join();
+                    Assert.Contains(folder, question);
+                    Assert.Single(new MonitorManager(new PathHelper(profile.UserName), null, null).Load());
+
+                    answer = AnswerMessageBox(DialogResult.Yes, t => question = t);
+                    PressKey(grid, Keys.Delete);
+                    answer.Join();
+                    Assert.Empty(grid.Rows);
+                    Assert.Empty(new MonitorManager(new PathHelper(profile.UserName), null, null).Load());
+                    Assert.False(Member<MonitorManager>(form, "_manager").HasMonitors);
+                }
+            }
+        }
     }
 }
