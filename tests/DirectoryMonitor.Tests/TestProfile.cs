@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.IO;
 using System.Reflection;
 using SyroNor.DirectoryMonitor.UI;
 using Xunit;
@@ -35,6 +36,9 @@ namespace DirectoryMonitor.Tests
         public void Dispose()
         {
             DefaultUserField.SetValue(null, previousUser);
+            string profile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Directory Monitor", UserName);
+            if (Directory.Exists(profile))
+                Directory.Delete(profile, true);
         }
     }
 }
