@@ -31,6 +31,18 @@ namespace DirectoryMonitor.Tests
             return (T)typeof(MainForm).GetProperty(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
+        /// <summary>Adds monitors for the folders to the profile's saved list, as the command line does.</summary>
+        internal static void SaveMonitors(TestProfile profile, params string[] folders)
+        {
+            using (var manager = new MonitorManager(new PathHelper(profile.UserName), null, null))
+            {
+                manager.Load();
+                foreach (string folder in folders)
+                    manager.Add(folder).Description = "original";
+                manager.Save();
+            }
+        }
+
         internal static string NewFolder()
         {
             return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "dm-test-" + Guid.NewGuid().ToString("N"))).FullName;
@@ -42,13 +54,7 @@ namespace DirectoryMonitor.Tests
             using (var profile = new TestProfile())
             {
                 string first = NewFolder(), second = NewFolder();
-                using (var manager = new MonitorManager(new PathHelper(profile.UserName), null, null))
-                {
-                    manager.Load();
-                    manager.Add(first);
-                    manager.Add(second);
-                    manager.Save();
-                }
+                SaveMonitors(profile, first, second);
 
                 using (MainForm form = StartMainForm())
                 {
@@ -118,11 +124,7 @@ namespace DirectoryMonitor.Tests
             using (var profile = new TestProfile())
             {
                 string folder = NewFolder();
-                using (var manager = new MonitorManager(new PathHelper(profile.UserName), null, null))
-                {
-                    manager.Add(folder);
-                    manager.Save();
-                }
+                SaveMonitors(profile, folder);
 
                 using (MainForm form = StartMainForm())
                 {
@@ -151,11 +153,7 @@ namespace DirectoryMonitor.Tests
             using (var profile = new TestProfile())
             {
                 string folder = NewFolder();
-                using (var manager = new MonitorManager(new PathHelper(profile.UserName), null, null))
-                {
-                    manager.Add(folder).Description = "original";
-                    manager.Save();
-                }
+                SaveMonitors(profile, folder);
 
                 using (MainForm form = StartMainForm())
                 {
@@ -214,12 +212,7 @@ namespace DirectoryMonitor.Tests
                 Assert.Empty(grid.Rows);
 
                 string folder = NewFolder();
-                using (var manager = new MonitorManager(new PathHelper(profile.UserName), null, null))
-                {
-                    manager.Load();
-                    manager.Add(folder);
-                    manager.Save();
-                }
+                SaveMonitors(profile, folder);
 
                 PressKey(grid, Keys.F5);
                 Assert.Equal(folder, (string)grid.Rows.Single().Cells[1].Value);
@@ -233,11 +226,7 @@ namespace DirectoryMonitor.Tests
             using (var profile = new TestProfile())
             {
                 string folder = NewFolder();
-                using (var manager = new MonitorManager(new PathHelper(profile.UserName), null, null))
-                {
-                    manager.Add(folder);
-                    manager.Save();
-                }
+                SaveMonitors(profile, folder);
 
                 using (MainForm form = StartMainForm())
                 {

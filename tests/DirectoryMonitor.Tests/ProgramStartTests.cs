@@ -114,19 +114,11 @@ namespace DirectoryMonitor.Tests
                         Thread.Sleep(100);
 
                     string warning = null;
+                    Thread answer = MainFormTests.AnswerMessageBox(DialogResult.OK, t => warning = t);
                     var second = new Thread(() => typeof(SyroNor.DirectoryMonitor.UI.Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] }));
                     second.SetApartmentState(ApartmentState.STA);
                     second.Start();
-                    for (int i = 0; i < 300 && warning == null; i++)
-                    {
-                        Thread.Sleep(100);
-                        Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-                        if (box != null)
-                        {
-                            warning = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-                            box.Invoke(new Action(box.Close));
-                        }
-                    }
+                    answer.Join();
 
                     Assert.True(second.Join(30000), "the second instance did not exit");
                     Assert.Contains("Directory Monitor", warning);
