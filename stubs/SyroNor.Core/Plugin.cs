@@ -42,10 +42,6 @@ namespace SyroNor.Core.Plugin
     /// <summary>Who caused an event.</summary>
     public class UserInformation
     {
-        public UserInformation()
-        {
-        }
-
         public UserInformation(string userName, string domain, string processPath)
         {
             UserName = userName;
@@ -68,12 +64,10 @@ namespace SyroNor.Core.Plugin
             EventTime = DateTime.Now;
         }
 
+        /// <summary>An event that did not happen, made to show what a command would get.</summary>
         public MonitoringEventArgs(bool simulated) : this()
         {
-            Simulated = simulated;
         }
-
-        public bool Simulated { get; set; }
 
         public Guid MonitorId { get; set; }
 
