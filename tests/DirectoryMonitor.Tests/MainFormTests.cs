@@ -43,6 +43,16 @@ namespace DirectoryMonitor.Tests
             }
         }
 
+        /// <summary>Shows the window, waits for the end of the start-up and selects the first monitor in the grid.</summary>
+        internal static TreeListView ShowAndSelectFirstRow(MainForm form)
+        {
+            form.Show();
+            WaitFor(() => Member<bool>(form, "wz"));
+            TreeListView grid = Member<TreeListView>(form, "listViewMonitored");
+            grid.Controls.OfType<ListView>().Single().Items[0].Selected = true;
+            return grid;
+        }
+
         internal static string NewFolder()
         {
             return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "dm-test-" + Guid.NewGuid().ToString("N"))).FullName;
@@ -157,10 +167,7 @@ namespace DirectoryMonitor.Tests
 
                 using (MainForm form = StartMainForm())
                 {
-                    form.Show();
-                    WaitFor(() => Member<bool>(form, "wz"));
-                    TreeListView grid = Member<TreeListView>(form, "listViewMonitored");
-                    grid.Controls.OfType<ListView>().Single().Items[0].Selected = true;
+                    TreeListView grid = ShowAndSelectFirstRow(form);
                     Member<ToolStripMenuItem>(form, "contextMenuStripItemDelete").PerformClick();
 
                     FileSystemMonitor[] saved = new MonitorManager(new PathHelper(profile.UserName), null, null).Load().ToArray();
@@ -230,10 +237,7 @@ namespace DirectoryMonitor.Tests
 
                 using (MainForm form = StartMainForm())
                 {
-                    form.Show();
-                    WaitFor(() => Member<bool>(form, "wz"));
-                    TreeListView grid = Member<TreeListView>(form, "listViewMonitored");
-                    grid.Controls.OfType<ListView>().Single().Items[0].Selected = true;
+                    TreeListView grid = ShowAndSelectFirstRow(form);
 
                     string question = null;
                     Thread answer = AnswerMessageBox(DialogResult.No, t => question = t);
