@@ -1,3 +1,5 @@
+using SplashForm = SyroNor.DirectoryMonitor.Splash;
+
 namespace MonitorForms
 {
     internal sealed class WidgetFactory

@@ -18,6 +18,7 @@ using SyroNor.Utility;
 using Message = System.Windows.Forms.Message;
 using AppResources = SyroNor.DirectoryMonitor.UI.Resources;
 using ManualActivationForm = DirectoryMonitor.FunctionService;
+using MapiRecipientCollection = A.NativeEntryCollection;
 
 namespace A
 {
@@ -647,11 +648,11 @@ namespace A
             try
             {
                 NativeMethods.MapiMessage message = new NativeMethods.MapiMessage();
-                using (MapiRecipientCollection.InteropRecipientCollection interopRecipients = recipients.GetHandle())
+                using (MapiRecipientCollection.NativeBuffer interopRecipients = recipients.CreateBuffer())
                 {
                     message.Subject = subject;
                     message.NoteText = body;
-                    message.Recipients = interopRecipients.Handle;
+                    message.Recipients = interopRecipients.Pointer;
                     message.RecipientCount = recipients.Count;
                     if (files.Count > 0)
                     {

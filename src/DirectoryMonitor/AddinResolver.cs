@@ -1,3 +1,5 @@
+using DeploymentList = SyroNor.DirectoryMonitor.Splash;
+
 namespace DirectoryMonitor
 {
     internal sealed class AddinResolver

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
+using ConnectionDictionary = SyroNor.DirectoryMonitor.UI.Forms.PropertiesDialog;
 
 namespace DirectoryMonitor
 {

@@ -1,3 +1,5 @@
+using TextFileList = SyroNor.DirectoryMonitor.UI.Forms.MainForm;
+
 namespace DirectoryMonitor
 {
     internal sealed class ProjectList

@@ -10,6 +10,7 @@ using SyroNor.DirectoryMonitor.Service;
 using SyroNor.DirectoryMonitor.Properties;
 
 using SyroNor.Utility;
+using ComponentStack = SyroNor.DirectoryMonitor.UI.Forms.MainForm;
 
 namespace DirectoryMonitor
 {
@@ -54,7 +55,7 @@ namespace DirectoryMonitor
 
                 if (service == null)
                 {
-                    var result = this.Owner as SyroNor.DirectoryMonitor.UI.Forms.MainForm;
+                    ComponentStack result = ActivatorFactory.FindConfig(this.Owner);
                     string output = string.Empty;
 
                     if (localSystemRadioButton.Checked)

@@ -16,7 +16,7 @@ namespace SyroNor.DirectoryMonitor.UI
     /// </summary>
     public static partial class Config
     {
-        private static readonly Settings settings = new Settings();
+        private static readonly Properties.Settings settings = new Properties.Settings();
 
         // The window.
         public static bool AlwaysOnTop => settings.AlwaysOnTop;
@@ -145,9 +145,12 @@ namespace SyroNor.DirectoryMonitor.UI
             Directory.CreateDirectory(new ConfigSettingsProvider().GetConfigDirectory());
             settings.Save();
         }
+    }
 
+    namespace Properties
+    {
         [SettingsProvider(typeof(ConfigSettingsProvider))]
-        private sealed class Settings : ApplicationSettingsBase
+        internal sealed class Settings : ApplicationSettingsBase
         {
             [UserScopedSetting, DefaultSettingValue("False")] public bool AutomaticallyRunWithWindows { get { return (bool)this["AutomaticallyRunWithWindows"]; } set { this["AutomaticallyRunWithWindows"] = value; } }
             [UserScopedSetting, DefaultSettingValue("False")] public bool StartAsService { get { return (bool)this["StartAsService"]; } set { this["StartAsService"] = value; } }

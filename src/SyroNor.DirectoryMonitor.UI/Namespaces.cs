@@ -2,7 +2,3 @@
 namespace SyroNor.DirectoryMonitor.Properties
 {
 }
-
-namespace SyroNor.DirectoryMonitor.UI.Properties
-{
-}

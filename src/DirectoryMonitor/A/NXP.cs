@@ -10,7 +10,7 @@ namespace A
 
 		public string Key;
 
-		public LXP.KXP Kind = (LXP.KXP)CWP.Y(7936);
+		public MapiMailMessage.RecipientType Kind = MapiMailMessage.RecipientType.To;
 
 		public NativeEntry(string text)
 		{
@@ -23,32 +23,32 @@ namespace A
 			this.Key = key;
 		}
 
-		public NativeEntry(string text, LXP.KXP kind)
+		public NativeEntry(string text, MapiMailMessage.RecipientType kind)
 		{
 			this.Text = text;
 			this.Kind = kind;
 		}
 
-		public NativeEntry(string text, string key, LXP.KXP kind)
+		public NativeEntry(string text, string key, MapiMailMessage.RecipientType kind)
 		{
 			this.Text = text;
 			this.Key = key;
 			this.Kind = kind;
 		}
 
-		internal LXP.VXP.WXP ToNative()
+		internal MapiMailMessage.NativeMethods.MapiRecipDesc ToNative()
 		{
-			LXP.VXP.WXP result = new LXP.VXP.WXP();
+			MapiMailMessage.NativeMethods.MapiRecipDesc result = new MapiMailMessage.NativeMethods.MapiRecipDesc();
 			if (this.Key == null)
 			{
-				result.mr = this.Text;
+				result.Name = this.Text;
 			}
 			else
 			{
-				result.mr = this.Key;
-				result.ms = this.Text;
+				result.Name = this.Key;
+				result.Address = this.Text;
 			}
-			result.C = (int)this.Kind;
+			result.RecipientClass = (int)this.Kind;
 			return result;
 		}
 	}
@@ -79,17 +79,17 @@ namespace A
 				}
 				else
 				{
-					int num = Marshal.SizeOf(typeof(LXP.VXP.WXP));
+					int num = Marshal.SizeOf(typeof(MapiMailMessage.NativeMethods.MapiRecipDesc));
 					this.buffer = Marshal.AllocHGlobal(this.count * num);
-					int num2 = this.buffer.ToInt32();
+					long num2 = this.buffer.ToInt64();
 					IEnumerator enumerator = entries.GetEnumerator();
 					try
 					{
 						while (enumerator.MoveNext())
 						{
 							NativeEntry entry = (NativeEntry)enumerator.Current;
-							LXP.VXP.WXP structure = entry.ToNative();
-							Marshal.StructureToPtr(structure, new IntPtr(num2), CWP.Y(7964) != 0);
+							MapiMailMessage.NativeMethods.MapiRecipDesc structure = entry.ToNative();
+							Marshal.StructureToPtr(structure, new IntPtr(num2), false);
 							num2 += num;
 						}
 					}
@@ -116,17 +116,17 @@ namespace A
 					bool flag = this.buffer != IntPtr.Zero;
 					if (flag)
 					{
-						Type typeFromHandle = typeof(LXP.VXP.WXP);
+						Type typeFromHandle = typeof(MapiMailMessage.NativeMethods.MapiRecipDesc);
 						int num = Marshal.SizeOf(typeFromHandle);
-						int num2 = this.buffer.ToInt32();
-						for (int i = CWP.Y(7952); i < this.count; i += CWP.Y(7956))
+						long num2 = this.buffer.ToInt64();
+						for (int i = 0; i < this.count; i += 1)
 						{
 							Marshal.DestroyStructure(new IntPtr(num2), typeFromHandle);
 							num2 += num;
 						}
 						Marshal.FreeHGlobal(this.buffer);
 						this.buffer = IntPtr.Zero;
-						this.count = CWP.Y(7960);
+						this.count = 0;
 					}
 				}
 				catch (OverflowException)
@@ -158,12 +158,12 @@ namespace A
 			this.Add(new NativeEntry(text, key));
 		}
 
-		public void Add(string text, LXP.KXP kind)
+		public void Add(string text, MapiMailMessage.RecipientType kind)
 		{
 			this.Add(new NativeEntry(text, kind));
 		}
 
-		public void Add(string text, string key, LXP.KXP kind)
+		public void Add(string text, string key, MapiMailMessage.RecipientType kind)
 		{
 			this.Add(new NativeEntry(text, key, kind));
 		}

@@ -1,3 +1,5 @@
+using ComponentStack = SyroNor.DirectoryMonitor.UI.Forms.MainForm;
+
 namespace DirectoryMonitor
 {
     internal sealed class ActivatorFactory

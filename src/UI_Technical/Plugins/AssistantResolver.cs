@@ -1,3 +1,5 @@
+using PageLayout = A.NativeEntry;
+
 namespace DirectoryMonitor
 {
     internal sealed class AssistantResolver

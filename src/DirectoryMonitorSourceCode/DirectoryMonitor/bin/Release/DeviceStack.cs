@@ -1,4 +1,5 @@
 using System;
+using Condition = SyroNor.DirectoryMonitor.UI.Resources;
 
 namespace DirectoryMonitor
 {

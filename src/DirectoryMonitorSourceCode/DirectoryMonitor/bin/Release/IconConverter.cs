@@ -1,4 +1,5 @@
 using System;
+using StubSettings = SyroNor.DirectoryMonitor.UI.Forms.PropertiesDialog;
 
 namespace DirectoryMonitor
 {

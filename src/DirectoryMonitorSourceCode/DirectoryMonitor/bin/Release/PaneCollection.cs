@@ -1,4 +1,5 @@
 using System;
+using DeploymentScope = DirectoryMonitor.BitmapEventArgs;
 
 namespace DirectoryMonitor
 {

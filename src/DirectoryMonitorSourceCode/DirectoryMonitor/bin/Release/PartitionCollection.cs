@@ -1,4 +1,5 @@
 using System;
+using TreeNodeManager = DirectoryMonitor.SelectionInvoker;
 
 namespace DirectoryMonitor
 {

@@ -1,3 +1,5 @@
+using MenuContext = SyroNor.DirectoryMonitor.UI.Forms.MainForm;
+
 namespace DirectoryMonitor
 {
     internal sealed class TextFileEventArgs
