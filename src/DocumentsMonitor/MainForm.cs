@@ -579,6 +579,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         private void SetLocalizedStrings()
         {
             _eventsTreeListView.BusyWaitText = Resources.Resources.Connecting;
+            if (_pathTreeListColumn == null) return; // no events grid in this window: the monitor grid keeps its captions
             _pathTreeListColumn.Text = Resources.Resources.Path;
             _typeTreeListColumn.Text = Resources.Resources.Type;
             _booleanImageColumnTimestamp.Text = Resources.Resources.Timestamp;

@@ -50,7 +50,10 @@ namespace SyroNor.DirectoryMonitor.Common
             }
         }
 
-        /// <summary>Reads the saved monitors, keeping those held (by Id) and adding the new ones, and reports their events and errors to the handlers.</summary>
+        /// <summary>
+        /// Reads the saved monitors, keeping those held (by Id) and adding the new ones, and reports their events and errors to the handlers;
+        /// a new one saved as running starts with the host.
+        /// </summary>
         public IEnumerable<FileSystemMonitor> Load(EventHandler<MonitoringEventArgs> onEvent, EventHandler<PluginErrorEventArgs> onError, IMonitoringPluginHost host)
         {
             lock (monitors)
@@ -58,7 +61,10 @@ namespace SyroNor.DirectoryMonitor.Common
                 if (File.Exists(pathHelper.MonitoringSettingsFile))
                 {
                     foreach (FileSystemMonitor saved in XmlSerializerHelper.FromXml<FileSystemMonitor>(File.ReadAllText(pathHelper.MonitoringSettingsFile)))
-                        Add(saved, onEvent, onError);
+                    {
+                        if (Add(saved, onEvent, onError) != null && saved.IsMonitoring && !saved.Paused)
+                            saved.StartMonitoring(host);
+                    }
                 }
 
                 return monitors.ToList();

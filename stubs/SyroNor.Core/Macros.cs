@@ -117,7 +117,6 @@ namespace SyroNor.Core.Plugin
             { MonitoringEventTypes.Renamed, "Renamed" },
             { MonitoringEventTypes.Opened, "Opened" },
             { MonitoringEventTypes.Error, "Error" },
-            { MonitoringEventTypes.SourceDirectoryChanged, "Directory changed" },
             { MonitoringEventTypes.DocumentPrinted, "Document printed" },
             { MonitoringEventTypes.DocumentRead, "Document read" },
             { MonitoringEventTypes.DocumentSaved, "Document saved" },

@@ -30,7 +30,8 @@ namespace SyroNor.Core.Plugin
         Renamed = 8,
         Opened = 16,
         Error = 32,
-        SourceDirectoryChanged = 64,
+        /// <summary>Any change to what is in the folder.</summary>
+        SourceDirectoryChanged = Created | Changed | Deleted | Renamed,
         DocumentPrinted = 128,
         DocumentRead = 256,
         DocumentSaved = 512,

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -8,6 +9,7 @@ using System.Windows.Forms;
 using CG.Controls.Grid;
 using SyroNor.Core.Monitoring;
 using SyroNor.DirectoryMonitor.Common;
+using SyroNor.DirectoryMonitor.UI;
 using SyroNor.DirectoryMonitor.UI.Forms;
 using Xunit;
 
@@ -255,5 +257,197 @@ namespace DirectoryMonitor.Tests
                 }
             }
         }
-    }
+    
+        /// <summary>Picks the file in the next file dialog shown, from another thread.</summary>
+        internal static Thread AnswerFileDialog(FileDialog dialog, string path)
+        {
+            var thread = new Thread(() =>
+            {
+                FieldInfo formField = typeof(CommonDialog).GetField("form", BindingFlags.NonPublic | BindingFlags.Instance);
+                for (int i = 0; i < 100; i++)
+                {
+                    Thread.Sleep(100);
+                    var box = formField.GetValue(dialog) as Form;
+                    if (box != null && box.Visible)
+                    {
+                        box.Invoke(new Action(() =>
+                        {
+                            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = path;
+                            ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).PerformClick();
+                        }));
+                        return;
+                    }
+                }
+            });
+            thread.Start();
+            return thread;
+        }
+
+        /// <summary>The balloons shown in the notification area that say the text.</summary>
+        internal static string[] Balloons(string text)
+        {
+            return Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "BalloonWindow" && f.Visible)
+                              .Select(f => (string)f.GetType().GetProperty("Text", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly).GetValue(f))
+                              .Where(t => t.Contains(text)).ToArray();
+        }
+
+        private static bool Offered(ToolStripMenuItem item) => item.Available && item.Enabled;
+
+        [Fact]
+        public void StartAndStopItemsFollowTheSelectedMonitorsState()
+        {
+            using (var profile = new TestProfile())
+            {
+                string folder = NewFolder();
+                SaveMonitors(profile, folder);
+
+                using (MainForm form = StartMainForm())
+                {
+                    ShowAndSelectFirstRow(form);
+                    MonitorManager monitors = Member<MonitorManager>(form, "_manager");
+                    FileSystemMonitor original = monitors.Monitors.Single();
+                    Assert.True(Offered(Member<ToolStripMenuItem>(form, "contextMenuStripItemStop")) && Offered(Member<ToolStripMenuItem>(form, "toolStripMenuItemStop")));
+                    Assert.False(Member<ToolStripMenuItem>(form, "contextMenuStripItemStart").Available || Member<ToolStripMenuItem>(form, "toolStripMenuItemStart").Available);
+
+                    Member<ToolStripMenuItem>(form, "contextMenuStripItemDelete").PerformClick();
+                    FileSystemMonitor copy = monitors.Monitors.Single(m => m.Id != original.Id);
+                    TreeListView grid = Member<TreeListView>(form, "listViewMonitored");
+                    ListView list = grid.Controls.OfType<ListView>().Single();
+                    list.SelectedIndices.Clear();
+                    list.Items[grid.Rows.IndexOf(grid.Rows.Single(r => copy.Id.Equals(r.Tag)))].Selected = true;
+                    Assert.True(Offered(Member<ToolStripMenuItem>(form, "toolStripMenuItemStart")));
+                    Assert.False(Member<ToolStripMenuItem>(form, "toolStripMenuItemStop").Available);
+
+                    Member<ToolStripMenuItem>(form, "toolStripMenuItemStart").PerformClick();
+                    WaitFor(() => copy.Enabled && grid.Rows.Single(r => copy.Id.Equals(r.Tag)).Cells[0].Value.Equals(true));
+                    Assert.False(copy.Paused);
+                    string file = Path.Combine(folder, "after-start.txt");
+                    File.WriteAllText(file, "x");
+                    EventsManager events = Member<EventsManager>(form, "_eventsManager");
+                    WaitFor(() => events.Events.Any(e => e.MonitorId == copy.Id && e.FullPath == file));
+                    Assert.Contains(events.Events, e => e.MonitorId == copy.Id && e.FullPath == file);
+
+                    Member<ToolStripMenuItem>(form, "contextMenuStripItemStop").PerformClick();
+                    WaitFor(() => !copy.Enabled && grid.Rows.Single(r => copy.Id.Equals(r.Tag)).Cells[0].Value.Equals(false));
+                    Assert.False(new MonitorManager(new PathHelper(profile.UserName), null, null).Load().Single(m => m.Id == copy.Id).IsMonitoring);
+                    Assert.True(Offered(Member<ToolStripMenuItem>(form, "contextMenuStripItemStart")));
+                    monitors.Dispose();
+                }
+            }
+        }
+
+        [Fact]
+        public void ExportedMonitorsImportBackAndAFolderListImportsAsNewMonitors()
+        {
+            string exported = Path.Combine(NewFolder(), "monitors.mon");
+            string watched = NewFolder(), listed = NewFolder();
+            using (var profile = new TestProfile())
+            {
+                using (var manager = new MonitorManager(new PathHelper(profile.UserName), null, null))
+                {
+                    FileSystemMonitor monitor = manager.Add(watched);
+                    monitor.EventTypes = MonitoringEventTypes.Created | MonitoringEventTypes.Deleted;
+                    monitor.IncludePatterns.Add("*.txt");
+                    manager.Save();
+                }
+
+                using (MainForm form = StartMainForm())
+                {
+                    form.Show();
+                    Thread answer = AnswerFileDialog(Member<SaveFileDialog>(form, "saveFileDialogFilter"), exported);
+                    Member<ToolStripMenuItem>(form, "toolStripMenuItemExport").PerformClick();
+                    answer.Join();
+                    Member<MonitorManager>(form, "_manager").Dispose();
+                }
+            }
+
+            string list = Path.Combine(Path.GetDirectoryName(exported), "folders.txt");
+            File.WriteAllLines(list, new[] { listed, string.Empty });
+            using (var profile = new TestProfile())
+            using (MainForm form = StartMainForm())
+            {
+                form.Show();
+                foreach (string file in new[] { exported, list })
+                {
+                    Thread answer = AnswerFileDialog(Member<OpenFileDialog>(form, "openFileDialogFilter"), file);
+                    Member<ToolStripMenuItem>(form, "contextMenuStripItemGoToExcludedInMonitored").PerformClick();
+                    answer.Join();
+                }
+
+                FileSystemMonitor[] saved = new MonitorManager(new PathHelper(profile.UserName), null, null).Load().ToArray();
+                Assert.Equal(new[] { watched, listed }, saved.Select(m => m.PathToMonitor));
+                Assert.Equal(MonitoringEventTypes.Created | MonitoringEventTypes.Deleted, saved[0].EventTypes);
+                Assert.Equal(new[] { "*.txt" }, saved[0].IncludePatterns);
+                Assert.Equal(MonitoringEventTypes.All, saved[1].EventTypes);
+                Member<MonitorManager>(form, "_manager").Dispose();
+            }
+        }
+
+        [Fact]
+        public void WindowLayoutIsSavedAsItChangesAndRestoredAtTheNextStart()
+        {
+            using (var profile = new TestProfile())
+            {
+                using (MainForm form = StartMainForm())
+                {
+                    form.Show();
+                    WaitFor(() => Member<bool>(form, "xc"));
+                    form.Size = new Size(700, 500);
+                    form.Location = new Point(50, 60);
+                    Member<SplitContainer>(form, "splitContainerDirectories").SplitterDistance = 150;
+                    var provider = new ConfigSettingsProvider();
+                    Assert.Contains("<value>50, 60</value>", File.ReadAllText(Path.Combine(provider.GetConfigDirectory(), provider.FileName)));
+                    Member<TreeListView>(form, "listViewMonitored").Columns[1].Width = 333;
+                    Member<ToolStripMenuItem>(form, "contextMenuStripItemMainExit").PerformClick();
+                }
+
+                ((System.Configuration.ApplicationSettingsBase)typeof(Config).GetField("settings", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Reload();
+
+                using (MainForm form = StartMainForm())
+                {
+                    form.Show();
+                    WaitFor(() => Member<bool>(form, "xc"));
+                    Assert.Equal(new Point(50, 60), form.Location);
+                    Assert.Equal(new Size(700, 500), form.Size);
+                    Assert.Equal(150, Member<SplitContainer>(form, "splitContainerDirectories").SplitterDistance);
+                    TreeListView grid = Member<TreeListView>(form, "listViewMonitored");
+                    Assert.Equal(333, grid.Columns[1].Width);
+                    Assert.Equal("Directory", grid.Columns[1].Text);
+                    Member<MonitorManager>(form, "_manager").Dispose();
+                }
+            }
+        }
+
+        [Fact]
+        public void RefreshStartsMonitorsAddedMeanwhileWithoutAnAvailableAgainBalloon()
+        {
+            using (var profile = new TestProfile())
+            {
+                string first = NewFolder(), second = NewFolder(), stopped = NewFolder();
+                SaveMonitors(profile, first);
+
+                using (MainForm form = StartMainForm())
+                {
+                    form.Show();
+                    WaitFor(() => Member<bool>(form, "xc"));
+                    SaveMonitors(profile, second, stopped);
+                    using (var manager = new MonitorManager(new PathHelper(profile.UserName), null, null))
+                    {
+                        manager.Load().Single(m => m.PathToMonitor == stopped).IsMonitoring = false;
+                        manager.Save();
+                    }
+
+                    TreeListView grid = Member<TreeListView>(form, "listViewMonitored");
+                    PressKey(grid, Keys.F5);
+
+                    MonitorManager monitors = Member<MonitorManager>(form, "_manager");
+                    Assert.True(monitors.Monitors.Single(m => m.PathToMonitor == second).Enabled);
+                    Assert.False(monitors.Monitors.Single(m => m.PathToMonitor == stopped).Enabled);
+                    Assert.Equal(new[] { true, true, false }, new[] { first, second, stopped }.Select(p => (bool)grid.Rows.Single(r => (string)r.Cells[1].Value == p).Cells[0].Value));
+                    Assert.Empty(Balloons(first).Concat(Balloons(second)));
+                    monitors.Dispose();
+                }
+            }
+        }
+}
 }

@@ -65,6 +65,34 @@ namespace DirectoryMonitor.Tests
         }
 
         [Fact]
+        public void FolderAddedOnTheCommandLineReportsWhatChangesInIt()
+        {
+            string home = NewHome();
+            string folder = Directory.CreateDirectory(Path.Combine(home, "watched")).FullName;
+            Assert.Equal(0, RunProgram(home, "/add", folder));
+
+            string log = Path.Combine(home, ".local", "share", "DirectoryMonitor", "DirectoryMonitor.log");
+            string events = Path.Combine(home, ".config", "Directory Monitor", Environment.UserName, "Events.log");
+            using (Process program = StartProgram(home))
+            {
+                try
+                {
+                    for (int i = 0; i < 300 && !(File.Exists(log) && File.ReadAllText(log).Contains("started in")); i++)
+                        Thread.Sleep(100);
+                    File.WriteAllText(Path.Combine(folder, "new.txt"), "x");
+                    for (int i = 0; i < 100 && !(File.Exists(events) && File.ReadAllText(events).Contains("new.txt")); i++)
+                        Thread.Sleep(100);
+
+                    Assert.Contains("Type=\"Created\"", File.ReadAllText(events));
+                }
+                finally
+                {
+                    program.Kill();
+                }
+            }
+        }
+
+        [Fact]
         public void RegisterSwitchSavesTheFolderToTheSingleUserProfile()
         {
             string home = NewHome();

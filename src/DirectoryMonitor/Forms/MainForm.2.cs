@@ -66,10 +66,10 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 
             if (monitor != null && hasSelectedItem)
             {
-                aaj.Visible = monitor.Paused;
-                aam.Visible = monitor.Paused;
-                aai.Visible = !monitor.Paused;
-                aal.Visible = !monitor.Paused;
+                aaj.Visible = monitor.Enabled && !monitor.Paused;
+                aam.Visible = monitor.Enabled && !monitor.Paused;
+                aai.Visible = !monitor.Enabled || monitor.Paused;
+                aal.Visible = !monitor.Enabled || monitor.Paused;
             }
             else
             {
@@ -422,7 +422,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
                 {
                     Cursor = Cursors.WaitCursor;
 
-                    if (Path.GetExtension(xw.FileName).ToUpperInvariant() == ".MON")
+                    if (Path.GetExtension(xw.FileName).ToUpperInvariant() == ".TXT")
                     {
                         string[] directories = File.ReadAllLines(xw.FileName);
 

@@ -64,6 +64,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 
 		private void MinimizeToTray()
 		{
+			SaveWindowSettings();
 			xc = false;
 			xa = true;
 			WindowState = FormWindowState.Minimized;
@@ -187,7 +188,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 				var row = new TreeListRow(za);
 				row.Tag = monitor.Id;
 
-				var statusCell = new ImageCell(false, xm.Images[3]);
+				var statusCell = new ImageCell(monitor.Enabled, xm.Images[monitor.Enabled ? 0 : 1]);
 				statusCell.ScaleToRowHeight = false;
 				row.Cells.Add(statusCell);
 				row.Cells.Add(new TreeListCell(monitor.PathToMonitor));
@@ -409,6 +410,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 				}
 			}
 
+			xc = true;
 			Focus();
 		}
 

@@ -34,6 +34,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         /// <param name="e">The data for the event.</param>
         private void MainForm_Load(object sender, EventArgs e)
         {
+            SetMainFormSettings();
             UpdateCommandsAndStatus();
         }
 

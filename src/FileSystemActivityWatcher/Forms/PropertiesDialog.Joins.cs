@@ -13,7 +13,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 {
     public sealed partial class PropertiesDialog
     {
-        // The event types the dialog shows; others the monitor has (e.g. SourceDirectoryChanged) are kept.
+        // The event types the dialog shows; others the monitor has (e.g. Error) are kept.
         const MonitoringEventTypes ShownEventTypes = MonitoringEventTypes.Created | MonitoringEventTypes.Changed | MonitoringEventTypes.Deleted |
                                                      MonitoringEventTypes.Renamed | MonitoringEventTypes.Opened;
 

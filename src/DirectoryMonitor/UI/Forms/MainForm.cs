@@ -144,6 +144,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
             {
                 mExiting = true;
                 mHandleEvents = true;
+                SaveWindowSettings();
                 Log.Info("Exiting application.");
 
                 if (mMonitor != null)
