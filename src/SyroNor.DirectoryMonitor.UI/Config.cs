@@ -40,7 +40,7 @@ namespace SyroNor.DirectoryMonitor.UI
 
         // The service and the start with Windows.
         public static bool AutomaticallyRunWithWindows => settings.AutomaticallyRunWithWindows;
-        public static bool RunAutomatically => settings.AutomaticallyRunWithWindows;
+        public static bool RunAutomatically { get { return settings.AutomaticallyRunWithWindows; } set { settings.AutomaticallyRunWithWindows = value; Save(); } }
         public static bool StartAsService => settings.StartAsService;
         public static bool DirectoryMonitoringEnabled => settings.StartAsService;
         public static bool ServiceExpected => settings.StartAsService;

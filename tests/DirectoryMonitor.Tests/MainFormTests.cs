@@ -1,13 +1,17 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Xml.Linq;
+using SyroNor.Core.Logging;
 using SyroNor.Core.Plugin;
 using System.Windows.Forms;
 using CG.Controls.Grid;
 using SyroNor.Core.Monitoring;
 using SyroNor.DirectoryMonitor.Common;
+using SyroNor.DirectoryMonitor.UI;
 using SyroNor.DirectoryMonitor.UI.Forms;
 using Xunit;
 
@@ -252,6 +256,53 @@ namespace DirectoryMonitor.Tests
                     Assert.Empty(grid.Rows);
                     Assert.Empty(new MonitorManager(new PathHelper(profile.UserName), null, null).Load());
                     Assert.False(Member<MonitorManager>(form, "_manager").HasMonitors);
+                }
+            }
+        }
+
+        /// <summary>Collects the messages the program logs while the action runs.</summary>
+        internal static List<string> Logged(Action action)
+        {
+            var messages = new List<string>();
+            EventHandler<LogEventArgs> handler = (s, e) => messages.Add(e.Message);
+            Log.LogEvent += handler;
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Log.LogEvent -= handler;
+            }
+
+            return messages;
+        }
+
+        [Fact]
+        public void StartWithWindowsIsSavedAndShownAndItsShortcutFailureLogged()
+        {
+            using (new TestProfile())
+            {
+                using (MainForm form = StartMainForm())
+                {
+                    ToolStripMenuItem item = Member<ToolStripMenuItem>(form, "toolStripMenuItemStartup");
+                    Assert.Equal("Start with Windows", item.Text);
+                    Assert.False(item.Checked);
+                    // Mono has no Windows Script Host: the shortcut fails with the method's own log line.
+                    Assert.Contains(Logged(item.PerformClick), m => m.StartsWith("Create startup shortcut failed", StringComparison.Ordinal));
+                    var provider = new ConfigSettingsProvider();
+                    Assert.Equal("True", XDocument.Load(Path.Combine(provider.GetConfigDirectory(), provider.FileName)).Descendants("Setting")
+                        .Single(x => (string)x.Attribute("name") == "AutomaticallyRunWithWindows").Value);
+                    Member<MonitorManager>(form, "_manager").Dispose();
+                }
+
+                using (MainForm form = StartMainForm())
+                {
+                    ToolStripMenuItem item = Member<ToolStripMenuItem>(form, "toolStripMenuItemStartup");
+                    Assert.True(item.Checked);
+                    item.PerformClick();
+                    Assert.False(Config.RunAutomatically);
+                    Member<MonitorManager>(form, "_manager").Dispose();
                 }
             }
         }

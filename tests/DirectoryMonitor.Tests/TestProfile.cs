@@ -35,6 +35,9 @@ namespace DirectoryMonitor.Tests
 
         public void Dispose()
         {
+            string settings = new ConfigSettingsProvider().GetConfigDirectory();
+            if (Directory.Exists(settings))
+                Directory.Delete(settings, true);
             DefaultUserField.SetValue(null, previousUser);
             string profile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Directory Monitor", UserName);
             if (Directory.Exists(profile))

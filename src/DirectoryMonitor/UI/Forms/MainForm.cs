@@ -83,6 +83,10 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
                 {
                     Log.Warn(exception, "Create startup shortcut failed: {0}", shortcutPath);
                 }                
+                catch (System.Reflection.TargetInvocationException exception)
+                {
+                    Log.Warn(exception, "Create startup shortcut failed: {0}", shortcutPath);
+                }
             }
             else if (File.Exists(shortcutPath))
             {
@@ -113,6 +117,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         {
             EnableFunctionality(this, EventArgs.Empty);
             mTimerKeepAlive.Enabled = true;
+            toolStripMenuItemStartup.Checked = Config.RunAutomatically;
 
             if (Config.UpdateCheckEnabled && mSparkle != null)
             {

@@ -218,9 +218,15 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         private void toolStripMenuItemOptions_Click(object sender, EventArgs e) => options(sender, e);
         private void toolStripMenuItemImport_Click(object sender, EventArgs e) => import(sender, e);
         private void toolStripMenuItemExport_Click(object sender, EventArgs e) => export(sender, e);
-        private void toolStripMenuItemStartup_Click(object sender, EventArgs e) => wordWrap(sender, e);
         private void toolStripMenuItemUpgrade_Click(object sender, EventArgs e) => unlock(sender, e);
         private void toolStripMenuItemReset_Click(object sender, EventArgs e) => clearEvents(sender, e);
+
+        /// <summary>Start with Windows: saves the check mark as the setting and writes or removes the start-up shortcut.</summary>
+        private void toolStripMenuItemStartup_Click(object sender, EventArgs e)
+        {
+            Config.RunAutomatically = toolStripMenuItemStartup.Checked;
+            CreateStartupShortcut(true);
+        }
 
         private void toolStripMenuItemAbout_Click(object sender, EventArgs e)
         {
