@@ -5,11 +5,13 @@ using System.Linq;
 using System.Xml.Linq;
 using SyroNor.Core.Logging;
 using SyroNor.Core.Plugin;
+using SyroNor.DirectoryMonitor.UI;
 
 namespace SyroNor.DirectoryMonitor.Common
 {
     /// <summary>
     /// Keeps the latest events of each monitor, in memory and in the user's events file, so that the views can show them again.
+    /// The options decide which events are kept, for how long, and whether and for how long the events file is kept.
     /// </summary>
     public class EventsManager
     {
@@ -21,6 +23,7 @@ namespace SyroNor.DirectoryMonitor.Common
         public EventsManager(PathHelper pathHelper)
         {
             this.pathHelper = pathHelper;
+            DeleteOldEventsFile();
         }
 
         public bool HasEvents
@@ -33,14 +36,21 @@ namespace SyroNor.DirectoryMonitor.Common
             get { lock (events) return events.ToList(); }
         }
 
-        /// <summary>Keeps the event; false when it could not be written to the events file.</summary>
+        /// <summary>Keeps the event, and writes it to the events file when the options ask for it; false when the options never report it or it could not be written.</summary>
         public bool Save(MonitoringEventArgs e)
         {
+            if (IsExcluded(e))
+                return false;
+
             lock (events)
             {
                 Keep(e);
+                if (!Config.WriteSettings)
+                    return true;
+
                 try
                 {
+                    DeleteOldEventsFile();
                     File.AppendAllText(pathHelper.MonitoringEventsFileFast, ToXml(e).ToString(SaveOptions.DisableFormatting) + Environment.NewLine);
                     return true;
                 }
@@ -84,6 +94,24 @@ namespace SyroNor.DirectoryMonitor.Common
             events.Add(e);
             if (events.Count(x => x.MonitorId == e.MonitorId) > LatestEventsPerMonitor)
                 events.Remove(events.First(x => x.MonitorId == e.MonitorId));
+            if (Config.HistoryLimit.HasValue)
+                events.RemoveAll(x => x.EventTime < DateTime.Now.AddSeconds(-Config.HistoryLimit.Value));
+        }
+
+        /// <summary>The events the options never report: a file with an excluded extension, or in or under an excluded folder.</summary>
+        private static bool IsExcluded(MonitoringEventArgs e)
+        {
+            string path = (e.FullPath ?? string.Empty) + Path.DirectorySeparatorChar;
+            return Config.ExcludedExtensions.Contains(Path.GetExtension(e.FullPath ?? string.Empty), StringComparer.OrdinalIgnoreCase) ||
+                   Config.ExcludedDirectories.Any(d => path.StartsWith(d.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>Deletes the events file when it was last written longer ago than the options keep the logs.</summary>
+        private void DeleteOldEventsFile()
+        {
+            string file = pathHelper.MonitoringEventsFileFast;
+            if (Config.LogsDeleteAfter.HasValue && File.Exists(file) && File.GetLastWriteTime(file) < DateTime.Now.AddSeconds(-Config.LogsDeleteAfter.Value))
+                File.Delete(file);
         }
 
         private static XElement ToXml(MonitoringEventArgs e)

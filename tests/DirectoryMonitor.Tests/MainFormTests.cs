@@ -306,5 +306,45 @@ namespace DirectoryMonitor.Tests
                 }
             }
         }
+
+        [Fact]
+        public void EventOptionsExcludeDropOldEventsAndKeepTheEventsLogOnlyWhenAsked()
+        {
+            using (var profile = new TestProfile())
+            {
+                string folder = NewFolder();
+                string excluded = Directory.CreateDirectory(Path.Combine(folder, "excluded")).FullName;
+                string eventsLog = new PathHelper(profile.UserName).MonitoringEventsFileFast;
+                File.WriteAllText(eventsLog, string.Empty);
+                File.SetLastWriteTime(eventsLog, DateTime.Now.AddDays(-3));
+
+                // Options > OK: no events log, history of 1 minute, logs deleted after 2 days, never report .tmp and the folder.
+                Config.Save(false, null, null, true, 1, true, 2, null, null, null, new HashSet<string> { ".tmp" }, new HashSet<string> { excluded }, null, null, null);
+                try
+                {
+                    using (MainForm form = StartMainForm())
+                    {
+                        Assert.False(File.Exists(eventsLog));
+                        form.Show();
+                        Member<TextBox>(form, "txtFile").Text = folder;
+                        Member<Button>(form, "buttonRefresh").PerformClick();
+                        form.HandleMonitoringEvent(form, new MonitoringEventArgs { FullPath = Path.Combine(folder, "old.txt"), FileName = "old.txt", EventTime = DateTime.Now.AddMinutes(-2) });
+                        File.WriteAllText(Path.Combine(folder, "drop.tmp"), "x");
+                        File.WriteAllText(Path.Combine(excluded, "inner.txt"), "x");
+                        File.WriteAllText(Path.Combine(folder, "keep.txt"), "x");
+
+                        EventsManager events = Member<EventsManager>(form, "_eventsManager");
+                        WaitFor(() => events.Events.Any(e => e.FileName == "keep.txt"));
+                        Assert.Equal(new[] { "keep.txt" }, events.Events.Select(e => e.FileName).Distinct());
+                        Assert.False(File.Exists(eventsLog));
+                        Member<MonitorManager>(form, "_manager").Dispose();
+                    }
+                }
+                finally
+                {
+                    Config.Save(true, null, null, false, null, false, null, null, null, null, new HashSet<string>(), new HashSet<string>(), null, null, null);
+                }
+            }
+        }
     }
 }
