@@ -2,6 +2,7 @@
 // Written from its callers: it reads the appcast (an RSS feed with one item per release) at AppcastUrl,
 // tells whether it offers a newer version than the running program, and offers that version's download.
 using System;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
@@ -9,6 +10,7 @@ using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
+using SyroNor.Core.Logging;
 
 namespace NetSparkle
 {
@@ -54,7 +56,7 @@ namespace NetSparkle
 
         public NetSparkleConfiguration GetApplicationConfig()
         {
-            return new NetSparkleConfiguration(Assembly.GetEntryAssembly().GetName().Version);
+            return new NetSparkleConfiguration(Assembly.GetExecutingAssembly().GetName().Version);
         }
 
         /// <summary>Reads the appcast; UpdateAvailable with its newest item when that is newer than the installed version.</summary>
@@ -78,13 +80,20 @@ namespace NetSparkle
             return latestVersion != null && latestVersion.Version > config.InstalledVersion ? UpdateStatus.UpdateAvailable : UpdateStatus.UpdateNotAvailable;
         }
 
-        /// <summary>Offers the new version and opens its download when the user accepts.</summary>
+        /// <summary>Offers the new version and opens its download when the user accepts (logs it when no program opens the link).</summary>
         public void ShowUpdateNeededUI(NetSparkleAppCastItem item, bool useNotificationToast)
         {
             if (MessageBox.Show(string.Format("Version {0} is available. Download it now?", item.Version), "Update", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
             {
-                using (Process.Start(item.DownloadLink))
+                try
                 {
+                    using (Process.Start(item.DownloadLink))
+                    {
+                    }
+                }
+                catch (Win32Exception ex)
+                {
+                    Log.Error(ex, "Failed to launch URL {0}", item.DownloadLink);
                 }
             }
         }

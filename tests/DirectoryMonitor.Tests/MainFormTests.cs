@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Xml.Linq;
@@ -345,6 +347,61 @@ namespace DirectoryMonitor.Tests
                     Config.Save(true, null, null, false, null, false, null, null, null, null, new HashSet<string>(), new HashSet<string>(), null, null, null);
                 }
             }
+        }
+
+        [Fact]
+        public void AcceptingAnUpdateThatNoProgramOpensIsLogged()
+        {
+            // The appcast offers a newer version; the updater's request reaches it through a proxy on this machine.
+            var server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            System.Threading.Tasks.Task.Run(() =>
+            {
+                using (TcpClient client = server.AcceptTcpClient())
+                using (var reader = new StreamReader(client.GetStream()))
+                using (var writer = new StreamWriter(client.GetStream()))
+                {
+                    while (!string.IsNullOrEmpty(reader.ReadLine()))
+                    {
+                    }
+
+                    writer.Write("HTTP/1.0 200 OK\r\nContent-Type: text/xml\r\n\r\n<rss xmlns:sparkle=\"http://www.andymatuschak.org/xml-namespaces/sparkle\"><channel><item>" +
+                                 "<enclosure url=\"http://localhost/DirectoryMonitor/Setup.exe\" sparkle:version=\"99.0\" /></item></channel></rss>");
+                }
+            });
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new LocalProxy { Address = new Uri("http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port) };
+            try
+            {
+                using (new TestProfile())
+                using (MainForm form = StartMainForm())
+                {
+                    string offer = null;
+                    Thread answer = AnswerMessageBox(DialogResult.Yes, t => offer = t);
+                    List<string> logged = Logged(Member<ToolStripMenuItem>(form, "toolStripMenuItemStartUpWindows").PerformClick);
+                    answer.Join();
+                    Assert.Equal("Version 99.0 is available. Download it now?", offer);
+                    Assert.Contains("Failed to launch URL http://localhost/DirectoryMonitor/Setup.exe", logged);
+                    Member<MonitorManager>(form, "_manager").Dispose();
+                }
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
+                server.Stop();
+            }
+        }
+
+        /// <summary>Sends every request to this machine (WebProxy never proxies localhost).</summary>
+        private sealed class LocalProxy : IWebProxy
+        {
+            public Uri Address { get; set; }
+
+            public ICredentials Credentials { get; set; }
+
+            public Uri GetProxy(Uri destination) => Address;
+
+            public bool IsBypassed(Uri host) => false;
         }
     }
 }
