@@ -1,6 +1,6 @@
 using System;
 using System.Diagnostics;
-using System.Reflection;
+using System.IO;
 using System.Text;
 using SyroNor.DirectoryMonitor.Common;
 
@@ -36,13 +36,13 @@ namespace SyroNor.DirectoryMonitor.Service
         }
 
         /// <summary>
-        /// Creates the service "DirectoryMonitorService$name" that starts with Windows and runs this program with /service
-        /// under the account; on failure the output ends with "The service could not be installed."
+        /// Creates the service "DirectoryMonitorService$name" that starts with Windows and runs the service program
+        /// DirectoryMonitorService.exe from this program's folder under the account; on failure the output ends with "The service could not be installed."
         /// </summary>
         private static bool CreateService(string name, string account, string password, out string output)
         {
             string serviceName = Constants.SERVICE_NAME + "$" + name;
-            string binaryPath = QuoteArgument(Assembly.GetEntryAssembly().Location) + " /" + Constants.ServiceArgument;
+            string binaryPath = QuoteArgument(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DirectoryMonitorService.exe"));
             string arguments = "create " + QuoteArgument(serviceName) +
                                " binPath= " + QuoteArgument(binaryPath) +
                                " start= auto" +

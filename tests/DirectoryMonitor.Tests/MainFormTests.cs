@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -13,6 +14,7 @@ using System.Windows.Forms;
 using CG.Controls.Grid;
 using SyroNor.Core.Monitoring;
 using SyroNor.DirectoryMonitor.Common;
+using SyroNor.DirectoryMonitor.Service;
 using SyroNor.DirectoryMonitor.UI;
 using SyroNor.DirectoryMonitor.UI.Forms;
 using Xunit;
@@ -402,6 +404,29 @@ namespace DirectoryMonitor.Tests
             public Uri GetProxy(Uri destination) => Address;
 
             public bool IsBypassed(Uri host) => false;
+        }
+
+        [Fact]
+        public void RunAsServiceRegistersTheServiceProgramBesideThisOne()
+        {
+            // The sc.exe of this machine records its arguments and fails as it does without the rights.
+            string sc = Path.Combine(NewFolder(), "sc.exe");
+            File.WriteAllText(sc, "#!/bin/sh\necho \"$@\" > \"$0.txt\"\necho Access is denied.\nexit 5\n");
+            Process.Start("chmod", "+x \"" + sc + "\"").WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", Path.GetDirectoryName(sc) + Path.PathSeparator + path);
+            try
+            {
+                string output;
+                Assert.False(DirectoryMonitorServiceInstaller.InstallAsLocalSystem("test", out output));
+                Assert.EndsWith("The service could not be installed." + Environment.NewLine, output);
+                string service = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DirectoryMonitorService.exe");
+                Assert.Contains("binPath= \"" + service + "\" start= auto", File.ReadAllText(sc + ".txt"));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
         }
     }
 }
