@@ -1,14 +1,21 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
+using System.Xml.Linq;
+using SyroNor.Core.Logging;
 using SyroNor.Core.Plugin;
 using System.Windows.Forms;
 using CG.Controls.Grid;
 using SyroNor.Core.Monitoring;
 using SyroNor.DirectoryMonitor.Common;
+using SyroNor.DirectoryMonitor.Service;
 using SyroNor.DirectoryMonitor.UI;
 using SyroNor.DirectoryMonitor.UI.Forms;
 using Xunit;
@@ -449,5 +456,170 @@ namespace DirectoryMonitor.Tests
                 }
             }
         }
-}
+
+        /// <summary>Collects the messages the program logs while the action runs.</summary>
+        internal static List<string> Logged(Action action)
+        {
+            var messages = new List<string>();
+            EventHandler<LogEventArgs> handler = (s, e) => messages.Add(e.Message);
+            Log.LogEvent += handler;
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Log.LogEvent -= handler;
+            }
+
+            return messages;
+        }
+
+        [Fact]
+        public void StartWithWindowsIsSavedAndShownAndItsShortcutFailureLogged()
+        {
+            using (new TestProfile())
+            {
+                using (MainForm form = StartMainForm())
+                {
+                    ToolStripMenuItem item = Member<ToolStripMenuItem>(form, "toolStripMenuItemStartup");
+                    Assert.Equal("Start with Windows", item.Text);
+                    Assert.False(item.Checked);
+                    // Mono has no Windows Script Host: the shortcut fails with the method's own log line.
+                    Assert.Contains(Logged(item.PerformClick), m => m.StartsWith("Create startup shortcut failed", StringComparison.Ordinal));
+                    var provider = new ConfigSettingsProvider();
+                    Assert.Equal("True", XDocument.Load(Path.Combine(provider.GetConfigDirectory(), provider.FileName)).Descendants("Setting")
+                        .Single(x => (string)x.Attribute("name") == "AutomaticallyRunWithWindows").Value);
+                    Member<MonitorManager>(form, "_manager").Dispose();
+                }
+
+                using (MainForm form = StartMainForm())
+                {
+                    ToolStripMenuItem item = Member<ToolStripMenuItem>(form, "toolStripMenuItemStartup");
+                    Assert.True(item.Checked);
+                    item.PerformClick();
+                    Assert.False(Config.RunAutomatically);
+                    Member<MonitorManager>(form, "_manager").Dispose();
+                }
+            }
+        }
+
+        [Fact]
+        public void EventOptionsExcludeDropOldEventsAndKeepTheEventsLogOnlyWhenAsked()
+        {
+            using (var profile = new TestProfile())
+            {
+                string folder = NewFolder();
+                string excluded = Directory.CreateDirectory(Path.Combine(folder, "excluded")).FullName;
+                string eventsLog = new PathHelper(profile.UserName).MonitoringEventsFileFast;
+                File.WriteAllText(eventsLog, string.Empty);
+                File.SetLastWriteTime(eventsLog, DateTime.Now.AddDays(-3));
+
+                // Options > OK: no events log, history of 1 minute, logs deleted after 2 days, never report .tmp and the folder.
+                Config.Save(false, null, null, true, 1, true, 2, null, null, null, new HashSet<string> { ".tmp" }, new HashSet<string> { excluded }, null, null, null);
+                try
+                {
+                    using (MainForm form = StartMainForm())
+                    {
+                        Assert.False(File.Exists(eventsLog));
+                        form.Show();
+                        Member<TextBox>(form, "txtFile").Text = folder;
+                        Member<Button>(form, "buttonRefresh").PerformClick();
+                        form.HandleMonitoringEvent(form, new MonitoringEventArgs { FullPath = Path.Combine(folder, "old.txt"), FileName = "old.txt", EventTime = DateTime.Now.AddMinutes(-2) });
+                        File.WriteAllText(Path.Combine(folder, "drop.tmp"), "x");
+                        File.WriteAllText(Path.Combine(excluded, "inner.txt"), "x");
+                        File.WriteAllText(Path.Combine(folder, "keep.txt"), "x");
+
+                        EventsManager events = Member<EventsManager>(form, "_eventsManager");
+                        WaitFor(() => events.Events.Any(e => e.FileName == "keep.txt"));
+                        Assert.Equal(new[] { "keep.txt" }, events.Events.Select(e => e.FileName).Distinct());
+                        Assert.False(File.Exists(eventsLog));
+                        Member<MonitorManager>(form, "_manager").Dispose();
+                    }
+                }
+                finally
+                {
+                    Config.Save(true, null, null, false, null, false, null, null, null, null, new HashSet<string>(), new HashSet<string>(), null, null, null);
+                }
+            }
+        }
+
+        [Fact]
+        public void AcceptingAnUpdateThatNoProgramOpensIsLogged()
+        {
+            // The appcast offers a newer version; the updater's request reaches it through a proxy on this machine.
+            var server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            System.Threading.Tasks.Task.Run(() =>
+            {
+                using (TcpClient client = server.AcceptTcpClient())
+                using (var reader = new StreamReader(client.GetStream()))
+                using (var writer = new StreamWriter(client.GetStream()))
+                {
+                    while (!string.IsNullOrEmpty(reader.ReadLine()))
+                    {
+                    }
+
+                    writer.Write("HTTP/1.0 200 OK\r\nContent-Type: text/xml\r\n\r\n<rss xmlns:sparkle=\"http://www.andymatuschak.org/xml-namespaces/sparkle\"><channel><item>" +
+                                 "<enclosure url=\"http://localhost/DirectoryMonitor/Setup.exe\" sparkle:version=\"99.0\" /></item></channel></rss>");
+                }
+            });
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new LocalProxy { Address = new Uri("http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port) };
+            try
+            {
+                using (new TestProfile())
+                using (MainForm form = StartMainForm())
+                {
+                    string offer = null;
+                    Thread answer = AnswerMessageBox(DialogResult.Yes, t => offer = t);
+                    List<string> logged = Logged(Member<ToolStripMenuItem>(form, "toolStripMenuItemStartUpWindows").PerformClick);
+                    answer.Join();
+                    Assert.Equal("Version 99.0 is available. Download it now?", offer);
+                    Assert.Contains("Failed to launch URL http://localhost/DirectoryMonitor/Setup.exe", logged);
+                    Member<MonitorManager>(form, "_manager").Dispose();
+                }
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
+                server.Stop();
+            }
+        }
+
+        /// <summary>Sends every request to this machine (WebProxy never proxies localhost).</summary>
+        private sealed class LocalProxy : IWebProxy
+        {
+            public Uri Address { get; set; }
+
+            public ICredentials Credentials { get; set; }
+
+            public Uri GetProxy(Uri destination) => Address;
+
+            public bool IsBypassed(Uri host) => false;
+        }
+
+        [Fact]
+        public void RunAsServiceRegistersTheServiceProgramBesideThisOne()
+        {
+            // The sc.exe of this machine records its arguments and fails as it does without the rights.
+            string sc = Path.Combine(NewFolder(), "sc.exe");
+            File.WriteAllText(sc, "#!/bin/sh\necho \"$@\" > \"$0.txt\"\necho Access is denied.\nexit 5\n");
+            Process.Start("chmod", "+x \"" + sc + "\"").WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", Path.GetDirectoryName(sc) + Path.PathSeparator + path);
+            try
+            {
+                string output;
+                Assert.False(DirectoryMonitorServiceInstaller.InstallAsLocalSystem("test", out output));
+                Assert.EndsWith("The service could not be installed." + Environment.NewLine, output);
+                string service = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DirectoryMonitorService.exe");
+                Assert.Contains("binPath= \"" + service + "\" start= auto", File.ReadAllText(sc + ".txt"));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+        }
+    }
 }
