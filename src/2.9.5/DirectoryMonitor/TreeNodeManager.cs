@@ -61,6 +61,10 @@ namespace DirectoryMonitor
 					if (radioButtonLocalSystem.Checked)
 					{
 						DialogResult choice = box.ShowMessage( true, Condition.MSG_SERVICE_USER, Condition.WARNING, HostMessageType.OkCancel );
+						if (choice == DialogResult.Cancel)
+						{
+							return;
+						}
 						Cursor = Cursors.WaitCursor;
 						Log.Info( "Attempting to install service as LocalSystem account." );
 						DirectoryMonitorServiceInstaller.InstallAsLocalSystem( ViewEventArgs.b_, out message );
@@ -69,6 +73,10 @@ namespace DirectoryMonitor
 					else if (radioButtonNetworkService.Checked)
 					{
 						DialogResult choice = box.ShowMessage( true, Condition.MSG_SERVICE_USER, Condition.WARNING, HostMessageType.OkCancel );
+						if (choice == DialogResult.Cancel)
+						{
+							return;
+						}
 						Cursor = Cursors.WaitCursor;
 						Log.Info( "Attempting to install service as NetworkService account." );
 						DirectoryMonitorServiceInstaller.InstallAsNetworkService( ViewEventArgs.b_, out message );
@@ -76,6 +84,10 @@ namespace DirectoryMonitor
 					else if (radioButtonUser.Checked)
 					{
 						DialogResult choice = box.ShowMessage( true, Condition.MSG_SERVICE_USER, Condition.WARNING, HostMessageType.OkCancel );
+						if (choice == DialogResult.Cancel)
+						{
+							return;
+						}
 						Cursor = Cursors.WaitCursor;
 						Log.Info( "Attempting to install service as {0} account.", ViewEventArgs.b_ );
 						DirectoryMonitorServiceInstaller.InstallAsUser( ViewEventArgs.b_, out message );
