@@ -349,11 +349,13 @@ namespace A
 
                     var fromCurrentSynchronizationContext = TaskScheduler.FromCurrentSynchronizationContext();
 
-                    Task.Factory.StartNew(() => this.D(Guid.Empty) , ey, TaskCreationOptions.LongRunning, TaskScheduler.Default)
+                    var checkTask = Task.Factory.StartNew(() => this.D(Guid.Empty) , ey, TaskCreationOptions.LongRunning, TaskScheduler.Default);
+                    checkTask
                         .ContinueWith(task =>
                         {
                             this.D(true);
-                        }, ey, TaskContinuationOptions.OnlyOnRanToCompletion, fromCurrentSynchronizationContext)
+                        }, ey, TaskContinuationOptions.OnlyOnRanToCompletion, fromCurrentSynchronizationContext);
+                    checkTask
                         .ContinueWith(task =>
                         {
                             fm = false;
@@ -464,9 +466,16 @@ namespace A
                                 {
                                     path = parent.FullName;
                                 }
+                                else
+                                {
+                                    path = string.Empty;
+                                    break;
+                                }
                             }
                             catch (ArgumentException)
                             {
+                                path = string.Empty;
+                                break;
                             }
                         }
 
