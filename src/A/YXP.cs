@@ -176,8 +176,8 @@ namespace A
                             {
                                 // set limit
                                 int maxHistory = Convert.ToInt32(value, System.Globalization.CultureInfo.InvariantCulture);
-                                if (this.numMaxHistory.Value > maxHistory) this.numMaxHistory.Value = maxHistory;
                                 this.numMaxHistory.Maximum = maxHistory;
+                                if (this.numMaxHistory.Value > maxHistory) this.numMaxHistory.Value = maxHistory;
                                 this.numMaxHistory.Enabled = limit > 0;
                                 this.chkHistoryLimit.Enabled = limit > 0;
                             }
@@ -459,8 +459,8 @@ namespace A
             resources.ApplyResources(this.tlpnlExcludes, "tlpnlExcludes");
             this.tlpnlExcludes.Controls.Add(this.txtExcDir, 1, 1);
             this.tlpnlExcludes.Controls.Add(this.txtExcExt, 1, 0);
-            this.tlpnlExcludes.Controls.Add(this.lblExcDir, 0, 0);
-            this.tlpnlExcludes.Controls.Add(this.lblExcExt, 0, 1);
+            this.tlpnlExcludes.Controls.Add(this.lblExcDir, 0, 1);
+            this.tlpnlExcludes.Controls.Add(this.lblExcExt, 0, 0);
             this.tlpnlExcludes.Name = "tlpnlExcludes";
             // 
             // txtExcDir

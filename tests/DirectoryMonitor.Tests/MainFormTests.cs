@@ -545,6 +545,47 @@ namespace DirectoryMonitor.Tests
         }
 
         [Fact]
+        public void OptionsOpenWhenThePolicyTurnsTheHistoryLimitOff()
+        {
+            const string policy = @"Software\Policies\SyroNor\DirectoryMonitor";
+            using (var profile = new TestProfile())
+            using (MainForm form = StartMainForm())
+            {
+                Microsoft.Win32.Registry.CurrentUser.CreateSubKey(policy).SetValue("HistoryLimit", 0);
+                try
+                {
+                    form.Show();
+                    // Tools > Options, closed with Cancel once open (a box saying it failed is answered No)
+                    bool? historyLimitEnabled = null;
+                    var answer = new Thread(() =>
+                    {
+                        for (int i = 0; i < 100 && historyLimitEnabled == null; i++)
+                        {
+                            Thread.Sleep(100);
+                            Form[] forms = Application.OpenForms.Cast<Form>().ToArray();
+                            Form shown = forms.FirstOrDefault(f => f.GetType().Name == "MessageBoxForm") ?? forms.FirstOrDefault(f => f is A.YXP && f.Visible);
+                            shown?.Invoke(new Action(() =>
+                            {
+                                if (shown is A.YXP)
+                                    historyLimitEnabled = ((Control)typeof(A.YXP).GetField("chkHistoryLimit", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(shown)).Enabled;
+                                shown.DialogResult = shown is A.YXP ? DialogResult.Cancel : DialogResult.No;
+                            }));
+                        }
+                    });
+                    answer.Start();
+                    Member<ToolStripMenuItem>(form, "toolStripMenuItemOptions").PerformClick();
+                    answer.Join();
+                    Assert.False(historyLimitEnabled);
+                }
+                finally
+                {
+                    Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(policy);
+                    Member<MonitorManager>(form, "_manager").Dispose();
+                }
+            }
+        }
+
+        [Fact]
         public void AcceptingAnUpdateThatNoProgramOpensIsLogged()
         {
             // The appcast offers a newer version; the updater's request reaches it through a proxy on this machine.
