@@ -46,9 +46,14 @@ namespace SyroNor.DirectoryMonitor
                                 {
                                     path = parent.FullName;
                                 }
+                                else
+                                {
+                                    break;
+                                }
                             }
                             catch (ArgumentException)
                             {
+                                break;
                             }
                         }
                         this.W(path, HTR.W(4600) != 0);
