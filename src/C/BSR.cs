@@ -171,67 +171,54 @@ namespace SyroNor.DirectoryMonitor
 				if (macro == Macros.MacroDirPath)
 				{
 					this.linkLabelDirPath.Enabled = true;
-					this.labelDirPathDescription.Text = "N/A";
 				}
 				else if (macro == Macros.MacroFullFile)
 				{
 					this.linkLabelFullFile.Enabled = true;
-					this.labelFullFileDescription.Text = "N/A";
 				}
 				else if (macro == Macros.MacroFullDir)
 				{
 					this.linkLabelFullDir.Enabled = true;
-					this.labelFullDirectoryDescription.Text = "N/A";
 				}
 				else if (macro == Macros.MacroFile)
 				{
 					this.linkLabelFile.Enabled = true;
-					this.labelFileDescription.Text = "N/A";
 				}
 				else if (macro == Macros.MacroDir)
 				{
 					this.linkLabelDir.Enabled = true;
-					this.labelDirDescription.Text = "N/A";
 				}
 				else if (macro == Macros.MacroOldFullFile)
 				{
 					this.linkLabelOldFullFile.Enabled = true;
-					this.labelOldFullFileDescription.Text = "N/A";
 				}
 				else if (macro == Macros.MacroOldFile)
 				{
 					this.linkLabelOldFile.Enabled = true;
-					this.labelOldFileDescription.Text = "N/A";
 				}
 				else if (macro == Macros.MacroUser)
 				{
 					this.linkLabelUser.Enabled = true;
-					this.labelUserDescription.Text = "N/A";
 				}
 				else if (macro == Macros.MacroUserName)
 				{
 					this.linkLabelUserName.Enabled = true;
-					this.labelUserNameDescription.Text = "N/A";
 				}
 				else if (macro == Macros.MacroUserProcess)
 				{
 					this.linkLabelUserProcess.Enabled = true;
-					this.labelUserProcessDescription.Text = "N/A";
 				}
 				else if (macro == Macros.MacroDate)
 				{
 					this.linkLabelDate.Enabled = true;
-					this.labelDateDescription.Text = "N/A";
 				}
 				else if (macro == Macros.MacroTime)
 				{
 					this.linkLabelTime.Enabled = true;
-					this.labelTimeDescription.Text = "N/A";
 				}
 				else if (macro == Macros.MacroEvent)
 				{
 					this.linkLabelEvent.Enabled = true;
-					this.labelEventDescription.Text = "N/A";
 				}
 			}
 		}
