@@ -106,7 +106,7 @@ namespace DirectoryMonitor
                     "mailto:non.existent@example.invalid?subject=",
                     HttpUtility.UrlEncode(this._subject),
                     "&body=",
-                    this._body,
+                    HttpUtility.UrlEncode(this._body),
                     "",
                     HttpUtility.UrlEncode(this._descriptionlLabel.Text)));
         }
