@@ -157,7 +157,7 @@ namespace DirectoryMonitor
 						bool result = int.TryParse(obj.ToString(), out val);
 						if (result)
 						{
-							decimal n = Convert.ToInt32(obj, CultureInfo.InvariantCulture);
+							decimal n = Math.Max(Convert.ToInt32(obj, CultureInfo.InvariantCulture), numericUpDownThreadCount.Minimum);
 
 							if (numericUpDownThreadCount.Value > n)
 							{
