@@ -254,7 +254,7 @@ namespace DirectoryMonitor
                                 }
 
                                 // Remove the reported files from the queue.
-                                for (var i = index; i >= 1; --i)
+                                for (var i = index - 1; i >= 0; --i)
                                 {
                                     cq.RemoveAt(i);
                                 }
@@ -466,7 +466,7 @@ namespace DirectoryMonitor
                     goal.EnsurePathExists = true;
                     goal.EnsureValidNames = true;
                     goal.IsFolderPicker = true;
-                    goal.Multiselect = true;
+                    goal.Multiselect = false;
 
                     // This seems to fix the TopMost on the CommonOpenFileDialog
                     TopMost = true;
@@ -483,8 +483,12 @@ namespace DirectoryMonitor
                                 {
                                     path = parent.FullName;    // Remove the file portion of the string.
                                 }
+                                else
+                                {
+                                    break;
+                                }
                             }
-                            catch (ArgumentException) { }
+                            catch (ArgumentException) { break; }
                         }
                         GenerateCondition(path, DriveManager.GenerateCondition(3744) != 0);
                     }
