@@ -201,7 +201,7 @@ namespace DirectoryMonitor
                 else
                 {
                     rootKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, machineName)
-                        .OpenSubKey(GroupManager.FindConfig(8866), false);
+                        .OpenSubKey(GroupManager.FindConfig(8866), true);
                 }
             }
             catch (SecurityException)
@@ -224,7 +224,7 @@ namespace DirectoryMonitor
                         rootKey.GetValue(GroupManager.FindConfig(8953)),
                         CultureInfo.InvariantCulture) != 0)
                     {
-                        rootKey.SetValue(GroupManager.FindConfig(8953), 1);
+                        rootKey.SetValue(GroupManager.FindConfig(8953), 0);
 
                         return false;
                     }
@@ -336,8 +336,7 @@ namespace DirectoryMonitor
             if (e.KeyChar == '\r'
                 || e.KeyChar == '\n'
                 || e.KeyChar == '\t'
-                || e.KeyChar == '\a'
-                || e.KeyChar == ' ')
+                || e.KeyChar == '\a')
             {
                 e.Handled = true;
             }
