@@ -249,7 +249,7 @@ namespace DirectoryMonitor {
 				ec.Rows[ec.SelectedElements[CommandInfo.DeployForm(3652)].SelectionIndex].Cells[CommandInfo.DeployForm(3656)].CellImage = DeployForm(PcitureLoader.Working);
 				ec.Refresh();
 
-				monitor = co.Monitors.FirstOrDefault(filemonitor => filemonitor.Id == Guid.Parse(ec.Rows[CommandInfo.DeployForm(2276)].Tag.ToString()));
+				monitor = co.Monitors.FirstOrDefault(filemonitor => filemonitor.Id == Guid.Parse(ec.Rows[ec.SelectedElements[CommandInfo.DeployForm(3652)].SelectionIndex].Tag.ToString()));
 
 				if (monitor != null) {
 					rootSyncObject.Visible = CommandInfo.DeployForm(3664) != 0;
@@ -387,7 +387,7 @@ namespace DirectoryMonitor {
 
 		private void InsertNode(object sender, System.EventArgs e) {
 			if (this.ec.SelectedElements.Count == CommandInfo.DeployForm(3776)) {
-				List<FileSystemMonitor> monitor = co.Monitors.Where(mon => mon.Enabled).ToList();
+				List<FileSystemMonitor> monitor = co.Monitors.Where(mon => mon.Id == Guid.Parse(jd().ToString())).ToList();
 				string xml = XmlSerializerHelper.ToXml(monitor);
 
 				if (!string.IsNullOrEmpty(xml)) {
