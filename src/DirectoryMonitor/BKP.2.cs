@@ -73,6 +73,9 @@ namespace SyroNor.DirectoryMonitor.UI
                     this.ShowHostMessage(string.Format(CultureInfo.CurrentCulture, DialogResources.MSG_SERVICE_ERROR, Environment.NewLine, ex.InnerException.Message), DialogResources.CONFIGURATION_ERROR, HostMessageType.Error, false);
                     return;
                 }
+
+                Log.Error(ex, "The service could not be configured.");
+                this.ShowHostMessage(string.Format(CultureInfo.CurrentCulture, DialogResources.ERROR_CONFIGURE_SERVICE, ex.Message), DialogResources.CONFIGURATION_ERROR, HostMessageType.Error, false);
             }
             else
             {
