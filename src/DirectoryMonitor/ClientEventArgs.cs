@@ -97,7 +97,7 @@ namespace DirectoryMonitor
                                 DownloadHelper.Add(idea);
                         }
                     }
-                    catch (DirectoryNotFoundException ioex)
+                    catch (Exception ioex) when (ioex is DirectoryNotFoundException || ioex is System.Xml.XmlException)
                     {
                         Log.Error (ioex, Resources.ERR_LOADING_PLUGIN_SETTINGS, cz.ExternalPluginSettingsFile);
                         File.Delete (cz.ExternalPluginSettingsFile);
