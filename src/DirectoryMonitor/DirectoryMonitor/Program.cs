@@ -84,7 +84,7 @@ namespace A {
 					boxIcon = MessageBoxIcon.None;
 					break;
 				}
-				if ((messageType == HostMessageType.Info || messageType == HostMessageType.Error || forceDialog)) {
+				if ((messageType == HostMessageType.Info || messageType == HostMessageType.Error || messageType == HostMessageType.Confirm || forceDialog)) {
 					return MessageBox.Show(message, title, buttons, boxIcon, MessageBoxDefaultButton.Button1, 0);
 				}
 			}
