@@ -86,7 +86,7 @@ namespace A {
         }
         
         public string GetSettingsDirectory() {
-        	return Path.Combine(new FileInfo(Assembly.GetEntryAssembly().Location).DirectoryName, @"SyroNor.DirectoryMonitor.UserSettings.config");
+        	return new FileInfo(Assembly.GetEntryAssembly().Location).DirectoryName;
         }
     
         public override SettingsPropertyValueCollection GetPropertyValues(SettingsContext context, SettingsPropertyCollection collection) {
@@ -199,7 +199,7 @@ namespace A {
             		_element.InnerText = propertyValue.SerializedValue.ToString();
             	}
             	else {
-	            	_element.InnerXml = propertyValue.SerializedValue.ToString().Replace(@"\", string.Empty);
+	            	_element.InnerXml = propertyValue.SerializedValue.ToString();
             	}
             }
             else {
@@ -224,7 +224,7 @@ namespace A {
             		valueElement.InnerText = propertyValue.SerializedValue.ToString();
             	}
             	else {
-	            	valueElement.InnerXml = propertyValue.SerializedValue.ToString().Replace(@"\", string.Empty);
+	            	valueElement.InnerXml = propertyValue.SerializedValue.ToString();
             	}
 				XmlNode valueNode = newElement.AppendChild(valueElement);
             }
