@@ -240,7 +240,7 @@ namespace SyroNor.DirectoryMonitor.UI
 
                 if (ServiceHelper.ServiceExists(DefaultUser))
                 {
-                    bool startRegardless = (restartElevated() == true);
+                    bool startRegardless = Utility.UacHelper.IsProcessElevated() || !restartElevated();
 
                     if (startRegardless)
                     {
@@ -281,7 +281,7 @@ namespace SyroNor.DirectoryMonitor.UI
                 }
                 else
                 {
-                    return restartElevated() == true;
+                    return !restartElevated();
                 }
             }
 
