@@ -290,6 +290,10 @@ namespace DirectoryMonitor
                         Environment.NewLine, ex.InnerException.Message), Messages.CONFIGURATION_ERROR, HostMessageType.Error);
                     return;
                 }
+                Log.Error(ex, "An error occured while attempting to manage  the Directory Monitor Service.");
+                var c = this.DeployForm(
+                    string.Format(CultureInfo.CurrentCulture, Messages.ERROR_CONFIGURE_SERVICE,
+                    ex.Message), Messages.CONFIGURATION_ERROR, HostMessageType.Error);
             }
             else
             {
