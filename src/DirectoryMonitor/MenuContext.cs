@@ -377,14 +377,14 @@ namespace DirectoryMonitor
             Task.Factory.
                 StartNew(LoadSettings, cancellationToken).
             // apply settings menu items
-            ContinueWith(t => ApplyMenuSettings(), cancellationToken, 
-                TaskContinuationOptions.OnlyOnRanToCompletion, TaskScheduler.Current).
+            ContinueWith(t => { t.GetAwaiter().GetResult(); ApplyMenuSettings(); }, cancellationToken, 
+                TaskContinuationOptions.None, TaskScheduler.Current).
             // load plugins
-            ContinueWith(t => LoadPlugins(), cancellationToken, 
-                TaskContinuationOptions.OnlyOnRanToCompletion, TaskScheduler.Current).
+            ContinueWith(t => { t.GetAwaiter().GetResult(); LoadPlugins(); }, cancellationToken, 
+                TaskContinuationOptions.None, TaskScheduler.Current).
             // kick off the monitoring
-			ContinueWith(t => StartMonitoring(), cancellationToken,
-                TaskContinuationOptions.OnlyOnRanToCompletion, uiTaskScheduler).
+			ContinueWith(t => { t.GetAwaiter().GetResult(); StartMonitoring(); }, cancellationToken,
+                TaskContinuationOptions.None, uiTaskScheduler).
             // display error messages
             ContinueWith(OnTaskFaulted, cancellationToken,
                 TaskContinuationOptions.OnlyOnFaulted, TaskScheduler.Current).
