@@ -222,6 +222,17 @@ namespace MonitorForms
                                 // you cannot delete a subkey tree if the parent doesn't exist, but we don't care here.
                             }
                         }
+                        if (Registry.ClassesRoot.OpenSubKey(@"*\shell\Enable in DirectoryMonitor\command") != null)
+                        {
+                            try
+                            {
+                                Registry.ClassesRoot.DeleteSubKeyTree(@"*\shell\Enable in DirectoryMonitor\command");
+                            }
+                            catch (ArgumentException)
+                            {
+                                // you cannot delete a subkey tree if the parent doesn't exist, but we don't care here.
+                            }
+                        }
                     }
                     catch (SecurityException ex)
                     {
