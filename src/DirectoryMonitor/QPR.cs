@@ -528,7 +528,14 @@ namespace SyroNor.DirectoryMonitor.UI
                         Log.Warn("Failed to get a lock on the plugin settings file {0}", eb.ExternalPluginSettingsFileFast);
                     }
 
-                    File.WriteAllText(eb.ExternalPluginSettingsFileFast, externalPluginsSettings.ToString());
+                    try
+                    {
+                        File.WriteAllText(eb.ExternalPluginSettingsFileFast, externalPluginsSettings.ToString());
+                    }
+                    catch (IOException ex)
+                    {
+                        Log.Warn(ex, "Failed to write the plugin settings file {0}", eb.ExternalPluginSettingsFileFast);
+                    }
 
                     StartTimers();
 
