@@ -125,7 +125,7 @@ namespace DirectoryMonitor {
                 logLevelComboBox.SelectedIndex = 3;
                 break;
             default:
-                logLevelComboBox.SelectedIndex = 4;
+                logLevelComboBox.SelectedIndex = -1;
                 break;
             }
 
