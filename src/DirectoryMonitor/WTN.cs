@@ -175,7 +175,7 @@ namespace A {
 				if (args.Contains(@"/persistent", StringComparer.OrdinalIgnoreCase) || args.Contains(@"-persistent", StringComparer.OrdinalIgnoreCase)) {
 					var success = RestartApplicationElevated();
 				}
-				if (args.Contains(@"/instance:", StringComparer.OrdinalIgnoreCase)) {
+				if (args.Any(arg => arg.StartsWith(@"/instance:", StringComparison.OrdinalIgnoreCase))) {
 					for (var i = 0; i < 10; i += 1) {
 						if (!ProcessChecker.IsAlreadyRunning(@"DirectoryMonitorUI", UserName, true)) {
 							break;
