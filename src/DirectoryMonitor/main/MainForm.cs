@@ -75,7 +75,7 @@ namespace MonitorForms {
                         buttons = MessageBoxButtons.YesNo;
                         break;
                 }
-                if (messageType == HostMessageType.Information || messageType == HostMessageType.BalloonMessage || forceShow) {
+                if (messageType == HostMessageType.Information || messageType == HostMessageType.BalloonMessage || messageType == HostMessageType.Error || messageType == HostMessageType.Confirmation || forceShow) {
                     return MessageBox.Show(message, caption, buttons, icon, MessageBoxDefaultButton.Button1, MessageBoxOptions.ServiceNotification);
                 }
             }
