@@ -268,9 +268,14 @@ namespace DirectoryMonitor
                                 {
                                     path = parent.FullName;
                                 }
+                                else
+                                {
+                                    break;
+                                }
                             }
                             catch (ArgumentException)
                             {
+                                break;
                             }
                         }
                         textBox1.Text = path;
