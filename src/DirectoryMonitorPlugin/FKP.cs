@@ -121,12 +121,12 @@ namespace SyroNor.DirectoryMonitor.UI
                 if (DnsHelper.IsLocalMachine(machineName))
                 {
                     registryKeyFileSystem = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Default)
-                                                       .OpenSubKey(@"System\CurrentControlSet\Control\FileSystem", false);
+                                                       .OpenSubKey(@"System\CurrentControlSet\Control\FileSystem", true);
                 }
                 else
                 {
                     registryKeyFileSystem = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, machineName)
-                                                       .OpenSubKey(@"System\CurrentControlSet\Control\FileSystem", false);
+                                                       .OpenSubKey(@"System\CurrentControlSet\Control\FileSystem", true);
                 }
             }
             catch (System.Security.SecurityException)
@@ -197,9 +197,11 @@ namespace SyroNor.DirectoryMonitor.UI
                             {
                                 var filenameParent = Directory.GetParent(filename);
                                 if (filenameParent != null) filename = filenameParent.FullName;
+                                else break;
                             }
                             catch (ArgumentException)
                             {
+                                break;
                             }
                         }
                         DirectoryPath.Text = filename;
