@@ -275,7 +275,7 @@ namespace DirectoryMonitor
         private void OnRootPathKeyPress(object sender, KeyPressEventArgs e)
         {
             KeyPressEventArgs args = e;
-            bool handled = (Keys)e.KeyChar == Keys.Escape || (Keys)e.KeyChar == Keys.Enter || (Keys)e.KeyChar == Keys.Back || (Keys)e.KeyChar == Keys.Add || (Keys)e.KeyChar == Keys.Alt;
+            bool handled = (Keys)e.KeyChar == Keys.Escape || (Keys)e.KeyChar == Keys.Enter || (Keys)e.KeyChar == Keys.Back || (Keys)e.KeyChar == Keys.Alt;
             args.Handled = handled;
         }
 
@@ -308,7 +308,7 @@ namespace DirectoryMonitor
 
         private void OnUacClick(object sender, EventArgs e)
         {
-            if (IconService.GenerateCondition(this, OutlineAttribute.MSG_FEATURE_UAC, OutlineAttribute.TITLE_FEATURE_UAC, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly) == DialogResult.Yes)
+            if (IconService.GenerateCondition(this, OutlineAttribute.MSG_FEATURE_UAC, OutlineAttribute.TITLE_FEATURE_UAC, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly) == DialogResult.Yes)
             {
                 CommandEventArgs.GenerateCondition();
             }
@@ -634,7 +634,7 @@ namespace DirectoryMonitor
                 if (!userName.StartsWith(@".\", StringComparison.OrdinalIgnoreCase))
                 {
                     if (!userName.Contains(Path.DirectorySeparatorChar))
-                        return @".\" + Path.DirectorySeparatorChar + userName;
+                        return @".\" + userName;
                 }
             }
             return userName ?? string.Empty;
