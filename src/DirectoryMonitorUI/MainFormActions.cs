@@ -101,7 +101,7 @@ namespace MonitorForms
                         HandleException(new UnauthorizedAccessException(Messages.UnauthorizedAccessAgent, ex), false);
                     }
                     else if (nativeException != null
-                        && nativeException.NativeErrorCode == 0x431)
+                        && nativeException.NativeErrorCode == 1060)
                     {
                         var configPath = NativeMethods.GetServiceExecutablePath(Config.ServiceName);
                         if (!String.IsNullOrEmpty(configPath))
