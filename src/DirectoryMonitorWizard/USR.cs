@@ -115,7 +115,7 @@ namespace A
             // do it only when the machine name is localhost
             if (!DnsHelper.IsLocalMachine(hostName))
             {
-                Log.Info("Windows Version in {0} does not support auditing of subset users, applying {1} auditing rules to {0}",
+                Log.Info("Windows Version in {0} does not support auditing of subset users, applying machine-wide auditing rules to {0}",
                     hostName);
 
                 if (!ExternalProcessHelper.AuditPolResKit(false,
@@ -266,10 +266,14 @@ namespace A
                                 {
                                     name = parent.FullName;
                                 }
+                                else
+                                {
+                                    break;
+                                }
                             }
                             catch (ArgumentException)
                             {
-                                continue;
+                                break;
                             }
                         }
 
@@ -361,7 +365,7 @@ namespace A
         void OnToggleOptions()
         {
             Boolean enabled = false;
-            String directory = directoryTextBox.Text.TrimStart('\\');
+            String directory = directoryTextBox.Text.TrimStart();
 
             enabled = directory.StartsWith(Path.DirectorySeparatorChar + Path.DirectorySeparatorChar.ToString(),
                                 StringComparison.OrdinalIgnoreCase);
