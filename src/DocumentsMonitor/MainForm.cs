@@ -178,7 +178,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 
             UpdateProgress(15, Resources.Resources.Initializing);
             var catalog = default(ComposablePartCatalog);
-            if (Config.UseStrictPluginLoading || !Constants.SyroNorKeyToken.SequenceEqual(Assembly.GetEntryAssembly().GetName().GetPublicKey()))
+            if (!Config.UseStrictPluginLoading || !Constants.SyroNorKeyToken.SequenceEqual(Assembly.GetEntryAssembly().GetName().GetPublicKey()))
             {
                 catalog = new DirectoryCatalog(PathHelper.PluginsDirectory, @"*-PlugIn*.dll");
             }
@@ -381,7 +381,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
                                       _notifyIcon.Icon = StartIcon;
                                       Icon = StartIcon;
                                       _latestEvents.Clear();
-                                  }, _cancellationToken);
+                                  }, _cancellationToken, TaskContinuationOptions.AttachedToParent, uiScheduler);
         }
 
         private void CheckForUpdates(bool userInitiated)

@@ -24,10 +24,10 @@ namespace DirectoryMonitor.Tests
             UserName = "test-" + Guid.NewGuid().ToString("N");
             DefaultUserField.SetValue(null, UserName);
 
-            // Settings of the test user: plug-ins load from the plug-in folder without the entry assembly's key
-            // (the test host has no entry assembly), and no update prompt when the window is shown.
+            // Settings of the test user: plug-ins load from the plug-in folder without the strong-name check, so not
+            // against the entry assembly's key (the test host has none), and no update prompt when the window is shown.
             var settings = (ApplicationSettingsBase)typeof(Config).GetField("settings", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            settings["UseStrictPluginLoading"] = true;
+            settings["UseStrictPluginLoading"] = false;
             settings["LastUpdateCheck"] = DateTime.Now;
         }
 
