@@ -145,6 +145,7 @@ namespace DirectoryMonitor
                 }
             }
 
+            Directory.CreateDirectory(ReduceOutline());
             SettingsXml.Save(Path.Combine(ReduceOutline(), DeployForm));
         }
 
