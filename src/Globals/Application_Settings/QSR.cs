@@ -159,6 +159,7 @@ namespace SyroNor.Directory.Monitor.Properties
             }
 
             // Save the document
+            Alphaleonis.Win32.Filesystem.Directory.CreateDirectory(GetFilePath());
             RoamingConfig.Save(Path.Combine(GetFilePath(), ConfigurationFile));
         }
 
@@ -177,7 +178,7 @@ namespace SyroNor.Directory.Monitor.Properties
                 {
                     // Just return the value as it is a string
                     return RoamingConfig.SelectSingleNode("descendant::setting[@name='" + property.Name + "']/value")
-                        .FirstChild.InnerText;
+                        .InnerText;
                 }
 
                 // Get String representation of type name
@@ -185,7 +186,7 @@ namespace SyroNor.Directory.Monitor.Properties
 
                 // Get String representation of serialized value
                 valueStr = RoamingConfig.SelectSingleNode("descendant::setting[@name='" + property.Name + "']/value")
-                    .FirstChild.InnerXml;
+                    .FirstChild.OuterXml;
 
                 // Create XmlSerializer with the appropriate type
                 XmlSerializer serializer =
@@ -274,7 +275,7 @@ namespace SyroNor.Directory.Monitor.Properties
 
             try
             {
-                node = RoamingConfig.SelectSingleNode("descendant::setting[@name='" + value.Name + "']/value").FirstChild;
+                node = RoamingConfig.SelectSingleNode("descendant::setting[@name='" + value.Name + "']/value");
             }
             catch (Exception)
             {
