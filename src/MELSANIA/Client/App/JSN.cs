@@ -370,7 +370,7 @@ namespace SyroNor.DirectoryMonitor.UI
                             !openViews.Any( currentView => currentView.PluginName.Equals( view.PluginName ) ) )
                             openViews.Add( view );
                     }
-                    catch ( DirectoryNotFoundException ex )
+                    catch ( Exception ex ) when ( ex is DirectoryNotFoundException || ex is System.Xml.XmlException )
                     {
                         Log.Error( ex, "Failed to load plugin settings. The file is likely corrupt: {0}",
                             paths.ExternalPluginSettingsFile );
