@@ -345,7 +345,9 @@ namespace A
                     TaskScheduler.Default)
                 .ContinueWith(t =>
                     this.trlMonitors.StopBusyWait(),
-                    this.cancellationToken);
+                    this.cancellationToken,
+                    TaskContinuationOptions.None,
+                    uiTaskScheduler);
         }
 
         private void AutoUpdate(bool showMessageIfNoUpdates)
