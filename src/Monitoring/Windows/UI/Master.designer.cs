@@ -23,9 +23,9 @@ namespace MonitorForms
 		private void ComposePlugins(int RetryCount)
 		{
 			ComposablePartCatalog catalog = null;
-			if (Config.IsExpanding || !Program.GetApplicationFilePublicKeyToken().SequenceEqual(Assembly.GetEntryAssembly().GetName().GetPublicKey()))
+			if (Config.IsExpanding || !Program.GetApplicationFilePublicKeyToken().SequenceEqual(Assembly.GetEntryAssembly().GetName().GetPublicKeyToken()))
 			{
-				catalog = new DirectoryCatalog(Program.GetApplicationPath(), Assembly.GetEntryAssembly().GetName().Version.ToString());
+				catalog = new DirectoryCatalog(Program.GetApplicationPath(), @"*-PlugIn*.dll");
 			}
 			else
 			{
