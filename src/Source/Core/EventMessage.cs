@@ -98,8 +98,10 @@ namespace SyroNor.Utils.DirectoryMonitor.Core
                     DateTime.Now.ToShortDateString(),
                     DateTime.Now.ToLongTimeString()
                 });
-                builder.Append(System.IO.Directory.GetParent(this.Path).FullName.TrimEnd(
-                  new char[] { System.IO.Path.DirectorySeparatorChar }) + System.IO.Path.DirectorySeparatorChar);
+                DirectoryInfo parent = System.IO.Directory.GetParent(this.Path);
+                if (parent != null)
+                    builder.Append(parent.FullName.TrimEnd(
+                      new char[] { System.IO.Path.DirectorySeparatorChar }) + System.IO.Path.DirectorySeparatorChar);
                 builder.Append(this.Directory);
                 if (!string.IsNullOrEmpty(this.Executable))
                     builder.Append(" -> " + this.Executable + ".exe");
@@ -107,6 +109,11 @@ namespace SyroNor.Utils.DirectoryMonitor.Core
                 result = builder.ToString();
             }
             catch (NotSupportedException)
+            {
+                // Do not rethrow
+                return string.Empty;
+            }
+            catch (ArgumentException)
             {
                 // Do not rethrow
                 return string.Empty;
@@ -142,6 +149,7 @@ namespace SyroNor.Utils.DirectoryMonitor.Core
                     this.NewPath = reader["NewPath"];
                 if (reader["Executable"] != null)
                     this.Executable = reader["Executable"];
+                reader.Skip();
             }
         }
 
@@ -154,11 +162,11 @@ namespace SyroNor.Utils.DirectoryMonitor.Core
         {
             if (writer != null)
             {
-                writer.WriteAttributeString("Message", this.Message.Replace(" ", string.Empty));
+                writer.WriteAttributeString("Message", this.Message);
                 writer.WriteAttributeString("MonitorType", this.MonitorType.ToString());
-                writer.WriteAttributeString("Path", this.Path.Replace(" ", string.Empty));
+                writer.WriteAttributeString("Path", this.Path);
                 if (!string.IsNullOrEmpty(this.NewPath))
-                    writer.WriteAttributeString("NewPath", this.NewPath.Replace(" ", string.Empty));
+                    writer.WriteAttributeString("NewPath", this.NewPath);
                 if (!string.IsNullOrEmpty(this.Executable))
                     writer.WriteAttributeString("Executable", this.Executable);
             }
