@@ -804,11 +804,16 @@ namespace A
                                 return;
                             }
 
-                            view.Enabled = tabPageEx.Visible = ((ToolStripMenuItem)o).Checked;
+                            view.Enabled = ((ToolStripMenuItem)o).Checked;
 
                             // IS IT NOW ENABLED?
                             if (view.Enabled)
                             {
+                                if (!gi.TabPages.Contains(tabPageEx))
+                                {
+                                    gi.TabPages.Insert(gi.TabPages.Count - 1, tabPageEx);
+                                }
+
                                 // IT IS, THEREFORE SYNC IT
                                 view.OnPageShow();
 
@@ -819,7 +824,7 @@ namespace A
                             if (ReferenceEquals(gi.SelectedTab, tabPageEx))
                             {
                                 // CAN WE FIND ANOTHER TAB TO GO TO?
-                                var tabPage = gi.TabPages[0];
+                                var tabPage = gi.TabPages.Cast<TabPage>().FirstOrDefault(t => !ReferenceEquals(t, tabPageEx));
 
                                 if (tabPage != null)
                                 {
@@ -827,6 +832,8 @@ namespace A
                                     gi.SelectedTab = tabPage;
                                 }
                             }
+
+                            gi.TabPages.Remove(tabPageEx);
                         };
 
                     hi.DropDownItems.Add(toolStripMenuItem);
