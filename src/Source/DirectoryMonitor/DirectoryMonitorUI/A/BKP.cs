@@ -82,7 +82,7 @@ namespace A {
                                         settingsViews.Add(settingsView);
                                 }
 
-                            using (var dirEdit = new FKP(this.ee.Monitors.SingleOrDefault(n => n.Id == monitorId), settingsViews)) {
+                            using (var dirEdit = new FKP(this.ee.Monitors.FirstOrDefault(n => n.Id == monitorId), settingsViews)) {
                                     if (dirEdit.ShowDialog(this) == DialogResult.OK) {
                                             if (gn.SelectedElements.Count == 1) {
                                                 if (monitorId != Guid.Empty) {
@@ -290,6 +290,7 @@ namespace A {
                                 }
 
                             if (messageType == HostMessageType.Information || messageType == HostMessageType.Error ||
+                                messageType == HostMessageType.Question ||
                                 forceDialog) {
                                     return MessageBox.Show(message, title, btns, icn, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
                                 }
