@@ -358,7 +358,7 @@ namespace DirectoryMonitor
 
 			Task.Factory.StartNew(new Action(M), cancellationToken, TaskCreationOptions.PreferFairness, scheduler)
 				.ContinueWith(new Action<Task>(continuations.V), cancellationToken, TaskContinuationOptions.OnlyOnFaulted, TaskScheduler.Default)
-				.ContinueWith(new Action<Task>(W), cancellationToken, TaskContinuationOptions.OnlyOnRanToCompletion, TaskScheduler.Default)
+				.ContinueWith(new Action<Task>(W), cancellationToken, TaskContinuationOptions.None, TaskScheduler.Default)
 				.ContinueWith(new Action<Task>(continuations.E), cancellationToken);
 		}
 
