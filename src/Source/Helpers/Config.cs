@@ -250,9 +250,9 @@ namespace SyroNor.Utils.DirectoryMonitor.Helpers
             {
                 Properties.Settings.Default.BalloonTimeoutSeconds = balloonTimeout;
                 Log.Instance().Info(Messages.Info_Balloon_Tooltips_Disabled);
-                Registry.CurrentUser.OpenSubKey(
-                  @"SOFTWARE\Microsoft\Windows\CurrentVersion\Policies\Explorer",
-                  true).SetValue("EnableBalloonTips", 1);
+                using (RegistryKey explorerKey = Registry.CurrentUser.CreateSubKey(
+                  @"SOFTWARE\Microsoft\Windows\CurrentVersion\Policies\Explorer"))
+                    explorerKey.SetValue("EnableBalloonTips", 1);
             }
             else
                 Properties.Settings.Default.BalloonTimeoutSeconds = -1;
