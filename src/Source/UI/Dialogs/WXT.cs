@@ -146,12 +146,12 @@ namespace A
             {
                 if (DNS.IsLocalMachine(machineName))
                 {
-                    key = RegistryKey.OpenBaseKey(RegistryHive.CurrentConfig, RegistryView.Registry64)
+                    key = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64)
                         .OpenSubKey(@"SYSTEM\CurrentControlSet\Control\FileSystem", true);
                 }
                 else
                 {
-                    key = RegistryKey.OpenRemoteBaseKey(RegistryHive.CurrentConfig, machineName)
+                    key = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, machineName)
                         .OpenSubKey(@"SYSTEM\CurrentControlSet\Control\FileSystem", true);
                 }
             }
@@ -308,8 +308,8 @@ namespace A
                 {
                     dlg.EnsurePathExists =
                         dlg.EnsureValidNames =
-                            dlg.IsFolderPicker =
-                            dlg.Multiselect = true;
+                            dlg.IsFolderPicker = true;
+                    dlg.Multiselect = false;
 
                     TopMost = true;
                     if (TaskDialogResult.Ok == dlg.ShowDialog())
@@ -325,9 +325,14 @@ namespace A
                                 {
                                     folderPath = parent.FullName;
                                 }
+                                else
+                                {
+                                    break;
+                                }
                             }
                             catch (ArgumentException)
                             {
+                                break;
                             }
                         }
 
