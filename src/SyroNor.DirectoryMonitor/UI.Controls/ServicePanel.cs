@@ -90,7 +90,7 @@ namespace SyroNor.DirectoryMonitor.UI.Controls
                     {
                         parentForm.ShowMessage(true, Resources.MSG_SERVICE_USER, Resources.WARNING, HostMessageType.Warning);
                         Log.Info("Setting Windows Service to run under the Local System account");
-                        ServiceHelper.SetServiceCredentials(Config.SERVICE_NAME, Environment.UserName, string.Empty);
+                        ServiceHelper.SetServiceCredentials(Config.SERVICE_NAME, "LocalSystem", string.Empty);
                     }
                     else if (this.rbNetworkService.Checked)
                     {
