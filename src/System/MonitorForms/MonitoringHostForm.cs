@@ -75,6 +75,13 @@ namespace MonitorForms
 					args[1] = exception.InnerException.Message;
 					DialogResult dialogResult = this.ShowMessage2(string.Format(invariantCulture, displayText, args), MapperHolder.Get(), HostMessageType.Warning, true);
 					return;
+				} else {
+					DMLogger.ReportError(exception, "Unable to connect to host. Please try again.", string.Empty);
+					CultureInfo invariantCulture = CultureInfo.CurrentCulture;
+					String displayText = Sizer.Get();
+					object[] args = ObjectArrayFactory.CreateObjectArray(1);
+					args[0] = exception.Message;
+					DialogResult dialogResult = this.ShowMessage2(string.Format(invariantCulture, displayText, args), MapperHolder.Get(), HostMessageType.Warning, true);
 				}
 			} else {
 				if (InnerExceptionAccessor.AsWin32Exception(exception) != null) {
