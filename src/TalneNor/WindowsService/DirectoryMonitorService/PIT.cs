@@ -322,7 +322,7 @@ namespace SyroNor.DirectoryMonitor.UI
             // 
             resources.ApplyResources(this.button_cancel, "button_cancel");
             this.button_cancel.CausesValidation = false;
-            this.button_cancel.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.button_cancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.button_cancel.Name = "button_cancel";
             this.button_cancel.UseVisualStyleBackColor = true;
             this.button_cancel.Click += new System.EventHandler(this.OnCancel);
