@@ -88,7 +88,10 @@ namespace A
 
 					if (serviceUser.IndexOf("localsystem", StringComparison.OrdinalIgnoreCase) > -1 && !localSystemRadioButton.Checked
 						   || serviceUser.IndexOf("NT AUTHORITY\\NetworkService", StringComparison.OrdinalIgnoreCase) > -1 && !networkServiceRadioButton.Checked 
-						   || serviceUser.IndexOf(STR.b_, StringComparison.OrdinalIgnoreCase) > -1 && !currentUserRadioButton.Checked)
+						   || serviceUser.IndexOf(STR.b_, StringComparison.OrdinalIgnoreCase) > -1 && !currentUserRadioButton.Checked
+						   || currentUserRadioButton.Checked && serviceUser.IndexOf(STR.b_, StringComparison.OrdinalIgnoreCase) < 0
+						   || serviceUser.IndexOf("localsystem", StringComparison.OrdinalIgnoreCase) < 0 && serviceUser.IndexOf("NT AUTHORITY\\NetworkService", StringComparison.OrdinalIgnoreCase) < 0 && (localSystemRadioButton.Checked || networkServiceRadioButton.Checked)
+						   || userAccountRadioButton.Checked && serviceUser.IndexOf(userNameTextBox.Text, StringComparison.OrdinalIgnoreCase) < 0)
 					{
 						// we need to restart the service to pick up the new user account
 						ServiceHelper.StopServiceHeartbeat();
@@ -119,6 +122,11 @@ namespace A
 						{
 							Log.Info("Updating the service credentials to the {0} account.", STR.b_);
 							ServiceHelper.SetServiceCredentials(STR.b_, IdentityHelper.GetCurrentUserName(), passwordTextBox.Text);
+						}
+
+						if (stopped)
+						{
+							ServiceHelper.StartService(STR.b_, true, 10);
 						}
 					}
 				}
