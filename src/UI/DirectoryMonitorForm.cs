@@ -447,7 +447,7 @@ namespace A
                 if (settingsView != null) settingsViews.Add(settingsView);
             }
 
-            using (Monitor monitor = new Monitor(this.es.Monitors.SingleOrDefault(fsm => fsm.Id == id), settingsViews))
+            using (Monitor monitor = new Monitor(this.es.Monitors.FirstOrDefault(fsm => fsm.Id == id), settingsViews))
             {
                 if (monitor.ShowDialog(this) == DialogResult.OK)
                 {
