@@ -498,17 +498,17 @@ namespace SyroNor.DirectoryMonitor.UI
 
             Task.Factory
                 .StartNew(this.C, this.ey, TaskCreationOptions.AttachedToParent, TaskScheduler.Default)
-                .ContinueWith(task => reportFailure(task, Resources.MSG_IMPORT_EVENTS), this.ey, TaskContinuationOptions.OnlyOnRanToCompletion, scheduler)
-                .ContinueWith(task => reportFailure(task, FSN.D(593)), this.ey, TaskContinuationOptions.OnlyOnRanToCompletion, TaskScheduler.Default)
-                .ContinueWith(task => reportFailure(task, FSN.D(610)), this.ey, TaskContinuationOptions.OnlyOnRanToCompletion, TaskScheduler.Default)
-                .ContinueWith(task => reportFailure(task, Resources.MSG_IMPORT_LAST_EVENTS), this.ey, TaskContinuationOptions.OnlyOnRanToCompletion, scheduler)
+                .ContinueWith(task => reportFailure(task, Resources.MSG_IMPORT_EVENTS), this.ey, TaskContinuationOptions.None, scheduler)
+                .ContinueWith(task => reportFailure(task, FSN.D(593)), this.ey, TaskContinuationOptions.None, TaskScheduler.Default)
+                .ContinueWith(task => reportFailure(task, FSN.D(610)), this.ey, TaskContinuationOptions.None, TaskScheduler.Default)
+                .ContinueWith(task => reportFailure(task, Resources.MSG_IMPORT_LAST_EVENTS), this.ey, TaskContinuationOptions.None, scheduler)
                 .ContinueWith(task => reportFailure(task, Resources.MSG_ERROR_UNKNOWN_PROBLEM), this.ey);
 
             // Start the task that loads the subdirectories and then checks for new updates...
             var task5
                 = Task.Factory
                       .StartNew(this.I, this.ey, TaskCreationOptions.AttachedToParent, scheduler)
-                      .ContinueWith(task => reportFailure(task, Resources.MSG_IMPORT_SUBDIRS), this.ey, TaskContinuationOptions.OnlyOnRanToCompletion, TaskScheduler.Default)
+                      .ContinueWith(task => reportFailure(task, Resources.MSG_IMPORT_SUBDIRS), this.ey, TaskContinuationOptions.None, TaskScheduler.Default)
                       .ContinueWith(this.D, this.ey, TaskContinuationOptions.OnlyOnRanToCompletion, TaskScheduler.Default)
                       .ContinueWith(task => reportFailure(task, Resources.MSG_ERROR_UNKNOWN_PROBLEM), this.ey);
         }
