@@ -148,13 +148,13 @@ private void IncreaseToolbar()
 {
     this.SelectWindow(this, EventArgs.Empty);
     this.dn.Enabled = (DriveManager.GenerateCondition(2320) != 0);
-    if (Config.DetachAddin && this.ck != null)
+    if (Config.UpdateCheckEnabled && this.ck != null)
     {
         Log.Debug(AspectOptions.GenerateCondition(12883), new object[]
 					{
-						TimeSpan.FromMilliseconds((double)Config.DetachAddin).TotalHours
+						TimeSpan.FromMilliseconds((double)Config.UpdateCheckFrequency).TotalHours
 					});
-        this.ey.Interval = Config.DetachAddin;
+        this.ey.Interval = Config.UpdateCheckFrequency;
         this.ey.Enabled = (DriveManager.GenerateCondition(2332) != 0);
     }
     else
