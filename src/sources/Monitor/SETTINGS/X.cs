@@ -355,6 +355,16 @@ namespace A
                             formatArgs[1] = exception.InnerException.Message;
                             Y(string.Format(culture, format, formatArgs), VTT.CONFIGURATION_ERROR, HostMessageType.Warning, false);
                         }
+                        else
+                        {
+                            Log.Warn(exception, BIT.Y(32658), new object[0]);
+                            CultureInfo culture = CultureInfo.CurrentCulture;
+                            string format = VTT.MSG_SERVICE_ERROR;
+                            var formatArgs = new object[2];
+                            formatArgs[0] = Environment.NewLine;
+                            formatArgs[1] = exception.Message;
+                            Y(string.Format(culture, format, formatArgs), VTT.CONFIGURATION_ERROR, HostMessageType.Warning, false);
+                        }
                     }
                     else
                     {
