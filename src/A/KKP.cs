@@ -77,13 +77,21 @@ namespace A
                     (sServiceUser.IndexOf(@"NetworkService", StringComparison.OrdinalIgnoreCase) > -1 &&
                      m_optNetworkService.Checked == false) ||
                     (sServiceUser.IndexOf(Program.ServiceName, StringComparison.OrdinalIgnoreCase) > -1 &&
-                     m_optCurrentUser.Checked == false)) {
+                     m_optCurrentUser.Checked == false) ||
+                    (sServiceUser.Length > 0 &&
+                     sServiceUser.IndexOf(@"LocalSystem", StringComparison.OrdinalIgnoreCase) < 0 &&
+                     sServiceUser.IndexOf(@"NetworkService", StringComparison.OrdinalIgnoreCase) < 0 &&
+                     sServiceUser.IndexOf(Program.ServiceName, StringComparison.OrdinalIgnoreCase) < 0 &&
+                     m_optCustomCredentials.Checked == false) ||
+                    (m_optCustomCredentials.Checked &&
+                     sServiceUser.IndexOf(m_txtUserName.Text, StringComparison.OrdinalIgnoreCase) < 0)) {
+                    bool stopped = false;
                     if (m_optLocalSystem.Checked) {
                         DialogResult result = hostController.ShowMessage(true, Resources.MSG_SERVICE_USER,
                                                                          Resources.WARNING, HostMessageType.OkCancel);
                         if (result != DialogResult.OK) return;
                         ServiceHelper.StopServiceHeartbeat();
-                        bool stopped = ServiceHelper.StopService(Program.ServiceName, true);
+                        stopped = ServiceHelper.StopService(Program.ServiceName, true);
                         Log.Info(@"The service logon credentials were changed to run as LocalSystem");
                         ServiceHelper.SetServiceCredentials(Program.ServiceName, @"LocalSystem", string.Empty);
                     }
@@ -92,22 +100,27 @@ namespace A
                                                                          Resources.WARNING, HostMessageType.OkCancel);
                         if (result != DialogResult.OK) return;
                         ServiceHelper.StopServiceHeartbeat();
-                        bool stopped = ServiceHelper.StopService(Program.ServiceName, true);
+                        stopped = ServiceHelper.StopService(Program.ServiceName, true);
                         Log.Info(@"The service logon credentials were changed to run as Network Service");
                         ServiceHelper.SetServiceCredentials(Program.ServiceName, @"Network Service", string.Empty);
                     }
                     else if (m_optCustomCredentials.Checked) {
                         ServiceHelper.StopServiceHeartbeat();
-                        bool stopped = ServiceHelper.StopService(Program.ServiceName, true);
+                        stopped = ServiceHelper.StopService(Program.ServiceName, true);
                         Log.Info(@"The service logon credentials were changed to run as {0}", m_txtUserName.Text);
                         ServiceHelper.SetServiceCredentials(Program.ServiceName, m_txtUserName.Text, m_txtPassword.Text);
                     }
                     else if (m_optCurrentUser.Checked) {
                         ServiceHelper.StopServiceHeartbeat();
-                        bool stopped = ServiceHelper.StopService(Program.ServiceName, true);
+                        stopped = ServiceHelper.StopService(Program.ServiceName, true);
                         Log.Info(@"The service logon credentials were changed to run as {0}", Program.ServiceName);
 
                         ServiceHelper.SetServiceCredentials(Program.ServiceName, IdentityHelper.GetCurrentUserName(), m_txtPassword.Text);
+                    }
+
+                    if (stopped) {
+                        ServiceHelper.StartService(Program.ServiceName, true);
+                        ServiceHelper.StartServiceHeartbeat(Program.ServiceName);
                     }
                 }
             }
