@@ -677,6 +677,18 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
                         HostMessageType.Warning,
                         true);
                 }
+                else
+                {
+                    Log.Error(exception, "Directory Monitor has encountered an unhandled exception error.");
+                    ShowHostMessage(
+                        string.Format(
+                            CultureInfo.CurrentCulture,
+                            Strings.UnexpectedErrorMessage(),
+                            exception.Message),
+                        Strings.MonitorErrorTitle(),
+                        HostMessageType.Warning,
+                        false);
+                }
             }
             else if (exception is Win32Exception)
             {
