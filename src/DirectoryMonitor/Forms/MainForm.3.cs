@@ -122,7 +122,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 							wn.Add(view);
 					}
 				}
-				catch (DirectoryNotFoundException ex1)
+				catch (Exception ex1) when (ex1 is DirectoryNotFoundException || ex1 is System.Xml.XmlException)
 				{
 					Log.Error(ex1, "An exception of type DirectoryNotFoundException was caught trying to load plugins from the plugin settings file {0}.  The file will be repaired.", wr.ExternalPluginSettingsFile);
 					File.Delete(wr.ExternalPluginSettingsFile);

@@ -344,7 +344,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
                             optionViews.Add(optionView);
                         }
                     }
-                    catch (DirectoryNotFoundException exception)
+                    catch (Exception exception) when (exception is DirectoryNotFoundException || exception is System.Xml.XmlException)
                     {
                         Log.Error(exception, "Error reading external plugin settings file\r\n{0}", mPluginSettingsPaths.ExternalPluginSettingsFile);
                         File.Delete(mPluginSettingsPaths.ExternalPluginSettingsFile);
