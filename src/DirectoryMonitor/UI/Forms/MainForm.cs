@@ -381,7 +381,14 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
                         Log.Warn("Failed to obtain lock on external plugin fast settings file: {0}", mPluginSettingsPaths.ExternalPluginSettingsFileFast);
                     }
 
-                    File.WriteAllText(mPluginSettingsPaths.ExternalPluginSettingsFileFast, sb.ToString());
+                    try
+                    {
+                        File.WriteAllText(mPluginSettingsPaths.ExternalPluginSettingsFileFast, sb.ToString());
+                    }
+                    catch (IOException exception)
+                    {
+                        Log.Warn(exception, "Failed to write external plugin fast settings file: {0}", mPluginSettingsPaths.ExternalPluginSettingsFileFast);
+                    }
 
                     DoEnableForm();
 
