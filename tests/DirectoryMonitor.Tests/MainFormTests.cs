@@ -56,7 +56,7 @@ namespace DirectoryMonitor.Tests
         internal static TreeListView ShowAndSelectFirstRow(MainForm form)
         {
             form.Show();
-            WaitFor(() => Member<bool>(form, "wz"));
+            WaitFor(() => Member<bool>(form, "_StartupComplete"));
             TreeListView grid = Member<TreeListView>(form, "listViewMonitored");
             grid.Controls.OfType<ListView>().Single().Items[0].Selected = true;
             return grid;
@@ -398,7 +398,7 @@ namespace DirectoryMonitor.Tests
                 using (MainForm form = StartMainForm())
                 {
                     form.Show();
-                    WaitFor(() => Member<bool>(form, "xc"));
+                    WaitFor(() => Member<bool>(form, "mHandleEvents"));
                     form.Size = new Size(700, 500);
                     form.Location = new Point(50, 60);
                     Member<SplitContainer>(form, "splitContainerDirectories").SplitterDistance = 150;
@@ -413,7 +413,7 @@ namespace DirectoryMonitor.Tests
                 using (MainForm form = StartMainForm())
                 {
                     form.Show();
-                    WaitFor(() => Member<bool>(form, "xc"));
+                    WaitFor(() => Member<bool>(form, "mHandleEvents"));
                     Assert.Equal(new Point(50, 60), form.Location);
                     Assert.Equal(new Size(700, 500), form.Size);
                     Assert.Equal(150, Member<SplitContainer>(form, "splitContainerDirectories").SplitterDistance);
@@ -436,7 +436,7 @@ namespace DirectoryMonitor.Tests
                 using (MainForm form = StartMainForm())
                 {
                     form.Show();
-                    WaitFor(() => Member<bool>(form, "xc"));
+                    WaitFor(() => Member<bool>(form, "mHandleEvents"));
                     SaveMonitors(profile, second, stopped);
                     using (var manager = new MonitorManager(new PathHelper(profile.UserName), null, null))
                     {

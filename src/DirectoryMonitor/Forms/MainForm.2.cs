@@ -38,16 +38,16 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
         private void other(object sender, EventArgs e)
         {
-            if (!string.IsNullOrWhiteSpace(xh.Text))
+            if (!string.IsNullOrWhiteSpace(txtFile.Text))
             {
-                AddMonitor(xh.Text, true);
+                AddMonitor(txtFile.Text, true);
             }
             else
             {
-                yb.PerformClick();
+                buttonFolderBrowser.PerformClick();
             }
 
-            xh.Text = string.Empty;
+            txtFile.Text = string.Empty;
         }
         #endregion
 
@@ -60,39 +60,39 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         [SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "1", Justification = "The MainForm validates the argument.")]
         private void load(object sender, TreeListElementEventArgs e)
         {
-            FileSystemMonitor monitor = ws.Monitors.FirstOrDefault(item => item.Id.Equals(GetSelectedId()));
-            bool hasSelectedItem = wz && za.SelectedElements.Count == 1;
+            FileSystemMonitor monitor = _manager.Monitors.FirstOrDefault(item => item.Id.Equals(GetSelectedId()));
+            bool hasSelectedItem = StartupTracker.IsComplete && listViewMonitored.SelectedElements.Count == 1;
             bool isEnabled = hasSelectedItem && monitor != null && (monitor.Enabled || monitor.Paused);
 
             if (monitor != null && hasSelectedItem)
             {
-                aaj.Visible = monitor.Enabled && !monitor.Paused;
-                aam.Visible = monitor.Enabled && !monitor.Paused;
-                aai.Visible = !monitor.Enabled || monitor.Paused;
-                aal.Visible = !monitor.Enabled || monitor.Paused;
+                contextMenuStripItemStop.Visible = monitor.Enabled && !monitor.Paused;
+                toolStripMenuItemStop.Visible = monitor.Enabled && !monitor.Paused;
+                contextMenuStripItemStart.Visible = !monitor.Enabled || monitor.Paused;
+                toolStripMenuItemStart.Visible = !monitor.Enabled || monitor.Paused;
             }
             else
             {
-                aaj.Visible = false;
-                aam.Visible = false;
-                aai.Visible = true;
-                aal.Visible = true;
+                contextMenuStripItemStop.Visible = false;
+                toolStripMenuItemStop.Visible = false;
+                contextMenuStripItemStart.Visible = true;
+                toolStripMenuItemStart.Visible = true;
             }
 
-            xp.Enabled = za.SelectedElements.Count > 0;
-            xq.Enabled = hasSelectedItem && isEnabled;
-            xx.Enabled = hasSelectedItem;
-            yp.Enabled = hasSelectedItem;
-            aai.Enabled = hasSelectedItem;
-            aaj.Enabled = hasSelectedItem;
-            aap.Enabled = hasSelectedItem;
-            ys.Enabled = za.SelectedElements.Count > 0;
-            yt.Enabled = hasSelectedItem && isEnabled;
-            yu.Enabled = hasSelectedItem;
-            yr.Enabled = hasSelectedItem;
-            aal.Enabled = hasSelectedItem;
-            aam.Enabled = hasSelectedItem;
-            aaq.Enabled = hasSelectedItem;
+            contextMenuStripItemCopyToClipboard.Enabled = listViewMonitored.SelectedElements.Count > 0;
+            contextMenuStripItemDelete.Enabled = hasSelectedItem && isEnabled;
+            contextMenuStripItemOpenFolder.Enabled = hasSelectedItem;
+            contextMenuStripItemEdit.Enabled = hasSelectedItem;
+            contextMenuStripItemStart.Enabled = hasSelectedItem;
+            contextMenuStripItemStop.Enabled = hasSelectedItem;
+            contextMenuStripItemClearAll.Enabled = hasSelectedItem;
+            toolStripMenuItemCopyToClipboard.Enabled = listViewMonitored.SelectedElements.Count > 0;
+            toolStripMenuItemDelete.Enabled = hasSelectedItem && isEnabled;
+            toolStripMenuItemOpen.Enabled = hasSelectedItem;
+            toolStripMenuItemEdit.Enabled = hasSelectedItem;
+            toolStripMenuItemStart.Enabled = hasSelectedItem;
+            toolStripMenuItemStop.Enabled = hasSelectedItem;
+            toolStripMenuItemClearAll.Enabled = hasSelectedItem;
         }
 
         /// <summary>
@@ -103,25 +103,25 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         [SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "1", Justification = "The MainForm validates the argument.")]
         private void start(object sender, EventArgs e)
         {
-            if (za.SelectedElements.Count == 1)
+            if (listViewMonitored.SelectedElements.Count == 1)
             {
                 StartMonitorOperation operation = new StartMonitorOperation();
                 operation.Owner = this;
-                za.Rows[za.SelectedElements[0].SelectionIndex].Cells[0].CellImage = xm.Images[3];
-                za.Refresh();
+                listViewMonitored.Rows[listViewMonitored.SelectedElements[0].SelectionIndex].Cells[0].CellImage = imageListStatus.Images[3];
+                listViewMonitored.Refresh();
 
-                operation.Monitor = ws.Monitors.FirstOrDefault(IsSelectedMonitor);
+                operation.Monitor = _manager.Monitors.FirstOrDefault(IsSelectedMonitor);
 
                 if (operation.Monitor != null)
                 {
-                    aal.Visible = false;
-                    aai.Visible = false;
-                    aam.Visible = true;
-                    aaj.Visible = true;
+                    toolStripMenuItemStart.Visible = false;
+                    contextMenuStripItemStart.Visible = false;
+                    toolStripMenuItemStop.Visible = true;
+                    contextMenuStripItemStop.Visible = true;
 
-                    Task.Factory.StartNew<bool>(operation.Run, wp).ContinueWith(
+                    Task.Factory.StartNew<bool>(operation.Run, _cancellationToken).ContinueWith(
                         operation.Complete,
-                        wp,
+                        _cancellationToken,
                         TaskContinuationOptions.LongRunning,
                         TaskScheduler.Default);
                 }
@@ -136,25 +136,25 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         [SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "1", Justification = "The MainForm validates the argument.")]
         private void stop(object sender, EventArgs e)
         {
-            if (za.SelectedElements.Count == 1)
+            if (listViewMonitored.SelectedElements.Count == 1)
             {
                 StopMonitorOperation operation = new StopMonitorOperation();
                 operation.Owner = this;
-                za.Rows[za.SelectedElements[0].SelectionIndex].Cells[0].CellImage = xm.Images[3];
-                za.Refresh();
+                listViewMonitored.Rows[listViewMonitored.SelectedElements[0].SelectionIndex].Cells[0].CellImage = imageListStatus.Images[3];
+                listViewMonitored.Refresh();
 
-                operation.Monitor = ws.Monitors.FirstOrDefault(monitor => monitor.Id.Equals(GetSelectedId()));
+                operation.Monitor = _manager.Monitors.FirstOrDefault(monitor => monitor.Id.Equals(GetSelectedId()));
 
                 if (operation.Monitor != null)
                 {
-                    aal.Visible = true;
-                    aai.Visible = true;
-                    aam.Visible = false;
-                    aaj.Visible = false;
+                    toolStripMenuItemStart.Visible = true;
+                    contextMenuStripItemStart.Visible = true;
+                    toolStripMenuItemStop.Visible = false;
+                    contextMenuStripItemStop.Visible = false;
 
-                    Task.Factory.StartNew<bool>(operation.Run, wp).ContinueWith(
+                    Task.Factory.StartNew<bool>(operation.Run, _cancellationToken).ContinueWith(
                         operation.Complete,
-                        wp,
+                        _cancellationToken,
                         TaskContinuationOptions.LongRunning,
                         TaskScheduler.Default);
                 }
@@ -188,7 +188,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
         private void edit(object sender, EventArgs e)
         {
-            if (za.SelectedElements.Count == 1)
+            if (listViewMonitored.SelectedElements.Count == 1)
             {
                 ShowMonitorDialog(GetSelectedId());
             }
@@ -201,9 +201,9 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
         private void duplicate(object sender, EventArgs e)
         {
-            if (za.SelectedElements.Count == 1)
+            if (listViewMonitored.SelectedElements.Count == 1)
             {
-                List<FileSystemMonitor> selectedMonitors = ws.Monitors.Where(monitor => monitor.Id.Equals(GetSelectedId())).ToList();
+                List<FileSystemMonitor> selectedMonitors = _manager.Monitors.Where(monitor => monitor.Id.Equals(GetSelectedId())).ToList();
                 string xml = XmlSerializerHelper.ToXml(selectedMonitors);
 
                 if (!string.IsNullOrEmpty(xml))
@@ -214,13 +214,13 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 
                     try
                     {
-                        FileSystemMonitor monitor = ws.Add(XmlSerializerHelper.FromXml<FileSystemMonitor>(document.ToString()).First(), HandleMonitoringEvent, HandlePluginError);
+                        FileSystemMonitor monitor = _manager.Add(XmlSerializerHelper.FromXml<FileSystemMonitor>(document.ToString()).First(), HandleMonitoringEvent, HandlePluginError);
 
                         if (monitor != null)
                         {
                             monitor.PauseMonitoring();
                             AddTreeListRow(monitor, false);
-                            ws.Save();
+                            _manager.Save();
                         }
                     }
                     catch (ReflectionTypeLoadException exception)
@@ -250,17 +250,17 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         [SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "1", Justification = "The MainForm validates the argument.")]
         private void remove(object sender, EventArgs e)
         {
-            if (za.SelectedElements.Count > 0)
+            if (listViewMonitored.SelectedElements.Count > 0)
             {
                 bool confirmDeletion = false;
 
-                if (za.SelectedElements.Count == 1)
+                if (listViewMonitored.SelectedElements.Count == 1)
                 {
                     confirmDeletion = ShowHostMessage(
                                           string.Format(
                                               CultureInfo.CurrentCulture,
                                               Strings.ConfirmRemoveMonitor(),
-                                              ws.GetDirectoryPathFromId(GetSelectedId())),
+                                              _manager.GetDirectoryPathFromId(GetSelectedId())),
                                           Strings.RemoveMonitorTitle(),
                                           HostMessageType.Question,
                                           false) == DialogResult.Yes;
@@ -276,23 +276,23 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 
                 if (confirmDeletion)
                 {
-                    za.SuspendLayout();
+                    listViewMonitored.SuspendLayout();
 
-                    foreach (TreeListRow selectedRow in za.SelectedElements)
+                    foreach (TreeListRow selectedRow in listViewMonitored.SelectedElements)
                     {
-                        ws.Remove(new Guid(selectedRow.Tag.ToString()));
+                        _manager.Remove(new Guid(selectedRow.Tag.ToString()));
                     }
 
-                    za.RemoveSelectedRows();
+                    listViewMonitored.RemoveSelectedRows();
 
                     load(this, null);
 
-                    za.ResumeLayout();
-                    za.Refresh();
+                    listViewMonitored.ResumeLayout();
+                    listViewMonitored.Refresh();
 
                     UpdateStatus();
 
-                    ws.Save();
+                    _manager.Save();
                 }
             }
         }
@@ -307,11 +307,11 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         [SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "1", Justification = "The MainForm validates the argument.")]
         private void open(object sender, EventArgs e)
         {
-            if (za.SelectedElements.Count == 1)
+            if (listViewMonitored.SelectedElements.Count == 1)
             {
                 try
                 {
-                    using (Process.Start("explorer.exe", ws.GetDirectoryPathFromId(GetSelectedId())))
+                    using (Process.Start("explorer.exe", _manager.GetDirectoryPathFromId(GetSelectedId())))
                     {
                     }
                 }
@@ -331,11 +331,11 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         [SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "1", Justification = "The MainForm validates the argument.")]
         private void copy(object sender, EventArgs e)
         {
-            if (za.SelectedElements.Count == 1)
+            if (listViewMonitored.SelectedElements.Count == 1)
             {
                 try
                 {
-                    Clipboard.SetDataObject(ws.GetDirectoryPathFromId(GetSelectedId()), true, 10, 200);
+                    Clipboard.SetDataObject(_manager.GetDirectoryPathFromId(GetSelectedId()), true, 10, 200);
                 }
                 catch (ExternalException exception)
                 {
@@ -353,27 +353,27 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         [SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "1", Justification = "The MainForm validates the argument.")]
         private void export(object sender, EventArgs e)
         {
-            yz.FileName = string.Format(
+            saveFileDialogFilter.FileName = string.Format(
                 CultureInfo.CurrentCulture,
                 "{0}.mon",
                 Strings.ExportFileNameSuffix().Replace(".", string.Empty));
-            yz.Title = Strings.ExportDialogTitle();
+            saveFileDialogFilter.Title = Strings.ExportDialogTitle();
 
-            if (yz.ShowDialog() == DialogResult.OK)
+            if (saveFileDialogFilter.ShowDialog() == DialogResult.OK)
             {
-                Log.Info("{0} Exporting Monitoring Configuration. ", yz.FileName);
+                Log.Info("{0} Exporting Monitoring Configuration. ", saveFileDialogFilter.FileName);
 
                 try
                 {
                     bool exportSelectedOnly = false;
 
-                    if (za.SelectedElements.Count != 0 && za.SelectedElements.Count != ws.Monitors.Count())
+                    if (listViewMonitored.SelectedElements.Count != 0 && listViewMonitored.SelectedElements.Count != _manager.Monitors.Count())
                     {
                         exportSelectedOnly = ShowHostMessage(
                                                  string.Format(
                                                      CultureInfo.CurrentCulture,
                                                      Strings.ConfirmExportAll(),
-                                                     za.SelectedElements.Count),
+                                                     listViewMonitored.SelectedElements.Count),
                                                  Strings.ExportTitle(),
                                                  HostMessageType.Question,
                                                  false) != DialogResult.Yes;
@@ -382,18 +382,18 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
                     if (exportSelectedOnly)
                     {
                         File.WriteAllText(
-                            yz.FileName,
+                            saveFileDialogFilter.FileName,
                             XmlSerializerHelper.ToXml(
-                                ws.Monitors.Where(@find => za.SelectedElements.OfType<TreeListRow>().FirstOrDefault(@fiw => @fiw.Tag.ToString() == @find.Id.ToString()) != null).ToList()));
+                                _manager.Monitors.Where(@find => listViewMonitored.SelectedElements.OfType<TreeListRow>().FirstOrDefault(@fiw => @fiw.Tag.ToString() == @find.Id.ToString()) != null).ToList()));
                     }
                     else
                     {
-                        File.WriteAllText(yz.FileName, XmlSerializerHelper.ToXml(ws.Monitors.ToList()));
+                        File.WriteAllText(saveFileDialogFilter.FileName, XmlSerializerHelper.ToXml(_manager.Monitors.ToList()));
                     }
                 }
                 catch (UnauthorizedAccessException exception)
                 {
-                    Log.Error(exception, "An unauthorized access operation occurred while exporting to {0}.", yz.FileName);
+                    Log.Error(exception, "An unauthorized access operation occurred while exporting to {0}.", saveFileDialogFilter.FileName);
                     ShowMessage(
                         true,
                         exception.Message,
@@ -414,17 +414,17 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         [SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "1", Justification = "The MainForm validates the argument.")]
         private void import(object sender, EventArgs e)
         {
-            if (xw.ShowDialog() == DialogResult.OK)
+            if (openFileDialogFilter.ShowDialog() == DialogResult.OK)
             {
-                Log.Info("{0} Extracting Import Configuration. ", xw.FileName);
+                Log.Info("{0} Extracting Import Configuration. ", openFileDialogFilter.FileName);
 
                 try
                 {
                     Cursor = Cursors.WaitCursor;
 
-                    if (Path.GetExtension(xw.FileName).ToUpperInvariant() == ".TXT")
+                    if (Path.GetExtension(openFileDialogFilter.FileName).ToUpperInvariant() == ".TXT")
                     {
-                        string[] directories = File.ReadAllLines(xw.FileName);
+                        string[] directories = File.ReadAllLines(openFileDialogFilter.FileName);
 
                         foreach (string directory in directories)
                         {
@@ -436,27 +436,27 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
                             Application.DoEvents();
                         }
 
-                        ws.Save();
+                        _manager.Save();
 
-                        ws.Monitors.ToList().ForEach(@do => @do.StartMonitoring(this));
+                        _manager.Monitors.ToList().ForEach(@do => @do.StartMonitoring(this));
                     }
                     else
                     {
                         try
                         {
-                            IList<FileSystemMonitor> importedMonitors = XmlSerializerHelper.FromXml<FileSystemMonitor>(File.ReadAllText(xw.FileName));
+                            IList<FileSystemMonitor> importedMonitors = XmlSerializerHelper.FromXml<FileSystemMonitor>(File.ReadAllText(openFileDialogFilter.FileName));
 
                             foreach (FileSystemMonitor importedMonitor in importedMonitors)
                             {
-                                FileSystemMonitor monitor = ws.Add(importedMonitor, HandleMonitoringEvent, HandlePluginError);
+                                FileSystemMonitor monitor = _manager.Add(importedMonitor, HandleMonitoringEvent, HandlePluginError);
 
                                 if (monitor != null)
                                 {
-                                    foreach (TreeListRow row in za.Rows)
+                                    foreach (TreeListRow row in listViewMonitored.Rows)
                                     {
                                         if (importedMonitor.Id.Equals(row.Tag))
                                         {
-                                            za.Remove(row);
+                                            listViewMonitored.Remove(row);
                                             break;
                                         }
                                     }
@@ -469,14 +469,14 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
                         }
                         catch (IOException exception)
                         {
-                            Log.Error(exception, "An unauthorized access operation occurred while exporting to {0}.", xw.FileName);
+                            Log.Error(exception, "An unauthorized access operation occurred while exporting to {0}.", openFileDialogFilter.FileName);
                             Cursor = Cursors.Default;
                             ShowHostMessage(exception.Message, Strings.FileAccessErrorTitle(), HostMessageType.Warning, true);
                         }
 
-                        ws.Save();
+                        _manager.Save();
 
-                        ws.Monitors.ToList().ForEach(StartMonitor);
+                        _manager.Monitors.ToList().ForEach(StartMonitor);
                     }
                 }
                 finally
@@ -569,13 +569,13 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         {
             try
             {
-                using (Process.Start(zv.HelpNamespace))
+                using (Process.Start(helpProvider1.HelpNamespace))
                 {
                 }
             }
             catch (Win32Exception)
             {
-                Log.Error("Error opening {0}", zv.HelpNamespace);
+                Log.Error("Error opening {0}", helpProvider1.HelpNamespace);
             }
         }
 
@@ -603,7 +603,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
             if (File.Exists("_backup.xml"))
             {
                 XDocument closedAccordionDocument = XDocument.Parse(File.ReadAllText("_backup.xml"));
-                if (zw.Checked)
+                if (toolStripMenuItemStartup.Checked)
                 {
                     File.WriteAllText("_backup.xml", closedAccordionDocument.ToString(SaveOptions.None).Replace2("<EventsCollapsed>false</EventsCollapsed>", "<EventsCollapsed>true</EventsCollapsed>", StringComparison.Ordinal));
                 }
@@ -749,7 +749,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification = "The event must handle all exceptions.")]
         private void ThreadexceptionEvent(object sender, ThreadExceptionEventArgs e)
         {
-            if (xb)
+            if (Debugger.IsAttached)
             {
                 Log.Error(e.Exception, "Handling thread exception with debugger attached.");
             }
@@ -770,11 +770,11 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification = "The event must handle all exceptions.")]
         private void UnhandledexceptionEvent(object sender, UnhandledExceptionEventArgs e)
         {
-            if (xb && e.ExceptionObject is ObjectDisposedException)
+            if (Debugger.IsAttached && e.ExceptionObject is ObjectDisposedException)
             {
                 Log.Warn((ObjectDisposedException)e.ExceptionObject, "Handling Unhandled Exceptions with debugger attached.");
             }
-            else if (xb)
+            else if (Debugger.IsAttached)
             {
                 Log.Error(e.ExceptionObject as Exception, "Handling Unhandled Exceptions with debugger attached.");
             }

@@ -38,7 +38,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 
 		protected override void SetVisibleCore(bool value)
 		{
-			if (value && xa)
+			if (value && hiddenInTray)
 			{
 				value = false;
 			}
@@ -65,19 +65,19 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 		private void MinimizeToTray()
 		{
 			SaveWindowSettings();
-			xc = false;
-			xa = true;
+			mHandleEvents = false;
+			hiddenInTray = true;
 			WindowState = FormWindowState.Minimized;
-			zs.Visible = false;
-			xy.Visible = true;
+			contextMenuStripItemMainStart.Visible = false;
+			contextMenuStripItemMainStop.Visible = true;
 			Hide();
 		}
 
 		private void AddPlugins(int percentCompleted)
 		{
-			if (wl != null)
+			if (_monitoringPlugins != null)
 			{
-				foreach (IMonitoringPluginUI plugin in wl)
+				foreach (IMonitoringPluginUI plugin in _monitoringPlugins)
 				{
 					var ppercent = percentCompleted;
 					ShowLoadInfoWindow(ppercent, string.Format(CultureInfo.CurrentCulture,
@@ -87,7 +87,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 					if (plugin.Initialize(this))
 					{
 						Log.Info("The plugin {0} was initialized successfully.", plugin.PluginName);
-						wm.Add(plugin);
+						_pluginUIs.Add(plugin);
 					}
 					else
 					{
@@ -99,10 +99,10 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 
 		private void LoadPluginUI(int percentCompleted)
 		{
-			var pluginFileName = File.ReadAllText(wr.ExternalPluginSettingsFile);
+			var pluginFileName = File.ReadAllText(_pathHelper.ExternalPluginSettingsFile);
 
-			wn.Clear();
-			foreach (IMonitoringPluginUI plugin in wm.OrderBy(p => p.UIListOrder))
+			_views.Clear();
+			foreach (IMonitoringPluginUI plugin in _pluginUIs.OrderBy(p => p.UIListOrder))
 			{
 				try
 				{
@@ -118,22 +118,22 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 								ApplicationResources.Init_LoadingPluginUI,
 								view.PluginName),
 							false);
-						if (!wn.Any(v => v.PluginName.Equals(view.PluginName, StringComparison.OrdinalIgnoreCase)))
-							wn.Add(view);
+						if (!_views.Any(v => v.PluginName.Equals(view.PluginName, StringComparison.OrdinalIgnoreCase)))
+							_views.Add(view);
 					}
 				}
 				catch (Exception ex1) when (ex1 is DirectoryNotFoundException || ex1 is System.Xml.XmlException)
 				{
-					Log.Error(ex1, "An exception of type DirectoryNotFoundException was caught trying to load plugins from the plugin settings file {0}.  The file will be repaired.", wr.ExternalPluginSettingsFile);
-					File.Delete(wr.ExternalPluginSettingsFile);
-					wr.CreateFiles();
+					Log.Error(ex1, "An exception of type DirectoryNotFoundException was caught trying to load plugins from the plugin settings file {0}.  The file will be repaired.", _pathHelper.ExternalPluginSettingsFile);
+					File.Delete(_pathHelper.ExternalPluginSettingsFile);
+					_pathHelper.CreateFiles();
 				}
 			}
 
 			// cleanup the tab pages
-			yx.TabPages.Clear();
+			tabControlData.TabPages.Clear();
 
-			foreach (IView view in wn)
+			foreach (IView view in _views)
 			{
 				UserControl ctrl = view.GetUserControl();
 				TabPage page = null;
@@ -145,10 +145,10 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 					page.Name = "tp" + view.GetType().FullName;
 					page.Controls.Add(ctrl);
 					ctrl.Dock = DockStyle.Fill;
-					yx.TabPages.Add(page);
+					tabControlData.TabPages.Add(page);
 					// restore the previously active tab
 					if (Config.GetTabToActivate().Equals(page.Name, StringComparison.OrdinalIgnoreCase))
-						yx.SelectedTab = page;
+						tabControlData.SelectedTab = page;
 				}
 				catch (Exception) // Don't let a fatal UI error disable the monitors
 				{
@@ -160,18 +160,18 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 				{
 					var tsItem = new ToolStripMenuItem(ctrl.Text, null, null, "tsmi" + view.GetType().FullName);
 					tsItem.DropDown = view.GetMenu();
-					zj.Items.Insert(zj.Items.Count - 1, tsItem);
+					menuStrip1.Items.Insert(menuStrip1.Items.Count - 1, tsItem);
 				}
 			}
-			yx.TabPages.Add(aaf);
-			Log.Info("The UI for {0} plugin(s) have been created.", wn.Count);
+			tabControlData.TabPages.Add(tabPageMessages);
+			Log.Info("The UI for {0} plugin(s) have been created.", _views.Count);
 		}
 
 		private Guid GetSelectedMonitorId()
 		{
-			if (wz && za.SelectedElements.Count > 0)
+			if (StartupTracker.IsComplete && listViewMonitored.SelectedElements.Count > 0)
 			{
-				return new Guid(za.Rows[za.SelectedElements[0].SelectionIndex].Tag.ToString());
+				return new Guid(listViewMonitored.Rows[listViewMonitored.SelectedElements[0].SelectionIndex].Tag.ToString());
 			}
 
 			return Guid.Empty;
@@ -184,11 +184,11 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 				monitor.UseSnapshots = monitor.UseSnapshots && Config.GetProFeaturesEnabled();
 				monitor.IncludeEventUser = monitor.IncludeEventUser && Config.GetProFeaturesEnabled();
 
-				za.SuspendLayout();
-				var row = new TreeListRow(za);
+				listViewMonitored.SuspendLayout();
+				var row = new TreeListRow(listViewMonitored);
 				row.Tag = monitor.Id;
 
-				var statusCell = new ImageCell(monitor.Enabled, xm.Images[monitor.Enabled ? 0 : 1]);
+				var statusCell = new ImageCell(monitor.Enabled, imageListStatus.Images[monitor.Enabled ? 0 : 1]);
 				statusCell.ScaleToRowHeight = false;
 				row.Cells.Add(statusCell);
 				row.Cells.Add(new TreeListCell(monitor.PathToMonitor));
@@ -212,18 +212,18 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 				if (!enable && monitor.Paused)
 				{
 					row.Cells[0].Value = false;
-					row.Cells[0].CellImage = xm.Images[4];
+					row.Cells[0].CellImage = imageListStatus.Images[4];
 				}
 
-				za.Rows.Add(row);
-				za.ResumeLayout();
-				za.Refresh();
+				listViewMonitored.Rows.Add(row);
+				listViewMonitored.ResumeLayout();
+				listViewMonitored.Refresh();
 
 				if (enable)
 				{
-					Task.Factory.StartNew(() => monitor.Start(), wp)
+					Task.Factory.StartNew(() => monitor.Start(), _cancellationToken)
 						.ContinueWith(t => BeginInvoke(new EventHandler(MonitorStatusChanged), this, EventArgs.Empty),
-									  wp, TaskContinuationOptions.LongRunning, TaskScheduler.Default);
+									  _cancellationToken, TaskContinuationOptions.LongRunning, TaskScheduler.Default);
 				}
 
 				UpdateStatusBar();
@@ -234,11 +234,11 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 		{
 			try
 			{
-				FileSystemMonitor monitor = ws.Add(path, HandleMonitoringEvent, HandlePluginError);
+				FileSystemMonitor monitor = _manager.Add(path, HandleMonitoringEvent, HandlePluginError);
 				monitor.EventTypes = MonitoringEventTypes.All;
 				monitor.IncludeSubdirectories = true;
 				AddMonitorToGrid(monitor, enable);
-				ws.Save();
+				_manager.Save();
 			}
 			catch (ReflectionTypeLoadException ex)
 			{
@@ -256,15 +256,15 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 
 		private void LoadMonitorData(int percentCompleted, bool checkStatus)
 		{
-			if (za.Rows.Count > 0)
+			if (listViewMonitored.Rows.Count > 0)
 			{
-				za.StartBusyWait();
-				za.Rows.Clear();
+				listViewMonitored.StartBusyWait();
+				listViewMonitored.Rows.Clear();
 			}
 
 			try
 			{
-				foreach (FileSystemMonitor monitor in ws.Load(HandleMonitoringEvent, HandlePluginError, this))
+				foreach (FileSystemMonitor monitor in _manager.Load(HandleMonitoringEvent, HandlePluginError, this))
 				{
 					ShowLoadInfoWindow(percentCompleted,
 									   string.Format(CultureInfo.CurrentCulture, ApplicationResources.Init_LoadingMonitor, monitor.PathToMonitor),
@@ -288,8 +288,8 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 			if (checkStatus)
 				MonitorStatusChanged(this, EventArgs.Empty);
 
-			za.DoSort();
-			za.StopBusyWait();
+			listViewMonitored.DoSort();
+			listViewMonitored.StopBusyWait();
 		}
 
 		private bool StartServiceMode()
@@ -383,11 +383,11 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 
 		private void MainForm_Shown(object sender, EventArgs e)
 		{
-			if (xb)
+			if (Debugger.IsAttached)
 				return;
 
-			xc = false;
-			zq.Enabled = Config.GetShowProMenu() || !Config.GetProFeaturesEnabled();
+			mHandleEvents = false;
+			toolStripMenuItemUpgrade.Enabled = Config.GetShowProMenu() || !Config.GetProFeaturesEnabled();
 			ShowBalloonMessages();
 
 			if (Config.GetCheckForUpdates())
@@ -410,19 +410,19 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 				}
 			}
 
-			xc = true;
+			mHandleEvents = true;
 			Focus();
 		}
 
 		// save windows position and dimensions, along with the splitter and the grid columns
 		private void SaveWindowSettings()
 		{
-			if (xc && !xa)
+			if (mHandleEvents && !hiddenInTray)
 			{
 				var tabName = string.Empty;
-				if (yx.SelectedIndex >= 0)
-					tabName = yx.TabPages[yx.SelectedIndex].Name;
-				Config.SaveOptions(Location, Size, xr.SplitterDistance, za.SaveSettings(), tabName);
+				if (tabControlData.SelectedIndex >= 0)
+					tabName = tabControlData.TabPages[tabControlData.SelectedIndex].Name;
+				Config.SaveOptions(Location, Size, splitContainerDirectories.SplitterDistance, listViewMonitored.SaveSettings(), tabName);
 			}
 		}
 
@@ -445,87 +445,87 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 			if (e.Error != null && e.Error.GetType() == typeof(BugReportException))
 				return;
 
-			if (aah.InvokeRequired)
+			if (richTextBoxStatusLog.InvokeRequired)
 			{
-				aah.BeginInvoke(new EventHandler<LogEventArgs>(Log_LogEvent), this, new LogEventArgs(e.Message, e.Level, e.Error));
+				richTextBoxStatusLog.BeginInvoke(new EventHandler<LogEventArgs>(Log_LogEvent), this, new LogEventArgs(e.Message, e.Level, e.Error));
 				return;
 			}
 
 			try
 			{
-				if (aah.TextLength > 2097152)
+				if (richTextBoxStatusLog.TextLength > 2097152)
 				{
-					int cutPosition = aah.Text.IndexOf('\n', 209715) + 1;
+					int cutPosition = richTextBoxStatusLog.Text.IndexOf('\n', 209715) + 1;
 					if (cutPosition < 209715)
 						cutPosition = 209715;
 
-					aah.Select(0, cutPosition);
-					aah.SelectionFont = new Font(aah.SelectionFont.FontFamily, aah.SelectionFont.SizeInPoints, FontStyle.Bold);
-					aah.SelectionColor = Color.Orange;
-					aah.SelectedText = string.Format(CultureInfo.CurrentCulture, "{0}\n", ApplicationResources.Log_Truncated);
+					richTextBoxStatusLog.Select(0, cutPosition);
+					richTextBoxStatusLog.SelectionFont = new Font(richTextBoxStatusLog.SelectionFont.FontFamily, richTextBoxStatusLog.SelectionFont.SizeInPoints, FontStyle.Bold);
+					richTextBoxStatusLog.SelectionColor = Color.Orange;
+					richTextBoxStatusLog.SelectedText = string.Format(CultureInfo.CurrentCulture, "{0}\n", ApplicationResources.Log_Truncated);
 				}
 
-				aah.SelectionStart = aah.TextLength;
-				aah.SelectionFont = new Font(aah.SelectionFont.FontFamily, aah.SelectionFont.SizeInPoints, FontStyle.Bold);
+				richTextBoxStatusLog.SelectionStart = richTextBoxStatusLog.TextLength;
+				richTextBoxStatusLog.SelectionFont = new Font(richTextBoxStatusLog.SelectionFont.FontFamily, richTextBoxStatusLog.SelectionFont.SizeInPoints, FontStyle.Bold);
 
 				switch (e.Level)
 				{
 					case LogLevel.Error:
-						xd++;
-						aah.SelectionColor = Color.Red;
+						errorCount++;
+						richTextBoxStatusLog.SelectionColor = Color.Red;
 						Trace.TraceError(e.Message);
 						break;
 					case LogLevel.Warn:
-						xe++;
-						aah.SelectionColor = Color.Gold;
+						warningCount++;
+						richTextBoxStatusLog.SelectionColor = Color.Gold;
 						Trace.TraceWarning(e.Message);
 						break;
 					case LogLevel.Info:
-						xf++;
-						aah.SelectionColor = Color.Blue;
+						messageCount++;
+						richTextBoxStatusLog.SelectionColor = Color.Blue;
 						Trace.TraceInformation(e.Message);
 						break;
 					case LogLevel.Fatal:
-						xd++;
-						aah.SelectionColor = Color.Black;
+						errorCount++;
+						richTextBoxStatusLog.SelectionColor = Color.Black;
 						Trace.TraceError(e.Message);
 						break;
 					case LogLevel.Debug:
-						aah.SelectionColor = Color.Green;
+						richTextBoxStatusLog.SelectionColor = Color.Green;
 						Trace.WriteLine(e.Message);
 						break;
 					case LogLevel.Trace:
-						aah.SelectionColor = Color.Purple;
+						richTextBoxStatusLog.SelectionColor = Color.Purple;
 						Trace.WriteLine(e.Message);
 						break;
 				}
 
-				aah.SelectedText = e.Level.ToString();
-				aah.SelectionFont = new Font(aah.SelectionFont.FontFamily, aah.SelectionFont.SizeInPoints, FontStyle.Regular);
-				aah.SelectionColor = Color.Black;
-				aah.SelectedText = string.Format(CultureInfo.CurrentCulture, " {0} {1}{2}",
+				richTextBoxStatusLog.SelectedText = e.Level.ToString();
+				richTextBoxStatusLog.SelectionFont = new Font(richTextBoxStatusLog.SelectionFont.FontFamily, richTextBoxStatusLog.SelectionFont.SizeInPoints, FontStyle.Regular);
+				richTextBoxStatusLog.SelectionColor = Color.Black;
+				richTextBoxStatusLog.SelectedText = string.Format(CultureInfo.CurrentCulture, " {0} {1}{2}",
 												 DateTime.Now.ToString("HH:mm:ss", CultureInfo.CurrentCulture),
 												 e.Message,
 												 Environment.NewLine);
-				aah.SelectionStart = aah.TextLength;
+				richTextBoxStatusLog.SelectionStart = richTextBoxStatusLog.TextLength;
 
-				if (yx.SelectedTab == aaf && !aah.ContainsFocus)
+				if (tabControlData.SelectedTab == tabPageMessages && !richTextBoxStatusLog.ContainsFocus)
 				{
 					try
 					{
-						aah.ScrollToCaret();
+						richTextBoxStatusLog.ScrollToCaret();
 					}
 					catch (COMException)
 					{
 					}
 				}
 
-				aad.Visible = xd > 0;
-				aad.Text = xd.ToString(CultureInfo.CurrentCulture);
-				aac.Visible = xe > 0;
-				aac.Text = xe.ToString(CultureInfo.CurrentCulture);
-				aag.Visible = xf > 0;
-				aag.Text = xf.ToString(CultureInfo.CurrentCulture);
+				toolStripStatusLabelErrors.Visible = errorCount > 0;
+				toolStripStatusLabelErrors.Text = errorCount.ToString(CultureInfo.CurrentCulture);
+				toolStripStatusLabelWarnings.Visible = warningCount > 0;
+				toolStripStatusLabelWarnings.Text = warningCount.ToString(CultureInfo.CurrentCulture);
+				toolStripStatusLabelMessages.Visible = messageCount > 0;
+				toolStripStatusLabelMessages.Text = messageCount.ToString(CultureInfo.CurrentCulture);
 			}
 			catch (Exception)
 			{
@@ -534,21 +534,21 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 
 		private void logStatusLabel_Click(object sender, EventArgs e)
 		{
-			yx.SelectTab(aaf);
+			tabControlData.SelectTab(tabPageMessages);
 		}
 
 		private void balloonTimer_Tick(object sender, EventArgs e)
 		{
-			if (wq.Count > 0 && Config.GetShowBalloons() && !NativeMethods.IsScreensaverRunning() && !NativeMethods.IsWorkstationLocked())
+			if (_latestEvents.Count > 0 && Config.GetShowBalloons() && !NativeMethods.IsScreensaverRunning() && !NativeMethods.IsWorkstationLocked())
 			{
-				lock (wq.SyncRoot)
+				lock (_latestEvents.SyncRoot)
 				{
 					int lastIndex = -1;
-					string directoryPath = wq[0].DirectoryPath;
-					string title = GetEventTypeCaption(wq[0].EventType);
+					string directoryPath = _latestEvents[0].DirectoryPath;
+					string title = GetEventTypeCaption(_latestEvents[0].EventType);
 					var text = new StringBuilder();
 
-					foreach (MonitoringEventArgs args in wq)
+					foreach (MonitoringEventArgs args in _latestEvents)
 					{
 						if (!args.DirectoryPath.Equals(directoryPath, StringComparison.OrdinalIgnoreCase) ||
 							!GetEventTypeCaption(args.EventType).Equals(title, StringComparison.OrdinalIgnoreCase))
@@ -567,24 +567,24 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 					}
 
 					for (int i = lastIndex; i >= 0; i--)
-						wq.RemoveAt(i);
+						_latestEvents.RemoveAt(i);
 
-					if (wq.Count > 0)
+					if (_latestEvents.Count > 0)
 					{
 						if (Config.GetBalloonTimeout() * 1000 > 4000)
-							yo.Interval = 8000;
+							timerStatus.Interval = 8000;
 						else
-							yo.Interval = 4000 + Config.GetBalloonTimeout() * 1000;
+							timerStatus.Interval = 4000 + Config.GetBalloonTimeout() * 1000;
 					}
 					else
 					{
-						yo.Interval = 4000;
+						timerStatus.Interval = 4000;
 					}
 
 					if (WindowState == FormWindowState.Minimized || !Visible)
 						ShowNotifyIcon(true);
 
-					xk.ShowBalloonTip(Config.GetBalloonTimeout(), title, text.ToString(), ToolTipIcon.Info);
+					notifyIcon1.ShowBalloonTip(Config.GetBalloonTimeout(), title, text.ToString(), ToolTipIcon.Info);
 				}
 			}
 		}
@@ -594,38 +594,38 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 		/// </summary>
 		private void MonitorStatusChanged(object sender, EventArgs e)
 		{
-			lock (wy)
+			lock (IoOperationsLock)
 			{
-				if (ws.HasMonitors)
+				if (_manager.HasMonitors)
 				{
 					Log.Debug("Checking the availability of the monitored directories.");
-					yi.Text = yi.Text + (yi.Text.Length > 0 ? " - " : string.Empty) + ApplicationResources.Status_CheckingMonitors;
-					ws.CheckAvailability(this);
+					toolStripStatusLabelStatus.Text = toolStripStatusLabelStatus.Text + (toolStripStatusLabelStatus.Text.Length > 0 ? " - " : string.Empty) + ApplicationResources.Status_CheckingMonitors;
+					_manager.CheckAvailability(this);
 
-					foreach (TreeListRow row in za.Rows)
+					foreach (TreeListRow row in listViewMonitored.Rows)
 					{
-						FileSystemMonitor monitor = ws.Monitors.FirstOrDefault(m => m.Id.Equals(row.Tag));
+						FileSystemMonitor monitor = _manager.Monitors.FirstOrDefault(m => m.Id.Equals(row.Tag));
 						if (monitor == null)
 							continue;
 
 						if (monitor.Paused)
 						{
 							row.Cells[0].Value = false;
-							row.Cells[0].CellImage = xm.Images[4];
+							row.Cells[0].CellImage = imageListStatus.Images[4];
 						}
 						else if (monitor.Enabled != (bool)row.Cells[0].Value)
 						{
 							row.Cells[0].Value = monitor.Enabled;
 							if (monitor.Enabled && monitor.RequiresAdmin && !UacHelper.IsProcessElevated() ||
 								monitor.IncludeEventUser && !monitor.UserDetectionRunning)
-								row.Cells[0].CellImage = xm.Images[2];
+								row.Cells[0].CellImage = imageListStatus.Images[2];
 							else
-								row.Cells[0].CellImage = monitor.Enabled ? xm.Images[0] : xm.Images[1];
+								row.Cells[0].CellImage = monitor.Enabled ? imageListStatus.Images[0] : imageListStatus.Images[1];
 
-							if (wz && monitor.Enabled && Config.GetShowBalloons() &&
+							if (StartupTracker.IsComplete && monitor.Enabled && Config.GetShowBalloons() &&
 								!NativeMethods.IsScreensaverRunning() && !NativeMethods.IsWorkstationLocked())
 							{
-								xk.ShowBalloonTip(Config.GetBalloonTimeout(),
+								notifyIcon1.ShowBalloonTip(Config.GetBalloonTimeout(),
 												  ApplicationResources.Balloon_Title,
 												  string.Format(CultureInfo.CurrentCulture, ApplicationResources.Balloon_MonitorEnabled, monitor.PathToMonitor),
 												  ToolTipIcon.Info);
@@ -633,11 +633,11 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 						}
 						else if (!Directory.Exists(monitor.PathToMonitor))
 						{
-							row.Cells[0].CellImage = xm.Images[1];
+							row.Cells[0].CellImage = imageListStatus.Images[1];
 						}
 					}
 
-					za.Refresh();
+					listViewMonitored.Refresh();
 				}
 			}
 
@@ -655,7 +655,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 			var disabled = 0;
 
 			// Count the enabled and disabled monitors
-			foreach (var monitor in ws.Monitors)
+			foreach (var monitor in _manager.Monitors)
 			{
 				if (monitor.Enabled)
 					enabled++;
@@ -665,15 +665,15 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 
 			if (enabled == 0 && disabled > 0)
 			{
-				yi.Text = string.Format(CultureInfo.CurrentCulture, ApplicationResources.Init_MonitorsEnabledN, disabled);
+				toolStripStatusLabelStatus.Text = string.Format(CultureInfo.CurrentCulture, ApplicationResources.Init_MonitorsEnabledN, disabled);
 			}
 			else if (enabled == 0 && disabled == 0)
 			{
-				yi.Text = ApplicationResources.Init_NoMonitors;
+				toolStripStatusLabelStatus.Text = ApplicationResources.Init_NoMonitors;
 			}
 			else
 			{
-				yi.Text = string.Format(CultureInfo.CurrentCulture,
+				toolStripStatusLabelStatus.Text = string.Format(CultureInfo.CurrentCulture,
 				                        enabled > 1
 					                        ? ApplicationResources.MonitorPlural_FormatString
 					                        : ApplicationResources.MonitorSingular_FormatString,

@@ -29,45 +29,17 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         #region Controls under the names of the other parts
 
         // The grid of monitors.
-        private TreeListView za => listViewMonitored;
         private TreeListView dgData => listViewMonitored;
         private TreeListView progressIndicator => listViewMonitored;
         private TreeListView _eventsTreeListView => listViewMonitored;
         private TreeListColumn colIncludes => monitoredListTextColumn4;
         private TreeListColumn colExcludes => monitoredListTextColumn5;
-        private ImageList xm => imageListStatus;
         private ImageList serviceStatusImageList => imageListStatus;
 
         // The add bar.
-        private TextBox xh => txtFile;
-        private Button yb => buttonFolderBrowser;
         private Button addButton => buttonRefresh;
 
-        // Grid items: the context menu and the Actions menu.
-        private ToolStripMenuItem aai => contextMenuStripItemStart;
-        private ToolStripMenuItem aal => toolStripMenuItemStart;
-        private ToolStripMenuItem aaj => contextMenuStripItemStop;
-        private ToolStripMenuItem aam => toolStripMenuItemStop;
-        private ToolStripMenuItem xp => contextMenuStripItemCopyToClipboard;
-        private ToolStripMenuItem ys => toolStripMenuItemCopyToClipboard;
-        private ToolStripMenuItem xq => contextMenuStripItemDelete;
-        private ToolStripMenuItem yt => toolStripMenuItemDelete;
-        private ToolStripMenuItem xx => contextMenuStripItemOpenFolder;
-        private ToolStripMenuItem yu => toolStripMenuItemOpen;
-        private ToolStripMenuItem yp => contextMenuStripItemEdit;
-        private ToolStripMenuItem yr => toolStripMenuItemEdit;
-        private ToolStripMenuItem aap => contextMenuStripItemClearAll;
-        private ToolStripMenuItem aaq => toolStripMenuItemClearAll;
-
-        // Dialogs and help.
-        private OpenFileDialog xw => openFileDialogFilter;
-        private SaveFileDialog yz => saveFileDialogFilter;
-        private HelpProvider zv => helpProvider1;
-
         // Menus.
-        private MenuStrip zj => menuStrip1;
-        private ToolStripMenuItem zw => toolStripMenuItemStartup;
-        private ToolStripMenuItem zq => toolStripMenuItemUpgrade;
         private ToolStripMenuItem unlockToolStripMenuItem => toolStripMenuItemUpgrade;
         private ToolStripMenuItem checkForUpdatesToolStripMenuItem => toolStripMenuItemStartUpWindows;
         private ToolStripMenuItem _toolStripUpdateNow => contextMenuStripItemMainStartUpWindows;
@@ -75,32 +47,21 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         private ToolStripMenuItem _clearEventsToolStripMenuItem => toolStripMenuItemClearContents;
 
         // The log.
-        private TabControl yx => tabControlData;
         private TabControl tabControl => tabControlData;
-        private TabPage aaf => tabPageMessages;
         private TabPage logListTabPage => tabPageMessages;
-        private RichTextBox aah => richTextBoxStatusLog;
         private RichTextBox logRichTextBox => richTextBoxStatusLog;
-        private SplitContainer xr => splitContainerDirectories;
         private SplitContainer _statusSplitContainer => splitContainerDirectories;
 
         // The status bar.
-        private ToolStripStatusLabel aad => toolStripStatusLabelErrors;
-        private ToolStripStatusLabel aac => toolStripStatusLabelWarnings;
-        private ToolStripStatusLabel aag => toolStripStatusLabelMessages;
-        private ToolStripStatusLabel yi => toolStripStatusLabelStatus;
         private ToolStripStatusLabel fileBackupLockToolStripStatusLabel => toolStripStatusLabelStatus;
         private ToolStripStatusLabel _infoLabel => toolStripStatusLabelStatus;
         private ToolStripStatusLabel serviceStatusToolStripStatusLabel => toolStripStatusLabelCounts;
 
         // The tray.
-        private NotifyIcon xk => notifyIcon1;
         private NotifyIcon notifyIcon => notifyIcon1;
         private NotifyIcon mTrayIcon => notifyIcon1;
         private NotifyIcon _notifyIcon => notifyIcon1;
-        private ToolStripMenuItem zs => contextMenuStripItemMainStart;
         private ToolStripMenuItem hideToolStripMenuItem => contextMenuStripItemMainStart;
-        private ToolStripMenuItem xy => contextMenuStripItemMainStop;
         private ToolStripMenuItem showToolStripMenuItem => contextMenuStripItemMainStop;
         private Icon trayIcon => StartIcon;
         private Icon trayIconAlternate => PausedIcon;
@@ -110,7 +71,6 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         private Icon _IdleIcon => trayIconAlternate;
 
         // Timers.
-        private System.Windows.Forms.Timer yo => timerStatus;
         private System.Windows.Forms.Timer mImportTimer => timerStatus;
         private System.Windows.Forms.Timer mBlinkTimer => timerImageSwap;
         private System.Windows.Forms.Timer mTimerKeepAlive => timerFireTask;
@@ -134,37 +94,20 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 
         #region State under the names of the other parts
 
-        private MonitorManager ws => _manager;
         private MonitorManager mWatcher => _manager;
         private MonitorManager monitorManager => _manager;
         private MonitorManager _DirectoryService => _manager;
-        private PathHelper wr => _pathHelper;
         private PathHelper pathHelper => _pathHelper;
         private PathHelper mPluginSettingsPaths => _pathHelper;
         private PathHelper LocalPathHelper => _pathHelper;
         private EventsManager eventsManager => _eventsManager;
-        private IEnumerable<IMonitoringPluginUI> wl => _monitoringPlugins;
-        private ICollection<IMonitoringPluginUI> wm => _pluginUIs;
         private ICollection<IMonitoringPluginUI> mPluginUis => _pluginUIs;
-        private ICollection<IView> wn => _views;
         private ICollection<IView> mPluginViews => _views;
-        private CancellationToken wp => _cancellationToken;
         private CancellationToken _CancellationToken => _cancellationToken;
         private CancellationToken _tkn => _cancellationToken;
         private ref CancellationTokenSource mMonitor => ref _cancellationTokenSource;
-        private SynchronizedCollection<MonitoringEventArgs> wq => _latestEvents;
         private SynchronizedCollection<MonitoringEventArgs> mPlugins => _latestEvents;
         private NetSparkle.Sparkle mSparkle => _updater;
-        private object wy => IoOperationsLock;
-        private ref long xd => ref errorCount;
-        private ref long xe => ref warningCount;
-        private ref long xf => ref messageCount;
-
-        /// <summary>True while a debugger is attached: the exception handlers only log.</summary>
-        private static bool xb => Debugger.IsAttached;
-
-        /// <summary>True once the start-up is complete.</summary>
-        private bool wz => StartupTracker.IsComplete;
 
         private bool _StartupComplete
         {
@@ -175,13 +118,12 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         private ref bool mExiting => ref exitRequested;
         private ref bool _ShuttingDown => ref exitRequested;
         private ref bool _FormsClosing => ref isClosing;
-        private ref bool mHandleEvents => ref xc;
 
         /// <summary>True while the window is hidden in the notification area.</summary>
-        private bool xa;
+        private bool hiddenInTray;
 
         /// <summary>True while the window layout may be saved.</summary>
-        private bool xc;
+        private bool mHandleEvents;
 
         private bool _StartingUp;
         private bool mExitToUpdate;
@@ -295,7 +237,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         private void Shutdown(bool appLogoff, bool wasUpdated) => DoExitApplication(appLogoff, wasUpdated);
         private void CmdOpnCloseForm() => MinimizeToTray();
         private void HideSplash() => Splash.CloseSplashScreen();
-        private void SaveServiceState() => ws.Save();
+        private void SaveServiceState() => _manager.Save();
         private bool IsExportShownAsOpen() => ServiceHelper.ServiceExists(Helpers.InstanceHelper.GetInstanceName());
 
         private void ShowException(Exception ex, string title, string message, MessageBoxIcon icon, bool isFatal) => HandleException(ex, message, title, icon, isFatal);
@@ -308,7 +250,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 
         private void ShowFromTray()
         {
-            xa = false;
+            hiddenInTray = false;
             RestoreFromTray();
         }
 
@@ -353,7 +295,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
             if (reload)
                 LoadMonitorData(percentCompleted, false);
 
-            foreach (FileSystemMonitor monitor in ws.Monitors.Where(m => m.IsMonitoring && !m.Paused))
+            foreach (FileSystemMonitor monitor in _manager.Monitors.Where(m => m.IsMonitoring && !m.Paused))
                 monitor.Start();
 
             MonitorStatusChanged(this, EventArgs.Empty);
@@ -362,21 +304,21 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         /// <summary>Keeps the monitor the properties dialog gave, shows it in the grid and, with enable, starts it.</summary>
         private void EnableMonitors(FileSystemMonitor monitor, bool enable)
         {
-            ws.Add(monitor, null, null);
+            _manager.Add(monitor, null, null);
             AddMonitorToGrid(monitor, enable);
         }
 
         /// <summary>Stops watching; the monitors keep their state and start again with the program.</summary>
-        private void StopMonitors() => ws.Dispose();
+        private void StopMonitors() => _manager.Dispose();
 
         /// <summary>Pauses the selected monitor: it keeps its place but drops the events until started again.</summary>
         private void pause(object sender, EventArgs e)
         {
-            FileSystemMonitor monitor = ws.Monitors.FirstOrDefault(IsSelectedMonitor);
+            FileSystemMonitor monitor = _manager.Monitors.FirstOrDefault(IsSelectedMonitor);
             if (monitor != null)
             {
                 monitor.PauseMonitoring();
-                ws.Save();
+                _manager.Save();
                 MonitorStatusChanged(sender, e);
             }
         }
@@ -405,7 +347,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         }
 
         // The start-up check of the monitored folders (loadViewsTimer_Tick).
-        private void ValidateDirectories() => ws.CheckAvailability(this);
+        private void ValidateDirectories() => _manager.CheckAvailability(this);
         private void ProcessErrors(Task task) => LogPotentialException(task, "The monitored directories could not be checked.");
         private void UpdateDirectories(Task task) => MonitorStatusChanged(this, EventArgs.Empty);
         private void CompleteStartup() => StartupTracker.Complete();
@@ -442,7 +384,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
                 if (task.IsFaulted)
                     Log.Error(task.Exception.Flatten(), "The monitor of {0} could not be started.", Monitor.PathToMonitor);
                 else
-                    Owner.ws.Save();
+                    Owner._manager.Save();
 
                 Owner.BeginInvoke(new EventHandler(Owner.MonitorStatusChanged), Owner, EventArgs.Empty);
             }
@@ -466,7 +408,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
                 if (task.IsFaulted)
                     Log.Error(task.Exception.Flatten(), "The monitor of {0} could not be stopped.", Monitor.PathToMonitor);
                 else
-                    Owner.ws.Save();
+                    Owner._manager.Save();
 
                 Owner.BeginInvoke(new EventHandler(Owner.MonitorStatusChanged), Owner, EventArgs.Empty);
             }
