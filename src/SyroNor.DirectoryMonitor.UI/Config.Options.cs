@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace SyroNor.DirectoryMonitor.UI
 {
     /// <summary>
-    /// The names under which the Options dialog (A.YXP) and its Service tab (A.KKP) save and read the settings.
+    /// The names under which the Options dialog (A.SettingsDialog) and its Service tab (A.ServicePanel) save and read the settings.
     /// </summary>
     public static partial class Config
     {

@@ -1,6 +1,6 @@
 namespace SyroNor.DirectoryMonitor.UI
 {
-    /// <summary>The start's members under the names the Options dialog's Service tab (A.KKP) uses.</summary>
+    /// <summary>The start's members under the names the Options dialog's Service tab (A.ServicePanel) uses.</summary>
     public static partial class Program
     {
         /// <summary>The name the user's service is known by: the user, as CheckService keys it (ServiceHelper adds the prefix).</summary>

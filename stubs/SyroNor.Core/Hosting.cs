@@ -1,5 +1,5 @@
 // Stand-in for the host interface of SyroNor.Core.Plugin, the maker's plug-in library, which can't be had here.
-// Written from its callers: the Options dialog's Service tab (A.KKP) asks its owner, the main form, for a
+// Written from its callers: the Options dialog's Service tab (A.ServicePanel) asks its owner, the main form, for a
 // message box and for the unlock dialog through IHostController.
 using System.Windows.Forms;
 

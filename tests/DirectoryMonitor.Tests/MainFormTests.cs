@@ -563,12 +563,12 @@ namespace DirectoryMonitor.Tests
                         {
                             Thread.Sleep(100);
                             Form[] forms = Application.OpenForms.Cast<Form>().ToArray();
-                            Form shown = forms.FirstOrDefault(f => f.GetType().Name == "MessageBoxForm") ?? forms.FirstOrDefault(f => f is A.YXP && f.Visible);
+                            Form shown = forms.FirstOrDefault(f => f.GetType().Name == "MessageBoxForm") ?? forms.FirstOrDefault(f => f is A.SettingsDialog && f.Visible);
                             shown?.Invoke(new Action(() =>
                             {
-                                if (shown is A.YXP)
-                                    historyLimitEnabled = ((Control)typeof(A.YXP).GetField("chkHistoryLimit", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(shown)).Enabled;
-                                shown.DialogResult = shown is A.YXP ? DialogResult.Cancel : DialogResult.No;
+                                if (shown is A.SettingsDialog)
+                                    historyLimitEnabled = ((Control)typeof(A.SettingsDialog).GetField("chkHistoryLimit", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(shown)).Enabled;
+                                shown.DialogResult = shown is A.SettingsDialog ? DialogResult.Cancel : DialogResult.No;
                             }));
                         }
                     });

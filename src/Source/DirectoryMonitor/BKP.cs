@@ -387,7 +387,7 @@ namespace A
 					}
 				}
 			}
-			using (YXP yXP = new YXP(list, selectedOption))
+			using (SettingsDialog yXP = new SettingsDialog(list, selectedOption))
 			{
 				ISet<string> hashSet = Config.GlobalIncludePatterns;
 				ISet<string> hashSet2 = Config.GlobalExcludePatterns;

@@ -37,7 +37,7 @@ using System.Threading.Tasks;
 using CG.Controls.Grid.Data;
 using System.Threading;
 using SyroNor.DirectoryMonitor.Service;
-using frmOptions = A.YXP;
+using frmOptions = A.SettingsDialog;
 using frmUnlock = A.BPR;
 using frmSettings = DirectoryMonitor.SelectionInvoker;
 using frmCommandMacros = DirectoryMonitor.BitmapEventArgs;

@@ -14,7 +14,7 @@ using EXP = SyroNor.DirectoryMonitor.UI.Resources;
 
 namespace A
 {
-    public sealed class YXP : Form
+    public sealed class SettingsDialog : Form
     {
         IContainer components = null;
         TableLayoutPanel tlpnlOkCancel;
@@ -47,11 +47,11 @@ namespace A
         TabPage pageProxySettings;
         ProxyForm ctlProxySettings;
         TabPage pageSmtpSettings;
-        KKP ctlSmtpSettings;
+        ServicePanel ctlSmtpSettings;
 
         IDictionary<TabPage, UserControl> pluginControls = new Dictionary<TabPage, UserControl>();
 
-        public YXP(IEnumerable<IOptionsView> optionsViews, string selectedPage)
+        public SettingsDialog(IEnumerable<IOptionsView> optionsViews, string selectedPage)
         {
             this.InitializeComponent();
 
@@ -103,7 +103,7 @@ namespace A
             }
         }
 
-        void YXP_Load(object sender, EventArgs e)
+        void SettingsDialog_Load(object sender, EventArgs e)
         {
             if (UacHelper.IsProcessElevated())
                 this.picShellMenu.Visible = false;
@@ -368,7 +368,7 @@ namespace A
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(YXP));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SettingsDialog));
             this.btnCancel = new System.Windows.Forms.Button();
             this.btnOk = new System.Windows.Forms.Button();
             this.tlpnlOkCancel = new System.Windows.Forms.TableLayoutPanel();
@@ -397,7 +397,7 @@ namespace A
             this.chkHistoryLimit = new System.Windows.Forms.CheckBox();
             this.tabControl = new System.Windows.Forms.TabControl();
             this.pageSmtpSettings = new System.Windows.Forms.TabPage();
-            this.ctlSmtpSettings = new KKP();
+            this.ctlSmtpSettings = new ServicePanel();
             this.pageProxySettings = new System.Windows.Forms.TabPage();
             this.ctlProxySettings = new SyroNor.DirectoryMonitor.Common.UI.ProxyForm();
             this.tlpnlOkCancel.SuspendLayout();
@@ -669,7 +669,7 @@ namespace A
             resources.ApplyResources(this.ctlProxySettings, "ctlProxySettings");
             this.ctlProxySettings.Name = "ctlProxySettings";
             // 
-            // YXP
+            // SettingsDialog
             // 
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -681,7 +681,7 @@ namespace A
             this.Name = "frmMain";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
-            this.Load += new System.EventHandler(this.YXP_Load);
+            this.Load += new System.EventHandler(this.SettingsDialog_Load);
             this.tlpnlOkCancel.ResumeLayout(false);
             this.pageGeneral.ResumeLayout(false);
             this.grpExcludes.ResumeLayout(false);

@@ -16,11 +16,11 @@ using SyroNor.Utility;
 
 namespace A
 {
-    public sealed partial class KKP : UserControl
+    public sealed partial class ServicePanel : UserControl
     {
         private bool m_bVistaOrHigher;
 
-        public KKP()
+        public ServicePanel()
         {
             InitializeComponent();
         }

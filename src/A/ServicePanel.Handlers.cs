@@ -7,9 +7,9 @@ using SyroNor.Utility;
 namespace A
 {
     /// <summary>
-    /// The Service tab's handlers that its designer wires (KKP.Designer.cs) and no copy of the tab has.
+    /// The Service tab's handlers that its designer wires (ServicePanel.Designer.cs) and no copy of the tab has.
     /// </summary>
-    public sealed partial class KKP
+    public sealed partial class ServicePanel
     {
         /// <summary>
         /// Shows the service as it is: installed or not, and the account it runs as. The tab can change the service only on
@@ -75,8 +75,8 @@ namespace A
     }
 }
 
-// KKP.cs imports A.Properties, the namespace of the tab's resources in the maker's project; its texts are the
-// program's resource class SyroNor.DirectoryMonitor.UI.Resources, which KKP.cs reaches through its using directives.
+// ServicePanel.cs imports A.Properties, the namespace of the tab's resources in the maker's project; its texts are the
+// program's resource class SyroNor.DirectoryMonitor.UI.Resources, which ServicePanel.cs reaches through its using directives.
 namespace A.Properties
 {
 }

@@ -1,5 +1,5 @@
 namespace A {
-    sealed partial class KKP {
+    sealed partial class ServicePanel {
         /// <summary>
         /// Required designer variable.
         /// </summary>
@@ -29,7 +29,7 @@ namespace A {
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(KKP));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ServicePanel));
             this.m_grpServiceLogon = new System.Windows.Forms.GroupBox();
             this.m_lblPassword = new System.Windows.Forms.Label();
             this.m_txtPassword = new System.Windows.Forms.TextBox();
@@ -290,7 +290,7 @@ namespace A {
             this.m_ErrorProvider.ContainerControl = this;
             resources.ApplyResources(this.m_ErrorProvider, "m_ErrorProvider");
             // 
-            // KKP
+            // ServicePanel
             // 
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -309,7 +309,7 @@ namespace A {
             this.m_ErrorProvider.SetIconAlignment(this, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("$this.IconAlignment"))));
             this.m_ErrorProvider.SetIconPadding(this, ((int)(resources.GetObject("$this.IconPadding"))));
             this.MinimumSize = new System.Drawing.Size(640, 400);
-            this.Name = "KKP";
+            this.Name = "ServicePanel";
             this.m_HelpProvider.SetShowHelp(this, ((bool)(resources.GetObject("$this.ShowHelp"))));
             this.Load += new System.EventHandler(this.OnLoad);
             this.m_grpServiceLogon.ResumeLayout(false);
