@@ -64,7 +64,7 @@ namespace A
                 return;
             }
             
-            Config.Y(null, null, null, null, null, null, null, m_chkInstallService.Checked, null, null, null, null, null, null, null);
+            Config.Set(null, null, null, null, null, null, null, m_chkInstallService.Checked, null, null, null, null, null, null, null);
             IHostController hostController = (IHostController)ParentForm.Owner;
 
             ServiceController service = ServiceHelper.GetService(Program.ServiceName);
@@ -126,7 +126,7 @@ namespace A
             }
 
             if (m_chkInstallService.Checked && service == null) {
-                if (Config.I) {
+                if (Config.StartAsService) {
                     string message = string.Empty;
 
                     if (m_optLocalSystem.Checked) {

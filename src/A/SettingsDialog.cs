@@ -10,7 +10,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Security;
 using System.Windows.Forms;
-using EXP = SyroNor.DirectoryMonitor.UI.Resources;
 
 namespace A
 {
@@ -160,14 +159,14 @@ namespace A
 
             try
             {
-                this.chkShellMenu.Checked = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(EXP.SHELL_CONTEXT_MENU_KEY_PATH) != null;
+                this.chkShellMenu.Checked = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(Resources.SHELL_CONTEXT_MENU_KEY_PATH) != null;
 
                 // check history limit
-                using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(EXP.DATABASE_FILE_KEY_PATH))
+                using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(Resources.DATABASE_FILE_KEY_PATH))
                 {
                     if (key != null)
                     {
-                        object value = key.GetValue(EXP.DATABASE_FILE_KEY_NAME);
+                        object value = key.GetValue(Resources.DATABASE_FILE_KEY_NAME);
                         if (value != null)
                         {
                             // check limit
@@ -276,21 +275,21 @@ namespace A
                     try
                     {
                         // Add context menu to explorer
-                        using (Microsoft.Win32.RegistryKey menuKey = Microsoft.Win32.Registry.ClassesRoot.CreateSubKey(EXP.SHELL_CONTEXT_MENU_KEY_PATH))
+                        using (Microsoft.Win32.RegistryKey menuKey = Microsoft.Win32.Registry.ClassesRoot.CreateSubKey(Resources.SHELL_CONTEXT_MENU_KEY_PATH))
                         {
                             menuKey.SetValue(null, string.Format(System.Globalization.CultureInfo.CurrentCulture,
-                                EXP.SHELL_CONTEXT_MENU, ProductInfo.ProductName));
-                            menuKey.SetValue(EXP.SHELL_COMMAND_KEY_NAME, string.Format(
+                                Resources.SHELL_CONTEXT_MENU, ProductInfo.ProductName));
+                            menuKey.SetValue(Resources.SHELL_COMMAND_KEY_NAME, string.Format(
                                 System.Globalization.CultureInfo.InvariantCulture,
-                                EXP.SHELL_COMMAND_MENU, Application.ExecutablePath));
+                                Resources.SHELL_COMMAND_MENU, Application.ExecutablePath));
                         }
 
                         // Associate Directory Monitor Setting files
-                        using (Microsoft.Win32.RegistryKey fileTypeKey = Microsoft.Win32.Registry.ClassesRoot.CreateSubKey(EXP.DIRECTORY_MONITOR_SETTING_FILE_TYPE_KEY))
+                        using (Microsoft.Win32.RegistryKey fileTypeKey = Microsoft.Win32.Registry.ClassesRoot.CreateSubKey(Resources.DIRECTORY_MONITOR_SETTING_FILE_TYPE_KEY))
                         {
                             fileTypeKey.SetValue(null, string.Format(
                                 System.Globalization.CultureInfo.InvariantCulture,
-                                EXP.LAUNCHER, Application.ExecutablePath));
+                                Resources.LAUNCHER, Application.ExecutablePath));
                         }
                     }
                     catch (SecurityException ex)
@@ -307,11 +306,11 @@ namespace A
                     try
                     {
                         // remove context menu from explorer if exists
-                        if (Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(EXP.SHELL_CONTEXT_MENU_KEY_PATH) != null)
+                        if (Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(Resources.SHELL_CONTEXT_MENU_KEY_PATH) != null)
                         {
                             try
                             {
-                                Microsoft.Win32.Registry.ClassesRoot.DeleteSubKeyTree(EXP.SHELL_CONTEXT_MENU_KEY_PATH);
+                                Microsoft.Win32.Registry.ClassesRoot.DeleteSubKeyTree(Resources.SHELL_CONTEXT_MENU_KEY_PATH);
                             }
                             catch (ArgumentException)
                             {
@@ -351,7 +350,7 @@ namespace A
             const System.Windows.Forms.MessageBoxOptions options = 0;
             const System.Windows.Forms.DialogResult result = System.Windows.Forms.DialogResult.OK;
 
-            if (System.Windows.Forms.MessageBox.Show(string.Format(System.Globalization.CultureInfo.CurrentCulture, EXP.MSG_FEATURE_UAC, ProductInfo.ProductName), EXP.TITLE_FEATURE_UAC, buttons, icon, defaultButton, options) == result)
+            if (System.Windows.Forms.MessageBox.Show(string.Format(System.Globalization.CultureInfo.CurrentCulture, Resources.MSG_FEATURE_UAC, ProductInfo.ProductName), Resources.TITLE_FEATURE_UAC, buttons, icon, defaultButton, options) == result)
             {
                 ApplicationHelper.RestartElevated();
             }
@@ -521,7 +520,7 @@ namespace A
             // picShellMenu
             // 
             resources.ApplyResources(this.picShellMenu, "picShellMenu");
-            this.picShellMenu.Image = EXP.uac;
+            this.picShellMenu.Image = Resources.uac;
             this.picShellMenu.Name = "picShellMenu";
             this.picShellMenu.TabStop = false;
             this.picShellMenu.Click += new System.EventHandler(this.picShellMenu_Click);

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace SyroNor.DirectoryMonitor.UI
 {
     /// <summary>
-    /// The names under which the Options dialog (A.SettingsDialog) and its Service tab (A.ServicePanel) save and read the settings.
+    /// The name under which the Options dialog (A.SettingsDialog) saves the settings.
     /// </summary>
     public static partial class Config
     {
@@ -20,20 +20,6 @@ namespace SyroNor.DirectoryMonitor.UI
             => Set(writeSettings, displayBalloon, updateDatabase, historyLimitEnabled, Seconds(historyLimitMinutes, 60), logsDeleteAfterEnabled,
                    Seconds(logsDeleteAfterDays, 60 * 60 * 24), startAsService, trackChanges, emailAddress, excludedExtensions, excludedDirectories,
                    logLevel, lastUpdateCheck, trialMode);
-
-        /// <summary>The Service tab's save: the same save as <see cref="Set"/>.</summary>
-        public static void Y(bool? writeSettings, bool? displayBalloon, bool? updateDatabase, bool? historyLimitEnabled, int? historyLimit,
-                             bool? logsDeleteAfterEnabled, int? logsDeleteAfter, bool? startAsService, bool? trackChanges, string emailAddress,
-                             HashSet<string> excludedExtensions, HashSet<string> excludedDirectories, int? logLevel, DateTime? lastUpdateCheck,
-                             bool? trialMode)
-            => Set(writeSettings, displayBalloon, updateDatabase, historyLimitEnabled, historyLimit, logsDeleteAfterEnabled, logsDeleteAfter, startAsService,
-                   trackChanges, emailAddress, excludedExtensions, excludedDirectories, logLevel, lastUpdateCheck, trialMode);
-
-        /// <summary>
-        /// Whether the monitors are to run as a service: the flag the Service tab saves just before it installs the
-        /// service (the other service tabs read it as RunAsService).
-        /// </summary>
-        public static bool I => StartAsService;
 
         private static int? Seconds(int? value, int secondsPerUnit)
         {
