@@ -4,12 +4,8 @@ using System.Globalization;
 using System.Windows.Forms;
 using SyroNor.Core.Plugin;
 using SyroNor.Utility;
-using DM=DirectoryMonitor.BitmapEventArgs;
-using DN=System.DateTime;
-using DO=System.EventArgs;
-using DR=System.Windows.Forms.LinkLabelLinkClickedEventArgs;
-using DS=System.Diagnostics.Process;
-using IO=System.IO.Path;
+using System.Diagnostics;
+using System.IO;
 
 namespace DirectoryMonitor
 {
@@ -30,7 +26,7 @@ namespace DirectoryMonitor
     #region Construction
 
     /// <summary>
-    /// Initializes a new instance of the <see cref="DM"/> class.
+    /// Initializes a new instance of the <see cref="BitmapEventArgs"/> class.
     /// </summary>
     public BitmapEventArgs(String text, Boolean replaceFlag,
       IEnumerable<String> disabledMacros)
@@ -46,18 +42,18 @@ namespace DirectoryMonitor
       this.replaceFlag = replaceFlag;
 
 			// Populate args fields.
-			this.sampleEvent.EventTime = DN.Now;
+			this.sampleEvent.EventTime = DateTime.Now;
 			this.sampleEvent.EventType = MonitoringEventTypes.All;
     	
 			this.sampleEvent.DirectoryPath = SampleDirectory;
-			this.sampleEvent.FullPath = IO.Combine(SampleDirectory, SampleFileName);
+			this.sampleEvent.FullPath = Path.Combine(SampleDirectory, SampleFileName);
 			this.sampleEvent.FileName = SampleFileName;
 
-			this.sampleEvent.OldFileName = IO.ChangeExtension(SampleFileName, SampleOldExtension);
-      this.sampleEvent.OldFullPath = IO.Combine(SampleDirectory, IO.ChangeExtension(SampleFileName, SampleOldExtension));
+			this.sampleEvent.OldFileName = Path.ChangeExtension(SampleFileName, SampleOldExtension);
+      this.sampleEvent.OldFullPath = Path.Combine(SampleDirectory, Path.ChangeExtension(SampleFileName, SampleOldExtension));
 
 			// User information
-			this.sampleEvent.User = new UserInformation(IdentityHelper.GetCurrentUserName(), null, DS.GetCurrentProcess().MainModule.FileName);
+			this.sampleEvent.User = new UserInformation(IdentityHelper.GetCurrentUserName(), null, Process.GetCurrentProcess().MainModule.FileName);
 
       txtFilter.Text = text;
     }
@@ -79,7 +75,7 @@ namespace DirectoryMonitor
 
     #region Events
 
-    private void FilterExpression_Load(object sender, DO e)
+    private void FilterExpression_Load(object sender, EventArgs e)
     {
       lblDirPath.Text = String.Format(CultureInfo.CurrentCulture, lblDirPath.Text, 
         Macros.ReplaceMacros(Macros.MacroDirPath, replaceFlag, this.sampleEvent));
@@ -218,12 +214,12 @@ namespace DirectoryMonitor
       }
     }
 
-    private void txtFilter_TextChanged(object sender, DO e)
+    private void txtFilter_TextChanged(object sender, EventArgs e)
     {
       lblPreviewText.Text = Macros.ReplaceMacros(txtFilter.Text, replaceFlag, this.sampleEvent);
     }
 
-    private void macroLink_LinkClicked(object sender, DR e)
+    private void macroLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
       LinkLabel link = (LinkLabel)sender;      
       Int32 position = txtFilter.SelectionStart;
