@@ -324,19 +324,19 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
                 return;
             }
 
-            var cv = TaskbarProgressWrapper.GetProgressValue();
+            var currentProgress = TaskbarProgressWrapper.GetProgressValue();
 
-            if (progressValue > cv)
+            if (progressValue > currentProgress)
             {
-                cv++;
+                currentProgress++;
             }
 
-            if ((progressValue - cv) >= 2)
+            if ((progressValue - currentProgress) >= 2)
             {
-                cv += 5;
+                currentProgress += 5;
             }
 
-            TaskbarProgressWrapper.SetProgress(cv, message);
+            TaskbarProgressWrapper.SetProgress(currentProgress, message);
 
             if (blinkInTaskBar)
             {
@@ -460,17 +460,17 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 
             Task.Factory.StartNew(() =>
                               {
-                                  foreach (var mv in _views)
+                                  foreach (var view in _views)
                                   {
                                       if (_cancellationToken.IsCancellationRequested)
                                       {
                                           break;
                                       }
 
-                                      mv.HandleEvent(eventArgs, _cancellationToken);
+                                      view.HandleEvent(eventArgs, _cancellationToken);
                                   }
                               }, _cancellationToken, TaskCreationOptions.PreferFairness, TaskScheduler.Default)
-               .ContinueWith(pt => Log.Error(pt.Exception, @"Error forwarding event to plugins."),
+               .ContinueWith(task => Log.Error(task.Exception, @"Error forwarding event to plugins."),
                 TaskContinuationOptions.OnlyOnFaulted);
 
             if (!_cancellationToken.IsCancellationRequested)
@@ -522,14 +522,14 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
             _eventsManager.Clear(true);
             _latestEvents.Clear();
 
-            foreach (var mv in _views)
+            foreach (var view in _views)
             {
                 if (_cancellationToken.IsCancellationRequested)
                 {
                     break;
                 }
 
-                mv.RestoreEvents(new List<MonitoringEventArgs>(), _cancellationToken);
+                view.RestoreEvents(new List<MonitoringEventArgs>(), _cancellationToken);
             }
         }
 

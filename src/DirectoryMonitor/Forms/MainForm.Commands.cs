@@ -384,7 +384,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
                         File.WriteAllText(
                             saveFileDialogFilter.FileName,
                             XmlSerializerHelper.ToXml(
-                                _manager.Monitors.Where(@find => listViewMonitored.SelectedElements.OfType<TreeListRow>().FirstOrDefault(@fiw => @fiw.Tag.ToString() == @find.Id.ToString()) != null).ToList()));
+                                _manager.Monitors.Where(monitor => listViewMonitored.SelectedElements.OfType<TreeListRow>().FirstOrDefault(row => row.Tag.ToString() == monitor.Id.ToString()) != null).ToList()));
                     }
                     else
                     {
@@ -438,7 +438,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 
                         _manager.Save();
 
-                        _manager.Monitors.ToList().ForEach(@do => @do.StartMonitoring(this));
+                        _manager.Monitors.ToList().ForEach(monitor => monitor.StartMonitoring(this));
                     }
                     else
                     {

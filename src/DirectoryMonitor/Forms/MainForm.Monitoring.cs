@@ -79,8 +79,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
 			{
 				foreach (IMonitoringPluginUI plugin in _monitoringPlugins)
 				{
-					var ppercent = percentCompleted;
-					ShowLoadInfoWindow(ppercent, string.Format(CultureInfo.CurrentCulture,
+					ShowLoadInfoWindow(percentCompleted, string.Format(CultureInfo.CurrentCulture,
 															   ApplicationResources.Init_LoadingPlugin,
 															   plugin.PluginName), false);
 

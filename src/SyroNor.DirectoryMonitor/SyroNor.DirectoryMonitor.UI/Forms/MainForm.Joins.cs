@@ -104,7 +104,6 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
         private ICollection<IMonitoringPluginUI> mPluginUis => _pluginUIs;
         private ICollection<IView> mPluginViews => _views;
         private CancellationToken _CancellationToken => _cancellationToken;
-        private CancellationToken _tkn => _cancellationToken;
         private ref CancellationTokenSource mMonitor => ref _cancellationTokenSource;
         private SynchronizedCollection<MonitoringEventArgs> mPlugins => _latestEvents;
         private NetSparkle.Sparkle mSparkle => _updater;

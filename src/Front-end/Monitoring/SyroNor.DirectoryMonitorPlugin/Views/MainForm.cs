@@ -43,7 +43,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
             
             foreach (var view in _views)
             {
-                view.RestoreEvents(events, _tkn);
+                view.RestoreEvents(events, _cancellationToken);
             }
         }
 
