@@ -661,7 +661,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
             {
                 Log.Warn(exception, "An argument was out of range while the monitors were configured.");
             }
-            else if (exception is InvalidOperationException)
+            else if (exception is InvalidOperationException && exception.InnerException is Win32Exception)
             {
                 Win32Exception win32Exception = exception.InnerException as Win32Exception;
                 if (win32Exception != null)
@@ -676,18 +676,6 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
                         Strings.MonitorErrorTitle(),
                         HostMessageType.Warning,
                         true);
-                }
-                else
-                {
-                    Log.Error(exception, "Directory Monitor has encountered an unhandled exception error.");
-                    ShowHostMessage(
-                        string.Format(
-                            CultureInfo.CurrentCulture,
-                            Strings.UnexpectedErrorMessage(),
-                            exception.Message),
-                        Strings.MonitorErrorTitle(),
-                        HostMessageType.Warning,
-                        false);
                 }
             }
             else if (exception is Win32Exception)
