@@ -84,9 +84,10 @@ namespace SyroNor.DirectoryMonitor.UI
                 {
                     var currentServiceUser = ServiceHelper.GetServiceUser( Program.ServiceName );
                     if (
-                        ( ( currentServiceUser.IndexOf( @"NT AUTHORITY\NETWORK SERVICE", StringComparison.OrdinalIgnoreCase ) > -1 ) && ( this.localSystemRadioButton.Checked == false ) ) ||
-                        ( ( currentServiceUser.IndexOf( @"NT AUTHORITY\SYSTEM", StringComparison.OrdinalIgnoreCase ) > -1 ) && ( this.networkServiceRadioButton.Checked == false ) ) ||
-                        ( ( currentServiceUser.IndexOf( Program.ServiceName, StringComparison.OrdinalIgnoreCase ) > -1 ) && ( this.currentUserRadioButton.Checked == false ) ) )
+                        ( ( currentServiceUser.IndexOf( @"NT AUTHORITY\NETWORK SERVICE", StringComparison.OrdinalIgnoreCase ) > -1 ) && ( this.networkServiceRadioButton.Checked == false ) ) ||
+                        ( ( currentServiceUser.IndexOf( @"NT AUTHORITY\SYSTEM", StringComparison.OrdinalIgnoreCase ) > -1 ) && ( this.localSystemRadioButton.Checked == false ) ) ||
+                        ( ( currentServiceUser.IndexOf( Program.ServiceName, StringComparison.OrdinalIgnoreCase ) > -1 ) && ( this.currentUserRadioButton.Checked == false ) ) ||
+                        ( ( currentServiceUser.IndexOf( @"NT AUTHORITY\", StringComparison.OrdinalIgnoreCase ) < 0 ) && ( currentServiceUser.IndexOf( Program.ServiceName, StringComparison.OrdinalIgnoreCase ) < 0 ) && ( this.customUserRadioButton.Checked == false ) ) )
                     {
                         ServiceHelper.StopServiceHeartbeat( );
                         ServiceHelper.StopService( Program.ServiceName, true );
@@ -95,13 +96,13 @@ namespace SyroNor.DirectoryMonitor.UI
                         {
                             mainForm.ShowMessage( true, Resources.MSG_SERVICE_USER, Resources.WARNING, HostMessageType.Notify );
                             Log.Info( "Configure service account: LocalSystem." );
-                            ServiceHelper.SetServiceCredentials( Program.ServiceName, @"NT AUTHORITY\NETWORK SERVICE", string.Empty );
+                            ServiceHelper.SetServiceCredentials( Program.ServiceName, @"NT AUTHORITY\SYSTEM", string.Empty );
                         }
                         else if ( networkServiceRadioButton.Checked )
                         {
                             DialogResult msgResult = mainForm.ShowMessage( true, Resources.MSG_SERVICE_USER, Resources.WARNING, HostMessageType.Notify );
                             Log.Info( "Configure service account: Network Service." );
-                            ServiceHelper.SetServiceCredentials( Program.ServiceName, @"NT AUTHORITY\SYSTEM", string.Empty );
+                            ServiceHelper.SetServiceCredentials( Program.ServiceName, @"NT AUTHORITY\NETWORK SERVICE", string.Empty );
                         }
                         else if ( customUserRadioButton.Checked )
                         {
@@ -113,6 +114,9 @@ namespace SyroNor.DirectoryMonitor.UI
                             Log.Info( "Configure service account: {0}.", Program.ServiceName );
                             ServiceHelper.SetServiceCredentials( Program.ServiceName, IdentityHelper.GetCurrentUserName( ), servicePasswordTextBox.Text );
                         }
+
+                        ServiceHelper.StartService( Program.ServiceName, true );
+                        ServiceHelper.StartServiceHeartbeat( Program.ServiceName );
                     }
                 }
 
