@@ -219,7 +219,7 @@ namespace A {
 			try {
 				TSN.D((int)Log.EventId.ControlConfigured, RTN.SPLASH_SERVICE);
 				if (ServiceHelper.ServiceExists(UserName)) {
-					var success = (RestartApplicationElevated() ? true : false);
+					var success = (RestartApplicationElevated() ? false : true);
 					if (success) {
 						// Check service startup mode
 						if (Config.W) {
@@ -252,7 +252,7 @@ namespace A {
 				return (RestartApplicationElevated() ? false : true);
 			}
 				
-			return false;
+			return true;
 		}
 		
 
