@@ -57,11 +57,11 @@ namespace DirectoryMonitor
                         // Convert Tree to XML Document.
                         XmlSerializerHelper.ToXml(co.Monitors.ToList()));
                     else
-                        // Write Non-System Tree Elements to File.
+                        // Write Selected Tree Elements to File.
                         File.WriteAllText(eb.FileName,
                             // Convert XML Document to String.
                             XmlSerializerHelper.ToXml(co.Monitors
-                                .Where(m => m.IsSystemEntry == false).ToList()));
+                                .Where(m => ec.SelectedElements.OfType<CG.Controls.Grid.Data.TreeListRow>().Any(row => m.Id.Equals(row.Tag))).ToList()));
                 }
                 // ReSharper disable once RedundantCatchClause
                 catch (UnauthorizedAccessException ex)
