@@ -342,19 +342,19 @@ namespace MonitorForms
             proxyTabPage.SuspendLayout();
             SuspendLayout();
             //
-            // OKButton
+            // CancelButton
             //
-            resources.ApplyResources(cancelButton, "OKButton");
+            resources.ApplyResources(cancelButton, "CancelButton");
             cancelButton.CausesValidation = false;
             cancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            cancelButton.Name = "OKButton";
+            cancelButton.Name = "CancelButton";
             cancelButton.UseVisualStyleBackColor = true;
             cancelButton.Click += new System.EventHandler(CancelButtonClick);
             //
-            // CancelButton
+            // OKButton
             //
-            resources.ApplyResources(okButton, "CancelButton");
-            okButton.Name = "CancelButton";
+            resources.ApplyResources(okButton, "OKButton");
+            okButton.Name = "OKButton";
             okButton.UseVisualStyleBackColor = true;
             okButton.Click += new System.EventHandler(OkButtonClick);
             //
