@@ -432,7 +432,7 @@ namespace A
         private void EnableSnapshots()
         {
             chkPeriodicSnapshots.Enabled = _snapshotsSupported;
-            chkIncludeUserInfo.Enabled = _snapshotsSupported;
+            chkIncludeUserInfo.Enabled = _snapshotsSupported && UacHelper.IsProcessElevated() && IsUacRegistrySettingSet(false);
             lblInterval.Enabled = chkPeriodicSnapshots.Enabled;
 
             if (!string.IsNullOrWhiteSpace(txtDirectoryToWatch.Text))
