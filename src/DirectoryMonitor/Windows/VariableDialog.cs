@@ -108,7 +108,7 @@ namespace SyroNor.DirectoryMonitor.Windows
         }
         else if (macro == Macros.MacroFullFile)
         {
-          MacroTemplateFile.Enabled = true;
+          MacroTemplateFullFile.Enabled = true;
           labelTemplateFullFile.Text = String.Empty;
         }
         else if (macro == Macros.MacroFullDir)
@@ -118,7 +118,7 @@ namespace SyroNor.DirectoryMonitor.Windows
         }
         else if (macro == Macros.MacroFile)
         {
-          MacroTemplateFullFile.Enabled = true;
+          MacroTemplateFile.Enabled = true;
           labelTemplateFile.Text = String.Empty;
         }
         else if (macro == Macros.MacroDir)
