@@ -378,9 +378,9 @@ namespace A
             // 
             // unlockButton
             // 
-            resources.ApplyResources(this.unlockButton, "Button2");
+            resources.ApplyResources(this.unlockButton, "Button4");
             this.unlockButton.Image = PTR.lock_open;
-            this.unlockButton.Name = "Button2";
+            this.unlockButton.Name = "Button4";
             this.unlockButton.UseVisualStyleBackColor = true;
             this.unlockButton.Click += new EventHandler(this.UnlockButton_Click);
             // 
