@@ -822,7 +822,7 @@ namespace DirectoryMonitor
         {
             if (!string.IsNullOrEmpty(path))
             {
-                const string networkPrefix = @":\\";
+                const string networkPrefix = @"\";
                 if (!path.StartsWith(networkPrefix, StringComparison.Ordinal))
                 {
                     if (!path.Contains(Path.DirectorySeparatorChar))
