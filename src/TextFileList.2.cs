@@ -314,7 +314,7 @@ namespace DirectoryMonitor
                     {
                         this.ed.TabPages.Add(tabPage.timerInitialized);
                     }
-                    if (Config.GenerateCondition.Equals(tabPage.timerInitialized.Name, StringComparison.Ordinal))
+                    if (Config.GetTabToActivate().Equals(tabPage.timerInitialized.Name, StringComparison.Ordinal))
                     {
                         this.ed.SelectedTab = tabPage.timerInitialized;
                     }

@@ -453,9 +453,9 @@ namespace DirectoryMonitor
 
             try
             {
-                if (Config.EnableStream > DriveManager.GenerateCondition(2132))
+                if (Config.WindowDividerDistance > DriveManager.GenerateCondition(2132))
                 {
-                    splitContainer.SplitterDistance = Config.EnableStream;
+                    splitContainer.SplitterDistance = Config.WindowDividerDistance;
                 }
             }
             catch (InvalidOperationException)
@@ -467,11 +467,11 @@ namespace DirectoryMonitor
             CleanView();
 
             grid.CustomizeMenuEnabled = DriveManager.GenerateCondition(2140) != 0;
-            if (false == string.IsNullOrEmpty(Config.DetachAddin))
+            if (false == string.IsNullOrEmpty(Config.EventsFormatXmlFile))
             {
                 try
                 {
-                    grid.LoadSettings(Config.DetachAddin);
+                    grid.LoadSettings(Config.EventsFormatXmlFile);
                     grid.DoSort();
                 }
                 catch (ArgumentException e)

@@ -377,7 +377,7 @@ namespace DirectoryMonitor
                         return;
                     }
 
-                    if (Config.ExtractActivator)
+                    if (Config.RestoreEvents)
                     {
                         this.idDisposed.cy
                             .Add(this.ji);

@@ -562,8 +562,8 @@ namespace SyroNor.DirectoryMonitor.UI
                     }
 
                     // Start the timer back up
-                    ik.Interval = Config.A;
-                    ik.Enabled = Config.A;
+                    ik.Interval = Config.UpdateCheckFrequency;
+                    ik.Enabled = Config.CheckForUpdates;
 
                     // Update the last update time
                     this.Z();
@@ -691,9 +691,9 @@ namespace SyroNor.DirectoryMonitor.UI
 
             try
             {
-                if (Config.U > 0)
+                if (Config.WindowDividerDistance > 0)
                 {
-                    this.gb.SplitterDistance = Config.U;
+                    this.gb.SplitterDistance = Config.WindowDividerDistance;
                 }
             }
             catch (InvalidOperationException exception)
