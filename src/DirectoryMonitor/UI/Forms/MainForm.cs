@@ -60,6 +60,7 @@ namespace SyroNor.DirectoryMonitor.UI.Forms
             {
                 try
                 {
+                    if (Type.GetType("Mono.Runtime") != null) throw new COMException("Mono has no Windows Script Host."); // Mono's COM activation can abort the process
                     var shell = (WshShell)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid(Constants.WshShellClassId)));
                     var shortcut = (IWshShortcut)shell.CreateShortcut(shortcutPath);
                     shortcut.TargetPath = Application.ExecutablePath;
